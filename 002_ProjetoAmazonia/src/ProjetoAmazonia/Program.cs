@@ -1,0 +1,35 @@
+using System.Windows.Forms;
+using ProjetoAmazonia.Views;
+using ProjetoJogoIsometrico1.Game;
+using ProjetoJogoIsometrico1.testes;
+using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
+using ProjectAuxProcessingImagesGameResources.game_itens;
+using RenderGDIFast.main;
+using ProjetoJogoIsometrico1.Views;
+using RenderGDIFast.infraestrutura.Sprites.Composite;
+using ProjetoAmazonia.main;
+using ProjetoAmazonia.events;
+using ProjetoJogoIsometrico1.Game.itensGame;
+using ProjetoJogoIsometrico1.Views.infra;
+using ProjetoAmazonia.multiplayer.Cliente_Servidor;
+using ProjetoJogoIsometrico1.infraestrutura.GamesUtils;
+using ProjetoJogoIsometrico1.game_itens;
+using ProjetoAmazonia.infra.cameras;
+
+namespace ProjetoAmazonia
+{
+    internal class Program
+    {
+        static void Main(string[] args)
+        {
+            
+            // Both static settings must be set before any Convert call, since every isometric
+            // projection reads them.
+            MyTransformacaoIsometrica.FactorIsometrico = 3;
+            MyTransformacaoIsometrica.configTransformacao = MyTransformacaoIsometrica.Configuracao.paraDeitadaLaizq;
+            // Startup runs the test class instead of the game directly.
+            new ClasseDeTestesGame();
+
+        }
+    }
+}
