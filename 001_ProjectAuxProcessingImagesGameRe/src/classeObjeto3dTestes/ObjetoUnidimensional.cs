@@ -166,7 +166,7 @@ namespace classeObjeto3dTestes
 
             Bitmap imageIn3D = new Bitmap(imageIn, new System.Drawing.Size((int)vetorAux.X, (int)vetorAux.Y));
 
-            filtersImage.main.FastProcessingImage fastProcessingImage = new filtersImage.main.FastProcessingImage(imageIn);
+            RenderGDIFast.main.FastBitmapGDI fastProcessingImage = new RenderGDIFast.main.FastBitmapGDI(imageIn);
             BuildMapeamento3Dto2D(fastProcessingImage, ref mapaImagem2dPro3d, ref mapa3DProImagem2D, dims3D);
 
             List<MyVetor> listOut = new List<MyVetor>();
@@ -202,7 +202,7 @@ namespace classeObjeto3dTestes
             // pixel right and below its projected position.
             Bitmap image2DOut = new Bitmap((int)aux.X + 3, (int)aux.Y + 3);
 
-            filtersImage.main.FastProcessingImage fastProcessingImage2DOut = new filtersImage.main.FastProcessingImage(image2DOut);
+            RenderGDIFast.main.FastBitmapGDI fastProcessingImage2DOut = new RenderGDIFast.main.FastBitmapGDI(image2DOut);
             fastProcessingImage2DOut.Begin();
 
             MyTransformacaoIsometrica transformacao2 = new MyTransformacaoIsometrica();
@@ -231,7 +231,7 @@ namespace classeObjeto3dTestes
             return new Bitmap(fastProcessingImage2DOut.image);
         }
 
-        private static void SetPixelObjeto3D(filtersImage.main.FastProcessingImage processingImage, double x, double y, Color cor)
+        private static void SetPixelObjeto3D(RenderGDIFast.main.FastBitmapGDI processingImage, double x, double y, Color cor)
         {
             // Coordinates outside the bitmap are ignored instead of being written.
             if (x >= 0 && y >= 0 && x < processingImage.image.Width && y < processingImage.image.Height)
@@ -267,7 +267,7 @@ namespace classeObjeto3dTestes
         private void BuildPontos3D()
         {
             MyTransformacaoIsometrica transf = new MyTransformacaoIsometrica();
-            filtersImage.main.FastProcessingImage fastProcessingImage = new filtersImage.main.FastProcessingImage(this.imageIn);
+            RenderGDIFast.main.FastBitmapGDI fastProcessingImage = new RenderGDIFast.main.FastBitmapGDI(this.imageIn);
 
             fastProcessingImage.Begin();
 
@@ -302,11 +302,11 @@ namespace classeObjeto3dTestes
         /// <param name="mapa3D_para2D"> mapa com chave igual ao ponto 3d do objeto e valor lista igual ao ponto 2d passar referencia como parametro</param>
         /// <param name="mapa2D_para3D">mapa com chave sendo igual ao ponto 2d e valor igual a lista de pontos 3d passar referencia como parametro</param>
         /// <param name="dims">dimensao do objeto3d</param>
-        public static void BuildMapeamento3Dto2D(filtersImage.main.FastProcessingImage image2D, ref Dictionary<MyVetor, List<MyVetor>> mapa3D_para2D, ref Dictionary<MyVetor, List<MyVetor>> mapa2D_para3D, MyVetor dims)
+        public static void BuildMapeamento3Dto2D(RenderGDIFast.main.FastBitmapGDI image2D, ref Dictionary<MyVetor, List<MyVetor>> mapa3D_para2D, ref Dictionary<MyVetor, List<MyVetor>> mapa2D_para3D, MyVetor dims)
         {
             var trans = new MyTransformacaoIsometrica();
 
-            filtersImage.main.FastProcessingImage fastProcessingImage = new filtersImage.main.FastProcessingImage(image2D.image);
+            RenderGDIFast.main.FastBitmapGDI fastProcessingImage = new RenderGDIFast.main.FastBitmapGDI(image2D.image);
             fastProcessingImage.Begin();
 
             double x, y, z;
@@ -555,7 +555,7 @@ namespace classeObjeto3dTestes
 
             var imageOut2 = new Bitmap(aux1, aux2);
 
-            filtersImage.main.FastProcessingImage fastProcessingImageImageOut = new filtersImage.main.FastProcessingImage(imageOut2);
+            RenderGDIFast.main.FastBitmapGDI fastProcessingImageImageOut = new RenderGDIFast.main.FastBitmapGDI(imageOut2);
             fastProcessingImageImageOut.Begin();
 
             Graphics gOut = Graphics.FromImage(imageOut2);

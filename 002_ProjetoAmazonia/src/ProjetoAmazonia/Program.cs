@@ -6,15 +6,8 @@ using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
 using ProjectAuxProcessingImagesGameResources.game_itens;
 using RenderGDIFast.main;
 using ProjetoJogoIsometrico1.Views;
-using RenderGDIFast.infraestrutura.Sprites.Composite;
 using ProjetoAmazonia.main;
-using ProjetoAmazonia.events;
-using ProjetoJogoIsometrico1.Game.itensGame;
-using ProjetoJogoIsometrico1.Views.infra;
-using ProjetoAmazonia.multiplayer.Cliente_Servidor;
-using ProjetoJogoIsometrico1.infraestrutura.GamesUtils;
 using ProjetoJogoIsometrico1.game_itens;
-using ProjetoAmazonia.infra.cameras;
 
 namespace ProjetoAmazonia
 {

@@ -1,4 +1,4 @@
-using filtersImage.main;
+using RenderGDIFast.main;
 using System.Drawing;
 
 namespace ProjectAuxProcessingImagesGameResources.util
@@ -9,7 +9,7 @@ namespace ProjectAuxProcessingImagesGameResources.util
         {
             // Pixel reads go through the fast reader between Begin and End; the bounds are found
             // before End releases it.
-            FastProcessingImage fpc = new FastProcessingImage(image);
+            FastBitmapGDI fpc = new FastBitmapGDI(image);
             fpc.Begin();
 
             Point p1, p2;

@@ -169,7 +169,7 @@ namespace ProjectAuxProcessingImagesGameResources.images
         {
             // Busy-waits until the timer allows the next frame, keeping a CPU core busy in the
             // meantime.
-            while (timer.IsTimeToAct() != 1)
+            while (!timer.IsTimeToAct())
             { }
 
             // Pumps window messages by hand, since Loop never returns to the message loop.

@@ -8,7 +8,6 @@ using System.Runtime.Remoting;
 using System.Windows.Forms;
 using classeObjeto3dTestes;
 using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
-using Vector3d = ProjetoJogoIsometrico1.Vector3d;
 
 namespace ProjetoAmazonia.Utils
 {

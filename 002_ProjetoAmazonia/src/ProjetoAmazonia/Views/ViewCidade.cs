@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using RenderGDIFast.main;
 using ProjetoAmazonia.Utils;
-using ProjetoAmazonia.game_objects;
 using ProjetoAmazonia.game_items;
 using System.Drawing;
 using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
@@ -11,7 +10,6 @@ using System.Windows.Forms;
 using ProjetoAmazonia.Views;
 using ProjetoAmazonia.Views.Controls;
 using ProjetoJogoIsometrico1.Views;
-using ProjetoAmazonia.game_objects.quests;
 using ProjetoAmazonia.main;
 using ProjetoAmazonia.main.missoes;
 

@@ -10,9 +10,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Text;
-using static MyGameOfResources3_0.main.City.RoadGameContructions;
 using classeObjeto3dTestes;
-using ProjetoJogoIsometrico1.Game.Cities;
 using ProjectAuxProcessingImagesGameResources;
 using ProjectAuxProcessingImagesGameResources.game_itens;
 
@@ -481,7 +479,6 @@ namespace ProjetoAmazonia.game_items
 
         public static bool ToDoProcessingResouces(ModelPlayer player, Building building, View3D view)
         {
-            Dictionary<string, double> bag = player.Inventario;
 
             // Output scales with crew size, not only inputs. With workHumanForce 1 and training
             // 100 this part is 1; workerBots 2 at 100 percent adds 8, so bonusTecnologico becomes

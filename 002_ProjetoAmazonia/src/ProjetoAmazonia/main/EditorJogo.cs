@@ -10,12 +10,9 @@ using System.Drawing;
 using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
 using ProjetoAmazonia.Utils;
 using ProjetoAmazonia.objetos_game;
-using ProjetoJogoIsometrico1.Mapping;
 using RenderGDIFast.main;
-using ProjetoEngineGame.main.nova_engine;
 using ProjetoAmazonia.game_items;
 using ProjetoAmazonia.game_items.edificios;
-using ProjetoDesenvolvimento1.physicSimulations;
 using System.Windows.Forms;
 
 namespace ProjetoAmazonia.main

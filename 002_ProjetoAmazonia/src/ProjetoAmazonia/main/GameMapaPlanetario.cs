@@ -1,11 +1,11 @@
 using ProjectAuxProcessingImagesGameResources.game_itens;
 using ProjetoAmazonia.game_items;
-using ProjetoAmazonia.infra.cameras;
 using ProjetoAmazonia.objetos_game;
 using ProjetoAmazonia.Utils;
 using ProjetoAmazonia.Views;
 using ProjetoJogoIsometrico1.Game;
 using ProjetoJogoIsometrico1.game_itens;
+using ProjetoJogoIsometrico1.infraestrutura;
 using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
 using RenderGDIFast.main;
 using System.Collections.Generic;
@@ -43,7 +43,11 @@ namespace ProjetoAmazonia.main
 
         }
 
-        public void Inicializar()
+        public void Initiatize()
+        {
+        }
+
+        public void Loop()
         {
         }
 

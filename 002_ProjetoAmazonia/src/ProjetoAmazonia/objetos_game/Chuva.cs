@@ -1,7 +1,6 @@
 using MathNet.Spatial.Euclidean;
 using ProjectAuxProcessingImagesGameResources.game_itens;
 using ProjectAuxProcessingImagesGameResources.images;
-using ProjectAuxProcessingImagesGameResources.images.ViewGDI;
 using ProjetoAmazonia.Utils;
 using ProjetoAmazonia.Views.Controls;
 using ProjetoJogoIsometrico1.game_itens;
@@ -13,7 +12,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using parser.ProgramacaoOrentadaAObjetos;
-using ProjetoAmazonia.editor_de_mapas.editores;
 using ProjetoAmazonia.infraestrutura;
 using Size = System.Drawing.Size;
 

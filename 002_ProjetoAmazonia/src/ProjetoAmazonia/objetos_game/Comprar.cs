@@ -9,13 +9,9 @@ using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
 using RenderGDIFast.main;
 using ProjetoAmazonia.Utils;
 using ProjetoAmazonia.Views.Controls;
-using ProjetoAmazonia.tool;
-using ProjetoAmazonia.ProjetoParaLimpar;
 using ProjetoAmazonia.game_items;
 using parser.ProgramacaoOrentadaAObjetos;
 using ProjetoJogoIsometrico1.Views;
-using RenderGDIFast.utils;
-using calculationGeometrico.formasGeometricas;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using ProjetoJogoIsometrico1.Game;
@@ -146,7 +142,7 @@ namespace ProjetoAmazonia.objetos_game
 
             // The alpha grows only on timer ticks and is clamped at 255 so the byte cast cannot
             // wrap.
-            if (timerEfectsAlphaChanel.IsTimeToAct() == 1 && indicesIMAGENS_ArvoresCompradas.Count > 0)
+            if (timerEfectsAlphaChanel.IsTimeToAct() && indicesIMAGENS_ArvoresCompradas.Count > 0)
             {
                 for (int i = 0; i < indicesIMAGENS_ArvoresCompradas.Count; i++)
                 {
@@ -159,7 +155,7 @@ namespace ProjetoAmazonia.objetos_game
                 }
 
             }
-            if(timerEfectsSifraos.IsTimeToAct() == 1)
+            if(timerEfectsSifraos.IsTimeToAct())
             {
                 for(int i =0;i< indicesImagensSifrao.Count; i++)
                 {
@@ -168,7 +164,7 @@ namespace ProjetoAmazonia.objetos_game
                
             }
             // faz a compra : esse vai ser o ultimo efeito acontecer
-            if (timerTotal.IsTimeToAct() == 1)
+            if (timerTotal.IsTimeToAct())
             {
                 // remove as imagens do sifrao
                 for (int i = 0; i < view.images.Count; i++)

@@ -9,13 +9,9 @@ using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
 using RenderGDIFast.main;
 using ProjetoAmazonia.Utils;
 using ProjetoAmazonia.Views.Controls;
-using ProjetoAmazonia.tool;
-using ProjetoAmazonia.ProjetoParaLimpar;
 using ProjetoAmazonia.game_items;
 using parser.ProgramacaoOrentadaAObjetos;
 using ProjetoJogoIsometrico1.Views;
-using RenderGDIFast.utils;
-using calculationGeometrico.formasGeometricas;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using ProjetoJogoIsometrico1.Game;
@@ -120,7 +116,7 @@ namespace ProjetoAmazonia.objetos_game
         }
         public void UpdateConstrucao(View3D view)
         {
-            if (timer.IsTimeToAct() == 1)
+            if (timer.IsTimeToAct())
             {
                 countMilliSegundos += 1000d / fps;
                 // Finishing happens only once the count goes past 9000, that is, on the 91st tick.

@@ -4,7 +4,7 @@ using ProjectAuxProcessingImagesGameResources.game_itens;
 using ProjetoAmazonia.Utils;
 using ProjetoAmazonia.Views;
 using ProjetoAmazonia.Views.Controls;
-using ProjetoJogoIsometrico1.Game.Missoes;
+using static ProjetoJogoIsometrico1.Game.Missoes;
 using ProjetoJogoIsometrico1.Views;
 using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
 using parser.ProgramacaoOrentadaAObjetos;

@@ -83,7 +83,7 @@ namespace ProjetoAmazonia.objetos_game
 
         public  void Update(View3D view)
         {
-            if(timer.IsTimeToAct() == 1)
+            if(timer.IsTimeToAct())
             {
                 // countFrames is never reset, so each Explosao plays the frames once; after the
                 // last frame this object is no longer in view.objetos.

@@ -201,7 +201,7 @@ namespace ProjetoJogoIsometrico1.Views {
         /// most once per timer tick and only while the mouse is inside the buffer.
         /// </summary>
         public void DeslocamentoCamera() {
-            if (timerDeslocCamara.IsTimeToAct() == 1 && isInsideBuffer) {
+            if (timerDeslocCamara.IsTimeToAct() && isInsideBuffer) {
                 if (posXMouse < 30) {
                     camera.x -= 3.8;
                     // Only one axis moves per tick. At a corner the x edges win over the y edges.

@@ -9,8 +9,10 @@ namespace ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas
             paraDeitadaLaizq,
             paraDeitadaLaDirt,
             paraLaizqDpraCima,
-            paraLaizqDpraBaixo
-
+            paraLaizqDpraBaixo,
+            acimaDoMeio,
+            abaixoDoMeio,
+            Isometrica
         }
         /// <summary>
         /// Static setting shared by every caller; Program sets it to 3 at startup.
@@ -40,6 +42,72 @@ namespace ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas
             // Reached only for values outside the four declared cases, such as an integer cast to
             // Configuracao.
             throw new InvalidOperationException("configuracao atual inválida!");
+        }
+
+        /// <summary>
+        /// A projecao atual como matriz 3x2: a linha i e a projecao do eixo i.
+        /// </summary>
+        public Matriz m32
+        {
+            get
+            {
+                Matriz m = new Matriz(3, 2);
+                for (int i = 0; i < 3; i++)
+                {
+                    double[] eixo = new double[3];
+                    eixo[i] = 1;
+                    MyVetor p = Convert(new MyVetor(eixo));
+                    m.data[i, 0] = p.X;
+                    m.data[i, 1] = p.Y;
+                }
+                return m;
+            }
+        }
+
+        public MyVetor GetPonto2D(MyVetor ponto3D)
+        {
+            MyVetor p = Convert(ponto3D);
+            p.cor = ponto3D.cor;
+            return p;
+        }
+
+        /// <summary>
+        /// Inversa de GetPonto2D para o ponto de Z = 0 que cai no ponto de tela dado.
+        /// </summary>
+        public MyVetor GetPonto3D(MyVetor ponto2D)
+        {
+            Matriz m = m32;
+            double det = m.data[0, 0] * m.data[1, 1] - m.data[0, 1] * m.data[1, 0];
+            double x = (ponto2D.X * m.data[1, 1] - ponto2D.Y * m.data[1, 0]) / det;
+            double y = (ponto2D.Y * m.data[0, 0] - ponto2D.X * m.data[0, 1]) / det;
+            return new MyVetor(ponto2D.cor, new double[] { x, y, 0 });
+        }
+
+        /// <summary>
+        /// Deitada: a profundidade vai para a direita e para baixo.
+        /// </summary>
+        private static MyVetor ISOMETRICO_Opniuio_laIzq_deitada(MyVetor v)
+        {
+            double f = FactorIsometrico;
+            return new MyVetor(v.X + v.Z / f, v.Y + v.Z / f);
+        }
+
+        /// <summary>
+        /// Deitada para a direita: a profundidade vai so para a direita.
+        /// </summary>
+        private static MyVetor ISOMETRICO_OpniuioD_laIzq_deitada(MyVetor v)
+        {
+            double f = FactorIsometrico;
+            return new MyVetor(v.X + v.Z / f, v.Y);
+        }
+
+        /// <summary>
+        /// Do lado esquerdo para a direita, de cima para baixo: X desce ao ir para a direita.
+        /// </summary>
+        private static MyVetor ISOMETRICO_LaizqParaDIretaDeCimaPraBaixo(MyVetor v)
+        {
+            double f = FactorIsometrico;
+            return new MyVetor(v.X + v.Z / f, v.Y + v.X / f + v.Z / f);
         }
     }
 }

@@ -164,6 +164,10 @@ namespace RenderGDIFast.main
             image = new Bitmap(new Bitmap(dummy, width, height));
         }
 
+        public FastBitmapGDI(Bitmap imageIN) : this(imageIN, 0, 0)
+        {
+        }
+
         public FastBitmapGDI(Bitmap imageIN, double xxPOS2D, double yyPOS2D)
         {
             // Here width and height come from the source bitmap, so no scaling is done.

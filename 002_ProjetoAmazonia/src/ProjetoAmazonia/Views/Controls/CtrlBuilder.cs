@@ -163,7 +163,7 @@ namespace ProjetoAmazonia.Views.Controls
         {
             int index = e.X / (SizeImagesBuildings.Width + 3);
 
-            if (timerParaMostrarToolTip.IsTimeToAct() == 1 && index >= 0 && index < buildings.Count)
+            if (timerParaMostrarToolTip.IsTimeToAct() && index >= 0 && index < buildings.Count)
             {
                 // Keeps the tooltip X within the panel width when the strip is scrolled past it.
                 int locx = e.X % pnlContainer.Width;

@@ -7,18 +7,13 @@ using ProjetoAmazonia.Utils;
 using ProjetoJogoIsometrico1.Game;
 using RenderGDIFast.main;
 using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
-using ProjetoMatrizesNaoQuadraticas.Matematica.AlgebraMatricial.Util;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using ProjetoJogoIsometrico1.Views;
-using ProjectAuxProcessingImagesGameResources._temp;
-using ProjetoAmazonia.main.controller;
 using ProjetoAmazonia.infraestrutura;
 using ProjetoAmazonia.infraestrutura.currsores;
-using ProjetoAmazonia.objetos_game.ObjetosTemporarios;
-using ProjetoAmazonia.objetos_game.Pessoas.Cidadao;
 
 namespace ProjetoAmazonia.Views.Controls
 {

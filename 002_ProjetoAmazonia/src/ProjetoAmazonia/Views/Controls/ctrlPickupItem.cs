@@ -1,25 +1,18 @@
 using ProjectAuxProcessingImagesGameResources.images;
 using RenderGDIFast.main;
 using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
-using ProjetoMatrizesNaoQuadraticas.Matematica.AlgebraMatricial.Util;
-using ProjetoMatrizesNaoQuadraticas.Matematica.Geometria;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ProjetoJogoIsometrico1.Views;
-using ProjetoAmazonia.objetos_game.Users;
 using ProjetoAmazonia.main;
-using ProjectAuxProcessingImagesGameResources._temp;
 using ProjetoAmazonia.Utils;
-using static ProjetoAmazonia.main.LinkerResourceMapping;
 using ProjetoAmazonia.objetos_game;
-using static ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas.NormalsFaces;
 using System.Windows.Input;
 using ProjetoAmazonia.infraestrutura;
 using ProjetoAmazonia.infraestrutura.currsores;
-using ProjetoAmazonia.objetos_game.Pessoas.Cidadao;
 using MouseEventArgs = System.Windows.Forms.MouseEventArgs;
 
 namespace ProjetoAmazonia.Views.Controls

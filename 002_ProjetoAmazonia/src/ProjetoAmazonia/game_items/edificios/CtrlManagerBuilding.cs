@@ -4,8 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using project1demo1.Game;
-using ProjectAuxProcessingImagesGameResources.images.ViewGDI;
 using ProjetoAmazonia;
 using ProjetoAmazonia.main;
 using ProjetoAmazonia.Views.Controls;

@@ -12,9 +12,8 @@ using RectangleF = System.Drawing.RectangleF;
 using Color = System.Drawing.Color;
 using System.IO;
 using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
-using ProjectRecursos.TeamProcessing.teamRecursos;
 using ProjetoJogoIsometrico1.Views;
-using ProjectAuxProcessingImagesGameResources.images.ViewGDI;
+using static ProjectAuxProcessingImagesGameResources.images.ViewGDI;
 using RenderGDIFast.main;
 using ProjetoJogoIsometrico1.Game;
 using ProjetoAmazonia.Views.Controls;
@@ -163,7 +162,7 @@ namespace ProjetoAmazonia.game_items.edificios
             // The row is found from the click's Y plus the panel's scroll offset, divided by one
             // control's height. With height 60, scroll 100 and Y 30: 130 / 60 = row 2. The 3 pixel
             // gap is left out here, unlike the scroll handler.
-            indexEquacaoSelected = (posMouse.Y + this.pnlEquacoesDeProducao.VerticalScroll.Value) / this.ctrlImagemEquacaoDeProducao[0].Size.Height;
+            indexEquacaoSelected = (posMouse.Y + this.pnlEquacoesDeProducao.VerticalScroll.Value) / ctrlImagemEquacaoDeProducao[0].Size.Height;
             // Clicks past the last row are ignored.
             if (indexEquacaoSelected < ctrlImagemEquacaoDeProducao.Count)
             {
@@ -198,7 +197,7 @@ namespace ProjetoAmazonia.game_items.edificios
             // and bot counts in step with the screen.
             this.edificio.workerBots = (int)this.nmpUpDwnBotWorkers.Value;
             this.edificio.workHumanForce = (int)this.nmUpDwnHumanWorkers.Value;
-            this.ctrlImagemEquacaoDeProducao[indexEquacaoSelected].ReconstroiImagemEquacao_Fast(edificio, indexEquacaoSelected);
+            ctrlImagemEquacaoDeProducao[indexEquacaoSelected].ReconstroiImagemEquacao_Fast(edificio, indexEquacaoSelected);
             // Each field's summary is rebuilt so it shows the new worker counts.
             AtualizaSumariosPlantacao();
             this.Refresh();
@@ -209,7 +208,7 @@ namespace ProjetoAmazonia.game_items.edificios
         {
             this.edificio.workerBots = (int)this.nmpUpDwnBotWorkers.Value;
             this.edificio.workHumanForce = (int)this.nmUpDwnHumanWorkers.Value;
-            this.ctrlImagemEquacaoDeProducao[indexEquacaoSelected].ReconstroiImagemEquacao_Fast(edificio, indexEquacaoSelected);
+            ctrlImagemEquacaoDeProducao[indexEquacaoSelected].ReconstroiImagemEquacao_Fast(edificio, indexEquacaoSelected);
             AtualizaSumariosPlantacao();
             this.Refresh();
         }

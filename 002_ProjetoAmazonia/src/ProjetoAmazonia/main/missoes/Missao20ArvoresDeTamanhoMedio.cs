@@ -1,6 +1,5 @@
 using ProjetoAmazonia.Views.Controls;
 using ProjetoJogoIsometrico1.Game;
-using ProjetoJogoIsometrico1.Game.Missoes;
 using ProjetoJogoIsometrico1.Views;
 using System.Collections.Generic;
 using System.Drawing;

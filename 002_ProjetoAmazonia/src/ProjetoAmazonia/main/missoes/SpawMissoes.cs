@@ -1,5 +1,5 @@
 using ProjetoJogoIsometrico1.Game;
-using ProjetoJogoIsometrico1.Game.Missoes;
+using static ProjetoJogoIsometrico1.Game.Missoes;
 using ProjetoJogoIsometrico1.Views;
 using System;
 using System.Collections.Generic;
@@ -8,10 +8,6 @@ using System.Linq;
 using ProjetoAmazonia.game_items.edificios;
 using ProjetoAmazonia.Utils;
 using ProjetoAmazonia.infraestrutura;
-using ProjetoJogoIsometrico1.Views.Controls;
-using ProjetoJogoIsometrico1.ObjetosDeJogo;
-using ProjetoAmazonia.Views.Controls_GFX.Drawers;
-using ProjetoJogoIsometrico1.Utils;
 using ProjetoAmazonia.game_items;
 
 namespace ProjetoAmazonia.main.missoes

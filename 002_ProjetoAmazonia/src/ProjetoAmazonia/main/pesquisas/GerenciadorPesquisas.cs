@@ -1,7 +1,6 @@
 using ProjetoAmazonia.game_items.edificios;
 using ProjetoAmazonia.Utils;
 using ProjetoAmazonia.Views;
-using ProjetoAmazonia.Views.Controls.PropertiesControl;
 using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
 using ProjetoJogoIsometrico1.Views;
 using System.Collections.Generic;

@@ -3,8 +3,6 @@ using MyGameOfResources3_0.main.City;
 using ProjetoAmazonia.Utils;
 using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
 using ProjectAuxProcessingImagesGameResources.images;
-using ProjectAuxProcessingImagesGameResources.images.ViewGDI;
-using ProjectAuxProcessingImagesGameResources.bibliotecasDiversas;
 using RenderGDIFast.main;
 using ProjectRecursos.main;
 using ProjetoAmazonia.Views;

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace ProjetoAmazonia.Views.Controls
+{
+    public class CtrlItemMercado : UserControl
+    {
+        public class Testes
+        {
+        }
+    }
+}
