@@ -218,7 +218,7 @@ namespace classeObjeto3dTestes
             }
             private void CenarioAplicacaoBaseOrtonormalArquivoDeTexto()
             {
-                objetoIn = ObjetoUnidimensional.BuildObjeto3D("imagesItens\\buildingAlien14.png", new MyVetor(new double[] { 60, 60, 60 }));
+                objetoIn = ObjetoUnidimensional.BuildObjeto3D("imagesItens/buildingAlien14.png", new MyVetor(new double[] { 60, 60, 60 }));
                 string fileNameBaseOrtonormal = "baseOrtonormal.txt";
                 string diretorioDoArquivo = System.IO.Directory.GetCurrentDirectory();
                 MudancaDeBaseOrtonorrnal.MudaBaseOrtonormal(ref objetoIn, fileNameBaseOrtonormal, diretorioDoArquivo);
@@ -228,7 +228,7 @@ namespace classeObjeto3dTestes
             }
             private void CenarioMudancaDeBaseNivelamento()
             {
-                string aa = "imagesItens\\plantAlien33346887.png";
+                string aa = "imagesItens/plantAlien33346887.png";
                 objetoIn = new ObjetoUnidimensional(aa, new MyVetor(new double[] { 60, 60, 60 }));
                 MyVetor eixoU = new MyVetor(new double[] { 0, 0, 1 });
                 MyVetor eixoV = new MyVetor(new double[] { 0, 1, 0 });

@@ -218,7 +218,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                 // attribute. Otherwise only the PNG is saved.
                 if(propriedadesRPG!=null && propriedadesRPG.atributos!=null && propriedadesRPG.atributos.Count > 0)
                 {
-                    configFile.ADD("path name", pathTarget + "\\" + txtNomeEdificio.Text + ".png");
+                    configFile.ADD("path name", pathTarget + "/" + txtNomeEdificio.Text + ".png");
                     configFile.ADD("dimX", dimensoesObjetoCurrente.X.ToString());
                     configFile.ADD("dimY", dimensoesObjetoCurrente.Y.ToString());
                     configFile.ADD("dimZ",dimensoesObjetoCurrente.Z.ToString());
@@ -236,7 +236,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                 // CreateDirectory runs only after configFile.SAVE has already written into
                 // pathTarget.
                 if(!Directory.Exists(pathTarget)) Directory.CreateDirectory(pathTarget);
-                pathTarget = pathTarget + "\\" + txtNomeEdificio.Text + ".png";
+                pathTarget = pathTarget + "/" + txtNomeEdificio.Text + ".png";
 
                 FileStream fs = new FileStream(pathTarget, FileMode.Create, FileAccess.Write);
                 objetoCurrente.imageOut.Save(fs, ImageFormat.Png);

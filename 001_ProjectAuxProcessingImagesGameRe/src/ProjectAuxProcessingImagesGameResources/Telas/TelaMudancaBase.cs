@@ -123,8 +123,8 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
             {
                 MyVetor d = new MyVetor(new double[] { 50, 50, 50 });
 
-                objeto1 = new ObjetoUnidimensional("imagesItens\\buildingAlien14.png", d);
-                objeto2 = new ObjetoUnidimensional("imagesItens\\buildingAlien17.png", d);
+                objeto1 = new ObjetoUnidimensional("imagesItens/buildingAlien14.png", d);
+                objeto2 = new ObjetoUnidimensional("imagesItens/buildingAlien17.png", d);
 
                 image1 = NivelamentoObjeto3D.NivelaXZ(ref objeto1, -25);
                 image2 = NivelamentoObjeto3D.NivelaXZ(ref objeto2, -25);

@@ -31,7 +31,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
 
             private void TesteCorteBase()
             {
-                string fileNameImage = "imagesItens\\plantAlien33346887.png";
+                string fileNameImage = "imagesItens/plantAlien33346887.png";
 
                 plant = ObjetoUnidimensional.BuildObjeto3D(fileNameImage, new MyVetor(new double[] {50, 50, 50 }));
                 // The cut range is Y-25 to Y-16. With Y = 50, that is 25 to 34. The cut object is

@@ -44,12 +44,12 @@ namespace ProjectAuxProcessingImagesGameResources.main
 		{
 			// Output goes to pathDirectory\nameToExport\, for example
 			// imagesObjeto\mercadinho\mercadinho.png and mercadinho.txt.
-			string pathNew = pathDirectory + "\\" + nameToExport;
+			string pathNew = pathDirectory + "/" + nameToExport;
 			if(!Directory.Exists(pathNew))
 			{
 				Directory.CreateDirectory(pathNew);
 			}
-			string fileToSave = pathNew + "\\" + nameToExport + ".png";
+			string fileToSave = pathNew + "/" + nameToExport + ".png";
 			FileStream fs = new FileStream(fileToSave, FileMode.Create, FileAccess.Write);
 			bmpImageBuilding.Save(fs, ImageFormat.Png);
 			fs.Close();
@@ -76,14 +76,14 @@ namespace ProjectAuxProcessingImagesGameResources.main
 			}
 			private void CenarioConstrucaoImagemEdificio()
 			{
-				string input = "imagesItens\\building572896.png";
+				string input = "imagesItens/building572896.png";
 				BuildingImage building1 = new BuildingImage(input, "imagesObjeto", "mercadinho", new MyVetor(35,35,35),"um edificio onde se compra e vende recursos como alimentos, eletronicos, etc...");
 				building1.ExportImage();
 
 			}
 			private void CenarioVisualizacaoImagemEdificio()
 			{
-				string input = "imagesItens\\building572896.png";
+				string input = "imagesItens/building572896.png";
 				imageBuilding1 = new BuildingImage(input, "imagesObjeto", "mercadinho", new MyVetor(80, 80, 80), "um edificio onde se compra e vende recursos como alimentos, eletronicos, etc...");
 				Form wndTestes = new Form() { Size = new Size(800, 800), Location = new Point(50, 50) };
 				wndTestes.Paint += WndTestes_Paint;

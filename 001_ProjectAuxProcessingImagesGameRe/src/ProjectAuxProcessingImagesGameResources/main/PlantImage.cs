@@ -32,25 +32,25 @@ namespace ProjectAuxProcessingImagesGameResources.main
             {
                 // The image and folder paths are relative, so they resolve against the working
                 // directory of the process.
-                TelaRecorte2 t1 = new TelaRecorte2 ( "imagesItens\\plantAlien6879104.png", "imagesObjeto", new MyVetor ( new double[] { 80, 80, 80 } ), "projeto1" );
+                TelaRecorte2 t1 = new TelaRecorte2 ( "imagesItens/plantAlien6879104.png", "imagesObjeto", new MyVetor ( new double[] { 80, 80, 80 } ), "projeto1" );
                 t1.ShowDialog ();
             }
             void CenarioConstrucaoObjetoPlant()
             {
-                plant = new PlantImage ( "imagesItens\\plantAlien6879104.png", "imagesObjeto", "plant1", new MyVetor ( new double[] { 30, 30, 30 } ), -10, "uma planta interessante", new AttributesRPG() );
+                plant = new PlantImage ( "imagesItens/plantAlien6879104.png", "imagesObjeto", "plant1", new MyVetor ( new double[] { 30, 30, 30 } ), -10, "uma planta interessante", new AttributesRPG() );
                 plant.ExportImage ();
             }
 
             void CenarioVisualizacaoObjetoPlant()
             {
-                plant = new PlantImage ( "imagesItens\\plantAlien33346887.png", "imagesObjeto", "plant1", new MyVetor ( new double[] { 60, 80, 60 } ), 30, "uma planta interessante", new AttributesRPG() );
+                plant = new PlantImage ( "imagesItens/plantAlien33346887.png", "imagesObjeto", "plant1", new MyVetor ( new double[] { 60, 80, 60 } ), 30, "uma planta interessante", new AttributesRPG() );
 
-                Bitmap bmTemp = new Bitmap ( "imagesItens\\plantAlien33346887.png" );
+                Bitmap bmTemp = new Bitmap ( "imagesItens/plantAlien33346887.png" );
                 // Scales the source to 100 by 100 before cutting, so the preview beside the plant
                 // shows the cut result at that size.
                 imageOriginal = new Bitmap ( bmTemp, 100, 100 );
                 imageOriginal = FastCutter.Cut ( imageOriginal );
-                objetoOriginal = new ObjetoUnidimensional ( "imagesItens\\plantAlien33346887.png", new MyVetor ( new double[] { 40, 80, 40 } ) );
+                objetoOriginal = new ObjetoUnidimensional ( "imagesItens/plantAlien33346887.png", new MyVetor ( new double[] { 40, 80, 40 } ) );
 
                 Form frm = new Form()
                 {
@@ -153,13 +153,13 @@ namespace ProjectAuxProcessingImagesGameResources.main
         /// </summary>
         public void ExportImage()
         {
-            string pathTotal = pathDirectory + "\\" + nameToExport;
+            string pathTotal = pathDirectory + "/" + nameToExport;
             if (!Directory.Exists(pathTotal))
             {
                 Directory.CreateDirectory(pathTotal);
             }
 
-            string fileName = pathTotal + "\\" + nameToExport + ".png";
+            string fileName = pathTotal + "/" + nameToExport + ".png";
 
             // FileMode.Create overwrites an earlier export of the same name.
             FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write);

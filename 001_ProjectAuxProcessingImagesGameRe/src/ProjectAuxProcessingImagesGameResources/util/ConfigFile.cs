@@ -69,7 +69,7 @@ namespace ProjectAuxProcessingImagesGameResources.util
                 {
 
                     //abre uma stream para criar do arquivo
-                    FileStream fileSream = new FileStream(dirPath + "\\" + fileNameConfig, FileMode.Create, FileAccess.Write);
+                    FileStream fileSream = new FileStream(dirPath + "/" + fileNameConfig, FileMode.Create, FileAccess.Write);
 
 
                     //cria o stream writer
@@ -113,7 +113,7 @@ namespace ProjectAuxProcessingImagesGameResources.util
             try
             {
                 //instancia o file stream
-                FileStream fileReader = new FileStream(dirPath + "\\" + fileNameConfig, FileMode.Open, FileAccess.Read);
+                FileStream fileReader = new FileStream(dirPath + "/" + fileNameConfig, FileMode.Open, FileAccess.Read);
                 //instancia o stream reader
                 StreamReader streamReader = new StreamReader(fileReader);
 
@@ -176,7 +176,7 @@ namespace ProjectAuxProcessingImagesGameResources.util
         {
 
             //caminho completo
-            string filePath = dirPath + "\\" + fileNameConfig;
+            string filePath = dirPath + "/" + fileNameConfig;
 
             //se o arquivo nao existe
             if (!File.Exists(filePath))

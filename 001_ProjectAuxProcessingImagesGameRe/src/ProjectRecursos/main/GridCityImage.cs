@@ -163,9 +163,9 @@ namespace ProjectRecursos.main
         public void ExportImage(string pathName,string nameExportGridImage)
         {
             string folderName = nameExportGridImage;
-            if (!Directory.Exists(pathName + "\\" + folderName))
+            if (!Directory.Exists(pathName + "/" + folderName))
             {
-                Directory.CreateDirectory(pathName+"\\"+folderName);
+                Directory.CreateDirectory(pathName+"/"+folderName);
             }
 
             // bmpGrid is null only when a caller has set it to null, because the constructor
@@ -178,12 +178,12 @@ namespace ProjectRecursos.main
 
             // Paths are joined with a hard-coded backslash, so they only work on Windows. A throw
             // in Save leaves the stream open.
-            FileStream fileStream = new FileStream(pathName + "\\"+nameExportGridImage+"\\"+nameExportGridImage+".png", FileMode.Create,FileAccess.Write);
+            FileStream fileStream = new FileStream(pathName + "/"+nameExportGridImage+"/"+nameExportGridImage+".png", FileMode.Create,FileAccess.Write);
             bmpGrid.Save(fileStream, ImageFormat.Png);
             fileStream.Close(); fileStream.Dispose();
             // The numbers are written with the current culture; X and Y are doubles and print as
             // "35" for whole values.
-            StreamWriter sw = new StreamWriter(pathName + "\\"+nameExportGridImage+"\\"+nameExportGridImage + ".txt");
+            StreamWriter sw = new StreamWriter(pathName + "/"+nameExportGridImage+"/"+nameExportGridImage + ".txt");
             sw.WriteLine("dimsCityX:  " + sizeCityX.ToString());
             sw.WriteLine("dimsCityY:  " + sizeCityY.ToString());
             sw.WriteLine("dimsTilesX: " + dimsTile.X.ToString());
@@ -293,15 +293,15 @@ namespace ProjectRecursos.main
                 // Reads a grid picture from disk, such as one written by
                 // CenarioVisualizacaoImagemGrid; the file must exist or a FileNotFoundException is
                 // thrown.
-                imageGrid = MyGameOfResources3_0.Util.Util.LOADimageSafe("imagesObjeto\\grid\\grid.png");
+                imageGrid = MyGameOfResources3_0.Util.Util.LOADimageSafe("imagesObjeto/grid/grid.png");
                 // Moves the shared singleton origin, which every later building placement uses.
                 GridCityImage.instance().posicao3DGrid = new MyVetor(new double[] { 50, 50, 50 });
                 classeObjeto3dTestes.MudancaDeBaseOrtonorrnal mudanca = new classeObjeto3dTestes.MudancaDeBaseOrtonorrnal();
                 mudanca.RotateXZ(45);
                 MyVetor dims1 = new MyVetor(new double[] { 70, 70, 70 }); MyVetor dims2 = new MyVetor(new double[] { 70, 70, 70 });
-                objeto1 = new classeObjeto3dTestes.ObjetoUnidimensional("imagesItens\\buildingAlien14.png", dims1);
-                objeto2 = new classeObjeto3dTestes.ObjetoUnidimensional("imagesItens\\aero base magma.png", dims2);
-                objeto3 = new classeObjeto3dTestes.ObjetoUnidimensional("imagesItens\\aero base magma.png", dims2);
+                objeto1 = new classeObjeto3dTestes.ObjetoUnidimensional("imagesItens/buildingAlien14.png", dims1);
+                objeto2 = new classeObjeto3dTestes.ObjetoUnidimensional("imagesItens/aero base magma.png", dims2);
+                objeto3 = new classeObjeto3dTestes.ObjetoUnidimensional("imagesItens/aero base magma.png", dims2);
                 objeto2.Rotate(28, 0, 0);
                 classeObjeto3dTestes.NivelamentoObjeto3D.NivelaXZ(ref objeto1, -45); classeObjeto3dTestes.NivelamentoObjeto3D.NivelaYZ(ref objeto1, -1);
                 classeObjeto3dTestes.NivelamentoObjeto3D.NivelaXZ(ref objeto2, -45);

@@ -261,11 +261,11 @@ namespace ProjectAuxProcessingImagesGameResources.images
 
             private void CenarioDesenhaAlgumasImagens()
             {
-                image1 = new FastBitmapGDI(new Bitmap(@"verdejantesCampos\plantas\glariosa\glariosa.png"), 50, 50);
-                image2 = new FastBitmapGDI(new Bitmap(@"verdejantesCampos\plantas\glariosa\glariosa.png"), 100, 50);
+                image1 = new FastBitmapGDI(new Bitmap(@"verdejantesCampos/plantas/glariosa/glariosa.png"), 50, 50);
+                image2 = new FastBitmapGDI(new Bitmap(@"verdejantesCampos/plantas/glariosa/glariosa.png"), 100, 50);
 
-                obj1 = new ObjetoGame(Update1, @"verdejantesCampos\plantas\glariosa\glariosa.png", 50, 50, 100, 100);
-                obj2 = new ObjetoGame(Update2, @"verdejantesCampos\plantas\glariosa\glariosa.png", 50, 50, 200, 100);
+                obj1 = new ObjetoGame(Update1, @"verdejantesCampos/plantas/glariosa/glariosa.png", 50, 50, 100, 100);
+                obj2 = new ObjetoGame(Update2, @"verdejantesCampos/plantas/glariosa/glariosa.png", 50, 50, 200, 100);
 
                 ViewGDI view = new ViewGDI();
 

@@ -858,8 +858,8 @@ namespace ProjetoAmazonia.Utils
                 // anything else that uses it.
                 GridCityImage.instance().BuildGridGround(45, 45, 5, 5);
                 imageGrid = GridCityImage.instance().bmpGrid;
-                objeto1 = new ObjetoUnidimensional("edificios\\fazenda hidroponica2.png", new MyVetor(45, 45, 45));
-                objeto2 = new ObjetoUnidimensional("edificios\\fazenda hidroponica2.png", new MyVetor(45, 45, 45));
+                objeto1 = new ObjetoUnidimensional("edificios/fazenda hidroponica2.png", new MyVetor(45, 45, 45));
+                objeto2 = new ObjetoUnidimensional("edificios/fazenda hidroponica2.png", new MyVetor(45, 45, 45));
                 // The same sprite is loaded twice so both rotation orders can be compared side by
                 // side.
                 Afunilamento(objeto1, -25.0, 0);
@@ -913,7 +913,7 @@ namespace ProjetoAmazonia.Utils
                 MyTransformacaoIsometrica.configTransformacao = MyTransformacaoIsometrica.Configuracao.acimaDoMeio;
               
 
-                string nameImage = "images\\buildingAlien14.png";
+                string nameImage = "images/buildingAlien14.png";
                 double tam = 100;
                 objeto1 = new ObjetoUnidimensional(nameImage, new MyVetor(tam, tam, tam));
                 Form wnd = new Form
@@ -943,7 +943,7 @@ namespace ProjetoAmazonia.Utils
 
                 View3D view3D = new View3D();
               
-                ctrlPickupItem pickUpController = new ctrlPickupItem(new FastBitmapGDI("tools images\\toolExplosivo.png", 0, 0, 80, 80), view3D);
+                ctrlPickupItem pickUpController = new ctrlPickupItem(new FastBitmapGDI("tools images/toolExplosivo.png", 0, 0, 80, 80), view3D);
 
                 ctrlPickupItem.imageTool.SetPos3d(new MyVetor(150, 50, 150));
 
@@ -961,10 +961,10 @@ namespace ProjetoAmazonia.Utils
                 //2021-09-22 //Transformar Pixels Transparentes para Pixels Totalmente Transparentes, Por CauAAAA!!!!
                 //Graças ao Plugin industry do PhotoShop que eu não tinha que mexer pixel por pixel no Photoshop delete and 
                 //choiceCrazyBrush!!!
-                RemovePixelsTransparentes("tools images\\toolRegador.png");
-                RemovePixelsTransparentes("tools images\\toolExplosivo.png");
-                RemovePixelsTransparentes("tools images\\toolChuva.png");
-                RemovePixelsTransparentes("tools images\\toolPlantarMudaDeArvore.png");
+                RemovePixelsTransparentes("tools images/toolRegador.png");
+                RemovePixelsTransparentes("tools images/toolExplosivo.png");
+                RemovePixelsTransparentes("tools images/toolChuva.png");
+                RemovePixelsTransparentes("tools images/toolPlantarMudaDeArvore.png");
                 Console.WriteLine("processamento de pixels quase transparentes feito.\nPressione ENTER para encerrar"); //2021-09-22 
                 Console.ReadLine();
             }
@@ -998,8 +998,8 @@ namespace ProjetoAmazonia.Utils
                 // carrega imagem das tools em bmp.
 
                 // limpa e desenha!.....
-                string nameImage1 = "tools images\\toolRegador.png";
-                string nameImage2 = "tools images\\toolExplosivo.png";
+                string nameImage1 = "tools images/toolRegador.png";
+                string nameImage2 = "tools images/toolExplosivo.png";
                 image1 = new Bitmap(nameImage1);
                 image2 = new Bitmap(nameImage2);
 
@@ -1060,9 +1060,9 @@ namespace ProjetoAmazonia.Utils
                 MyVetor mZ = new MyVetor(3);
                 GetMatrixChangeBase(eixoX_P, eixoY_P, eixoZ_P, ref mX, ref mY, ref mZ);
 
-                string nameImage1 = "edificios\\fazenda hidroponica2.png";
-                string nameImage2 = "images\\building572896.png";
-                string nameImage3 = "images\\buildingAlien14.png";
+                string nameImage1 = "edificios/fazenda hidroponica2.png";
+                string nameImage2 = "images/building572896.png";
+                string nameImage3 = "images/buildingAlien14.png";
                 double tam = 80;
                 objeto1 = new ObjetoUnidimensional(nameImage1, new MyVetor(tam, tam, tam));
                 objetoCalculoAnterior = new ObjetoUnidimensional(nameImage1, new MyVetor(tam, tam, tam));
@@ -1132,7 +1132,7 @@ namespace ProjetoAmazonia.Utils
             private void CenarioVisualizacaoObjetoArvore()
             {
                 //2021-09-10
-                string nameImage = "images tree\\plantas tropicais\\masterbio.png";
+                string nameImage = "images tree/plantas tropicais/masterbio.png";
 
                 MyVetor tam = new MyVetor(55, 55, 55);
 

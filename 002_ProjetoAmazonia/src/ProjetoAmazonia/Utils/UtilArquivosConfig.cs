@@ -18,46 +18,46 @@ namespace ProjetoAmazonia.Utils
             /// first.
             /// </summary>
             private void CenarioCarregarDados()
-                => EquacaoDeProducao.LOAD("equacoes\\alimentoAbobora.DAT");
+                => EquacaoDeProducao.LOAD("equacoes/alimentoAbobora.DAT");
         }
 
         public static void SalvarEquacoesDeProducaoFazenda()
         {
             EquacaoDeProducao tomate = SetEquacaoAlimento("alimento tomate", 150, 100);
-            tomate.SAVE("equacoes\\alimentoTomate.DAT");
+            tomate.SAVE("equacoes/alimentoTomate.DAT");
 
             EquacaoDeProducao repolho = SetEquacaoAlimento("alimento repolho", 50, 150);
-            repolho.SAVE("equacoes\\alimentoRepolho.DAT");
+            repolho.SAVE("equacoes/alimentoRepolho.DAT");
 
             EquacaoDeProducao pimentao = SetEquacaoAlimento("alimento pimentao", 2000, 100);
-            pimentao.SAVE("equacoes\\alimentoPimentao.DAT");
+            pimentao.SAVE("equacoes/alimentoPimentao.DAT");
 
             EquacaoDeProducao cenoura = SetEquacaoAlimento("alimento cenoura", 1500, 150);
-            cenoura.SAVE("equacoes\\alimentoCenoura.DAT");
+            cenoura.SAVE("equacoes/alimentoCenoura.DAT");
 
             EquacaoDeProducao cebola = SetEquacaoAlimento("alimento cebola", 2, 5, 50);
-            cebola.SAVE("equacoes\\alimentoCebola.DAT");
+            cebola.SAVE("equacoes/alimentoCebola.DAT");
 
             EquacaoDeProducao brocolis = SetEquacaoAlimento("alimento brocolis", 20, 20, 100);
-            brocolis.SAVE("equacoes\\alimentoBrocolis.DAT");
+            brocolis.SAVE("equacoes/alimentoBrocolis.DAT");
 
             EquacaoDeProducao beterraba = SetEquacaoAlimento("alimento beterraba", 5, 50, 15);
-            beterraba.SAVE("equacoes\\alimentoBeterraba.DAT");
+            beterraba.SAVE("equacoes/alimentoBeterraba.DAT");
 
             EquacaoDeProducao beringela = SetEquacaoAlimento("alimento beringela", 100, 5, 15);
-            beringela.SAVE("equacoes\\alimentoBeringela.DAT");
+            beringela.SAVE("equacoes/alimentoBeringela.DAT");
 
             EquacaoDeProducao abobora = SetEquacaoAlimento("alimento abobora", 20, 10, 15);
-            abobora.SAVE("equacoes\\alimentoAbobora.DAT");
+            abobora.SAVE("equacoes/alimentoAbobora.DAT");
 
             EquacaoDeProducao acelga = SetEquacaoAlimento("alimento acelga", 15, 10, 10);
-            acelga.SAVE("equacoes\\alimentoAcelga.DAT");
+            acelga.SAVE("equacoes/alimentoAcelga.DAT");
 
             EquacaoDeProducao aipo = SetEquacaoAlimento("alimento aipo", 30, 15, 3);
-            aipo.SAVE("equacoes\\alimentoAipo.DAT");
+            aipo.SAVE("equacoes/alimentoAipo.DAT");
 
             EquacaoDeProducao alho = SetEquacaoAlimento("alimento alho", 11, 5, 10);
-            alho.SAVE("equacoes\\alimentoAlho.DAT");
+            alho.SAVE("equacoes/alimentoAlho.DAT");
         }
 
         /// <summary>

@@ -286,7 +286,7 @@ namespace ProjetoAmazonia.Utils
          /// </summary>
          private void CenarioVisualizacaoVetoresChave()
          {
-            string nomeImage = "edificios\\SmallMarket37782255.png";
+            string nomeImage = "edificios/SmallMarket37782255.png";
             objeto1 = new ObjetoUnidimensional(nomeImage, new MyVetor(new double[] { 60, 60, 60 }));
             // The transformation mode is static and is set before the searches, so every
             // projection below uses the isometric setting.
@@ -356,7 +356,7 @@ namespace ProjetoAmazonia.Utils
          /// </summary>
          private void CenarioProcuraVetorYZ()
          {
-            string nomeImage = "edificios\\SmallMarket37782255.png";
+            string nomeImage = "edificios/SmallMarket37782255.png";
             objeto1 = new ObjetoUnidimensional(nomeImage, new MyVetor(new double[] { 50, 50, 50 }));
 
             List<MyVetor> lst = objeto1.pontos3d;
@@ -413,7 +413,7 @@ namespace ProjetoAmazonia.Utils
 
          private void CenarioVisualizacaoVetoresMinimoMaximo()
          {
-            string nomeImage = "edificios\\SmallMarket37782255.png";
+            string nomeImage = "edificios/SmallMarket37782255.png";
             MyVetor vCenario = new MyVetor(new double[] { 100, 100, 100 });
             objeto1 = new ObjetoUnidimensional(nomeImage, vCenario);
             // vMax and vMin are replaced by their 2D projections below; the paint handler expects

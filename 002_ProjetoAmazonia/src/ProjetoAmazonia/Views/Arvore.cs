@@ -47,16 +47,16 @@ namespace ProjetoAmazonia.Views
             this.pertence = player.Name;
             // The species is the file name after the last backslash with ".png" removed; this runs
             // before the empty-name check, so a null fileNameImage throws here.
-            this.especie = fileNameImage.Substring(fileNameImage.LastIndexOf('\\') + 1).Replace(".png", "");// pegando o nome da arvore
+            this.especie = fileNameImage.Substring(fileNameImage.LastIndexOf('/') + 1).Replace(".png", "");// pegando o nome da arvore
             this.Name = "arvore";
             this.pos3D = posicao.Clone();
             this.dims = dims.Clone();
             // For an empty name this loads the fallback image at 5x5x5, but the lines below reset
             // fileNameImage and dims to the caller's values, so only the loaded bitmap keeps the
             // fallback.
-            if (fileNameImage == null || fileNameImage == "") { this.dims = new MyVetor(new double[] { 5, 5, 5 }); this.fileNameImage = "images tree\\plantas tropicais\\flatos.png"; }
+            if (fileNameImage == null || fileNameImage == "") { this.dims = new MyVetor(new double[] { 5, 5, 5 }); this.fileNameImage = "images tree/plantas tropicais/flatos.png"; }
             this.imagemArvore = UtilAmazonia.GetImage(this.fileNameImage, this.dims);
-            this.imagemArvore.name = fileNameImage.Substring(fileNameImage.LastIndexOf("\\") + 1);
+            this.imagemArvore.name = fileNameImage.Substring(fileNameImage.LastIndexOf("/") + 1);
             this.imagemArvore.SetPos3d(posicao.Clone());
             // The image keeps its own copy of dims; SAVE_inLines reads size from the image, not
             // from this.dims.
@@ -75,12 +75,12 @@ namespace ProjetoAmazonia.Views
         {
             this.fileNameImage = fileNameImage;
             this.pertence = "ninguem";//quando a arvores esta no banco de carbono ela nao perntence a NINGUEM
-            this.especie = fileNameImage.Substring(fileNameImage.LastIndexOf('\\') + 1).Replace(".png", "");// pegando o nome da arvore
+            this.especie = fileNameImage.Substring(fileNameImage.LastIndexOf('/') + 1).Replace(".png", "");// pegando o nome da arvore
             this.Name = "arvore";
             this.pos3D = posicao.Clone();
             this.descricao = description;
             imagemArvore = UtilAmazonia.GetImage(fileNameImage, dims);
-            imagemArvore.name = fileNameImage.Substring(fileNameImage.LastIndexOf("\\") + 1);
+            imagemArvore.name = fileNameImage.Substring(fileNameImage.LastIndexOf("/") + 1);
             imagemArvore.SetPos3d(posicao.Clone());
             this.dims = dims.Clone();
             imagemArvore.fileNameImagem = fileNameImage;

@@ -117,7 +117,7 @@ namespace ProjetoAmazonia.Views
             view.Close();
             //caso ainda não tenha um planeta atribuido ele atribui um planeta padrao, Terra
             if (Game.game.CurrentPlanet == null) { Game.game.CurrentPlanet = Planeta.planetas[0]; }
-            Game.game.CurrentMapaPlanetario = new ViewMapaPlanetario("mapas planetarios\\terra.png");
+            Game.game.CurrentMapaPlanetario = new ViewMapaPlanetario("mapas planetarios/terra.png");
             ////buscando o indice do local incluido na view do player
             int indexLocal = Game.game.CurrentMapaPlanetario.locais.FindIndex(k => k.Name == "cidadePrincipal");
             if (indexLocal >= 0)
@@ -176,7 +176,7 @@ namespace ProjetoAmazonia.Views
         }
 
 
-        private List<string> lstFileNameImagesArvore = new List<string>() { @"images tree\plantas tropicais\plavor.png", @"images tree\plantas tropicais\flatos.png", @"images tree\plantas tropicais\privia.png" };
+        private List<string> lstFileNameImagesArvore = new List<string>() { @"images tree/plantas tropicais/plavor.png", @"images tree/plantas tropicais/flatos.png", @"images tree/plantas tropicais/privia.png" };
         private MyVetor positionGrid = new MyVetor(new double[] { 20, 20, 20 });
 
         /// <summary>

@@ -113,7 +113,7 @@ namespace ProjetoAmazonia.game_items
             }
             else
             {
-                path = $@"Buildings\";
+                path = $@"Buildings/";
             }
             if (!Directory.Exists("Buildings"))
             {
@@ -358,7 +358,7 @@ namespace ProjetoAmazonia.game_items
             List<Resource> custos = GetResources("madeira", "pedra");
             SetQuantitiesResources(custos, 50, 100);
 
-            Building silo = new Building(posSilo, @"edificios\fazenda hidroponica2.png", "fazenda", "edificio milenar produtor de alimentos", "produção de alimentos", "",
+            Building silo = new Building(posSilo, @"edificios/fazenda hidroponica2.png", "fazenda", "edificio milenar produtor de alimentos", "produção de alimentos", "",
                 custos, new List<EquacaoDeProducao>() { equacao });
 
 
@@ -370,7 +370,7 @@ namespace ProjetoAmazonia.game_items
             List<Resource> custoTransf = GetResources("madeira", "pedra");
             SetQuantitiesResources(custoTransf, 1000, 800);
 
-            Building robotFactory = new Building(posFactoryRobot, @"edificios\fabricaBots.png", "fabrica de bots", "construção de produção em massa de worker bots, aumentando tremendamente a produtividade de edificios", "fabrica de bots", "",
+            Building robotFactory = new Building(posFactoryRobot, @"edificios/fabricaBots.png", "fabrica de bots", "construção de produção em massa de worker bots, aumentando tremendamente a produtividade de edificios", "fabrica de bots", "",
                 custoTransf, new List<EquacaoDeProducao>() { equacMontagemBots });
 
 
@@ -382,7 +382,7 @@ namespace ProjetoAmazonia.game_items
             List<Resource> custosManuf = GetResources("madeira", "pedra");
             SetQuantitiesResources(custosManuf, 200, 500);
 
-            Building humanFactory = new Building(posFactoryHuman, @"edificios\fabrica humano.png", "fábrica", "construção de produção em massa de manufaturas", "produtor de manufaturas", "",
+            Building humanFactory = new Building(posFactoryHuman, @"edificios/fabrica humano.png", "fábrica", "construção de produção em massa de manufaturas", "produtor de manufaturas", "",
                 custosManuf, new List<EquacaoDeProducao>() { equacManufatura });
 
 
@@ -394,7 +394,7 @@ namespace ProjetoAmazonia.game_items
             List<Resource> custosSilo = GetResources("madeira", "pedra");
             SetQuantitiesResources(custosSilo, 50, 300);
 
-            Building paiol = new Building(pos, @"edificios\silo de minerios.png", "silo", "edificio de armazenamento de produtos ou alimentos", "armazem", "",
+            Building paiol = new Building(pos, @"edificios/silo de minerios.png", "silo", "edificio de armazenamento de produtos ou alimentos", "armazem", "",
                 custosSilo, new List<EquacaoDeProducao>() { equac });
 
             MyVetor posSiloPessoas = new MyVetor(new double[3]);
@@ -405,7 +405,7 @@ namespace ProjetoAmazonia.game_items
             List<Resource> custosSiloPessoas = GetResources("madeira", "pedra");
             SetQuantitiesResources(custosSiloPessoas, 700, 1000);
 
-            Building condominium = new Building(posSiloPessoas, @"edificios\skycrapperHuman253.png", "condominio", "moradia de pessoa", "armazenamento de pessoa", "",
+            Building condominium = new Building(posSiloPessoas, @"edificios/skycrapperHuman253.png", "condominio", "moradia de pessoa", "armazenamento de pessoa", "",
                 custosSiloPessoas, new List<EquacaoDeProducao>() { equacSiloPessoas });
 
 
@@ -415,7 +415,7 @@ namespace ProjetoAmazonia.game_items
             equacEnergia.AddResoucePRODUTO("energia", 200);
             List<Resource> custosGeradorEnergia = GetResources("madeira", "pedra");
             SetQuantitiesResources(custosGeradorEnergia, 3000, 1500);
-            Building centralEnergia = new Building(posGeradorEnergia, @"edificios\central nuclear povo de magma.png", "gerador de energia", "edificio de produção de energia", "gerador", "",
+            Building centralEnergia = new Building(posGeradorEnergia, @"edificios/central nuclear povo de magma.png", "gerador de energia", "edificio de produção de energia", "gerador", "",
                 custosGeradorEnergia, new List<EquacaoDeProducao>() { equacEnergia });
 
 
@@ -426,7 +426,7 @@ namespace ProjetoAmazonia.game_items
             equacRegrasShopping.AddResoucePRODUTO("crédito de carbono", 20);
             List<Resource> custosShopping = GetResources("madeira", "pedra");
             SetQuantitiesResources(custosShopping, 300, 300);
-            Building shoppingCenter = new Building(posShopping, @"edificios\ShoppingCenter1872054.png", "shopping center", "lugar onde se compra e vende produtos e entretimentos", "produção de comércio", "",
+            Building shoppingCenter = new Building(posShopping, @"edificios/ShoppingCenter1872054.png", "shopping center", "lugar onde se compra e vende produtos e entretimentos", "produção de comércio", "",
                 custosShopping, new List<EquacaoDeProducao>() { equacRegrasShopping });
 
 
@@ -437,7 +437,7 @@ namespace ProjetoAmazonia.game_items
             equacComercio.AddResoucePRODUTO("crédito de carbono", 100);
             List<Resource> custosComercio = GetResources("madeira", "pedra");
             SetQuantitiesResources(custosComercio, 500, 1000);
-            Building bazar = new Building(posComercio, @"edificios\SmallMarket37782255.png", "mercadao", "lugar onde se exporta manufaturas e compra de recursos", "venda de produtos", "",
+            Building bazar = new Building(posComercio, @"edificios/SmallMarket37782255.png", "mercadao", "lugar onde se exporta manufaturas e compra de recursos", "venda de produtos", "",
                 custosComercio, new List<EquacaoDeProducao>() { equacComercio });
 
 
@@ -449,7 +449,7 @@ namespace ProjetoAmazonia.game_items
             List<Resource> custosPesq = GetResources("madeira", "pedra");
             SetQuantitiesResources(custosPesq, 3000, 3500);
 
-            Building princessangaEmRuinas = new Building(posPesquisa, @"edificios\centro de pesquisa povos aquaticos.png", "centro de pesquisa industrial", "lugar para pesquisas de novos recursos", "produção de novos recursos", "",
+            Building princessangaEmRuinas = new Building(posPesquisa, @"edificios/centro de pesquisa povos aquaticos.png", "centro de pesquisa industrial", "lugar para pesquisas de novos recursos", "produção de novos recursos", "",
                 custosPesq, new List<EquacaoDeProducao>() { equacPesq });
 
             MyVetor posVenda = new MyVetor(new double[3]);
@@ -460,7 +460,7 @@ namespace ProjetoAmazonia.game_items
             List<Resource> custosVenda = GetResources("madeira", "pedra");
             SetQuantitiesResources(custosVenda, 100, 100);
 
-            Building lojas = new Building(posVenda, @"edificios\ClothesStore24690938.png", "departamento de comercio", "lugar para venda de manufaturas", "venda de manufaturas", "",
+            Building lojas = new Building(posVenda, @"edificios/ClothesStore24690938.png", "departamento de comercio", "lugar para venda de manufaturas", "venda de manufaturas", "",
                 custosVenda, new List<EquacaoDeProducao>() { equacVenda });
 
             // ou desbloqueio no mapa, na proxima contrucao de fazenda... ou pesquisa
@@ -642,14 +642,14 @@ namespace ProjetoAmazonia.game_items
             };
 
                 // Creating a Building instance
-                Building lumberMill = new Building(new MyVetor(new double[] { 10, 20, 0 }), "edificios\\fazenda hidroponica2.png", "Lumber Mill", "Produces lumber from wood.", "Factory", "Production Building",
+                Building lumberMill = new Building(new MyVetor(new double[] { 10, 20, 0 }), "edificios/fazenda hidroponica2.png", "Lumber Mill", "Produces lumber from wood.", "Factory", "Production Building",
                     costs, equacaoDeProducao);
 
                 // Save the building to a file
                 lumberMill.SAVE();
 
                 // Load the building from the file
-                Building loadedLumberMill = Building.LOAD("Lumber Mill.bld", "Buildings\\");
+                Building loadedLumberMill = Building.LOAD("Lumber Mill.bld", "Buildings/");
 
                 // Display the loaded building's details
                 Console.WriteLine($"Loaded Building: {loadedLumberMill.Name}, \nDescription: {loadedLumberMill.Description}\nPosition at: <{loadedLumberMill.position.X}, {loadedLumberMill.position.Y}, {loadedLumberMill.position.Z}>");

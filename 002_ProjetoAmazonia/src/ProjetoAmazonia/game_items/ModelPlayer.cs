@@ -43,8 +43,8 @@ public class ModelPlayer
             LoadUmLocal();
             player1.ships.Add(
                 new StarShip(
-                "starships\\Atios\\front\\0001.png",
-                "starships\\Atios\\back\\0001.png",
+                "starships/Atios/front/0001.png",
+                "starships/Atios/back/0001.png",
                 new ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas.MyVetor(new double[3]),
                 1,
                 100,
@@ -53,8 +53,8 @@ public class ModelPlayer
                 );
             player1.ships.Add(
                 new StarShip(
-               "starships\\Atios\\front\\0001.png",
-               "starships\\Atios\\back\\0001.png",
+               "starships/Atios/front/0001.png",
+               "starships/Atios/back/0001.png",
                new ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas.MyVetor(new double[3]),
                1,
                100,
@@ -64,7 +64,7 @@ public class ModelPlayer
 
             player1.arvores.Add(
                 new Arvore(
-                    "images tree\\plantas tropicais\\baque.png",
+                    "images tree/plantas tropicais/baque.png",
                     new ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas.MyVetor(20, 20, 20),
                     player1,
                     new ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas.MyVetor(15, 15, 15)
@@ -72,7 +72,7 @@ public class ModelPlayer
                  );
             player1.arvores.Add(
                  new Arvore(
-                     "images tree\\plantas tropicais\\baque.png",
+                     "images tree/plantas tropicais/baque.png",
                      new ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas.MyVetor(20, 20, 20),
                      player1,
                      new ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas.MyVetor(15, 15, 15)
@@ -80,7 +80,7 @@ public class ModelPlayer
                   );
             player1.arvores.Add(
                  new Arvore(
-                     "images tree\\plantas tropicais\\baque.png",
+                     "images tree/plantas tropicais/baque.png",
                      new ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas.MyVetor(20, 20, 20),
                      player1,
                      new ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas.MyVetor(15, 15, 15)
@@ -112,7 +112,7 @@ public class ModelPlayer
         private ViewMapaPlanetario LoadUmLocal()
         {
 
-            ViewMapaPlanetario local1 = new ViewMapaPlanetario("edificios\\editado fbx\\mapa Terra 1.png");
+            ViewMapaPlanetario local1 = new ViewMapaPlanetario("edificios/editado fbx/mapa Terra 1.png");
             View3D viewLocal1 = new View3D();
             viewLocal1.grid = GridCityImage.instance();
             FastBitmapGDI imageGrid = new FastBitmapGDI(viewLocal1.grid.bmpGrid,0,0);
@@ -130,9 +130,9 @@ public class ModelPlayer
         }
         private static List<string> lstFileNameImagesArvore = new List<string>()
         {
-            "images tree\\plantas tropicais\\plavor.png",
-            "images tree\\plantas tropicais\\flatos.png",
-            "images tree\\plantas tropicais\\privia.png"
+            "images tree/plantas tropicais/plavor.png",
+            "images tree/plantas tropicais/flatos.png",
+            "images tree/plantas tropicais/privia.png"
         };
 
     }

@@ -107,7 +107,7 @@ namespace ProjetoAmazonia.game_items
                 Directory.CreateDirectory("res");
 
             // FileMode.Create truncates an existing file with the same name.
-            FileStream file = new FileStream("res\\" + Name + ".rec", FileMode.Create, FileAccess.Write);
+            FileStream file = new FileStream("res/" + Name + ".rec", FileMode.Create, FileAccess.Write);
             StreamWriter writer = new StreamWriter(file);
             
             writer.WriteLine(Name);
@@ -253,7 +253,7 @@ namespace ProjetoAmazonia.game_items
 
             try
             {
-                FileStream file = new FileStream("res\\" + nome + ".rec", FileMode.Open, FileAccess.Read);
+                FileStream file = new FileStream("res/" + nome + ".rec", FileMode.Open, FileAccess.Read);
                 StreamReader reader = new StreamReader(file);
 
                 string name = reader.ReadLine();

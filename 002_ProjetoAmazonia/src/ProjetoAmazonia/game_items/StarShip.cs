@@ -32,8 +32,8 @@ public class StarShip
         private void CenarioVisualizacaoImagens()
         {
 
-            string fileNameDownLeft = "starships\\Amarado\\front\\0001.png";
-            string fileNameUpRight = "starships\\Amarado\\back\\0001.png";
+            string fileNameDownLeft = "starships/Amarado/front/0001.png";
+            string fileNameUpRight = "starships/Amarado/back/0001.png";
             ProjetoJogoIsometrico1.Views.View3D view = new ProjetoJogoIsometrico1.Views.View3D();
             StarShip ship1 = new StarShip(
                 fileNameDownLeft,

@@ -77,7 +77,7 @@ namespace ProjetoAmazonia.infraestrutura
 
             private void CenarioVisualizacaoUmTile()
             {
-                 string fileNameImageTile = @"tiles images\grass_green_block_256x.png";
+                 string fileNameImageTile = @"tiles images/grass_green_block_256x.png";
                 umTile = new Tile(fileNameImageTile, new MyVetor(new double[] { 65,65 }));
                 Form wndtests = new Form();
                 wndtests.Paint += WndTestes_Paint;

@@ -9,7 +9,7 @@ namespace ProjetoAmazonia.main
     {
         public static int turnoCurrent = 0;
 
-        public static string telaPlanetaTerra = "edificios\\editado fbx\\mapa Terra 1.png";
+        public static string telaPlanetaTerra = "edificios/editado fbx/mapa Terra 1.png";
 
         public static System.Drawing.Point pntSizeGridLocal = new System.Drawing.Point(15, 15);
         public static System.Drawing.Point locationView3D = new System.Drawing.Point(0, 0);
@@ -30,37 +30,37 @@ namespace ProjetoAmazonia.main
         public static List<Arvore> TemplateArvores = new List<Arvore>()
         {
                 new Arvore(
-                    "images tree\\plantas tropicais\\renomera.png",
+                    "images tree/plantas tropicais/renomera.png",
                     "uma arvore resistente a secas",
                     new MyVetor(new double[]{20,20,20}), new MyVetor(new double[3]), 1.01
                 ),
                 new Arvore(
-                    "images tree\\plantas tropicais\\ostrio.png",
+                    "images tree/plantas tropicais/ostrio.png",
                     "produz uma resina de alto valor",
                     new MyVetor(new double[]{20,20,20}), new MyVetor(new double[3]), 1.025
                 ),
                  new Arvore(
-                    "images tree\\plantas tropicais\\rustbenio.png",
+                    "images tree/plantas tropicais/rustbenio.png",
                     "de crescimento muito rápido",
                     new MyVetor(new double[]{20,20,20}), new MyVetor(new double[3]), 1.5
                 ),
                  new Arvore(
-                    "images tree\\plantas tropicais\\vistosi.png",
+                    "images tree/plantas tropicais/vistosi.png",
                     "atinge alturas de mais de 50m",
                     new MyVetor(new double[]{20,20,20}), new MyVetor(new double[3]), 1.08
                 ),
                  new Arvore(
-                    "images tree\\plantas tropicais\\ostrio.png",
+                    "images tree/plantas tropicais/ostrio.png",
                     "contem resina utilizado no combate a mosquitos",
                     new MyVetor(new double[]{20,20,20}), new MyVetor(new double[3]), 3.15
                 ),
                  new Arvore(
-                    "images tree\\plantas tropicais\\privia.png",
+                    "images tree/plantas tropicais/privia.png",
                     "contem raízes com substâncias utilizadas na fabricação de medicamentos",
                     new MyVetor(new double[]{20,20,20}), new MyVetor(new double[3]), 1.1
                 ),
                  new Arvore(
-                    "images tree\\plantas tropicais\\flatos.png",
+                    "images tree/plantas tropicais/flatos.png",
                     "tem frutas de alto valor comercial",
                     new MyVetor(new double[]{20,20,20}), new MyVetor(new double[3]), 1.25
                 ),
@@ -73,8 +73,8 @@ namespace ProjetoAmazonia.main
 
         public static double quantidadeBonusEstrada = 5.0;
 
-        public static string fileNameSavePlayerData = "SAVE\\slot1_player";
-        public static string fileNameSavePlanetsData = "SAVE\\slot1_planetas";
+        public static string fileNameSavePlayerData = "SAVE/slot1_player";
+        public static string fileNameSavePlanetsData = "SAVE/slot1_planetas";
 
         public static string GetFileNameImage(string nomeRecurso)
         {
@@ -88,7 +88,7 @@ namespace ProjetoAmazonia.main
             {
 
                 // Unknown or null names get the placeholder image instead of an error.
-                return "resources\\noImage.png";
+                return "resources/noImage.png";
             }
 
 
@@ -99,41 +99,41 @@ namespace ProjetoAmazonia.main
             // Keys must match exactly, including accents and case, and the same keys are also used
             // in the price table.
             return new Dictionary<string, string>() {
-                    { "h2o", "resources\\h2o.png" },
-                    { "co2", "resources\\co2.png" },
-                    { "steel", "resources\\steel.png" },
-                    { "carvao", "resources\\carvao.PNG" },
-                    { "crédito de carbono", "resources\\creditosCarbono.PNG" },
+                    { "h2o", "resources/h2o.png" },
+                    { "co2", "resources/co2.png" },
+                    { "steel", "resources/steel.png" },
+                    { "carvao", "resources/carvao.PNG" },
+                    { "crédito de carbono", "resources/creditosCarbono.PNG" },
 
-                    { "eletronicos", "resources\\eletronicos.png" },
-                    { "energia", "resources\\energia.png" },
-                    { "litio", "resources\\litio.png" },
-                    { "madeira", "resources\\madeira.png" },
+                    { "eletronicos", "resources/eletronicos.png" },
+                    { "energia", "resources/energia.png" },
+                    { "litio", "resources/litio.png" },
+                    { "madeira", "resources/madeira.png" },
 
-                    { "manufatura", "resources\\manufaturas.png" },
-                    { "minerio", "resources\\minerioFerro.png" },
-                    { "pedra", "resources\\pedra.png" },
-                    { "pessoa", "resources\\pessoa.png" },
-                    { "terra", "resources\\arado.png" },
-                    { "alimento", "resources\\alimento.png" },
-                    { "worker bot", "resources\\workerBot.png" },
-                    { "unidades armazenamento", "resources\\noImage.png" },
-                    { "novos recursos", "resources\\noImage.png" },
-                    { "arvores", "images tree\\plantas tropicais\\rustbenio.png" },
+                    { "manufatura", "resources/manufaturas.png" },
+                    { "minerio", "resources/minerioFerro.png" },
+                    { "pedra", "resources/pedra.png" },
+                    { "pessoa", "resources/pessoa.png" },
+                    { "terra", "resources/arado.png" },
+                    { "alimento", "resources/alimento.png" },
+                    { "worker bot", "resources/workerBot.png" },
+                    { "unidades armazenamento", "resources/noImage.png" },
+                    { "novos recursos", "resources/noImage.png" },
+                    { "arvores", "images tree/plantas tropicais/rustbenio.png" },
 
                     //ALIMENTOS_DISPONIVEIS
-                    { "alimento abobora", "resources\\alimentos\\alimentoAbobora.png" },
-                    { "alimento acelga", "resources\\alimentos\\alimentoAcelga.png" },
-                    { "alimento aipo", "resources\\alimentos\\alimentoAipo.png" },
-                    { "alimento alho", "resources\\alimentos\\alimentoAlho.png" },
-                    { "alimento beringela", "resources\\alimentos\\alimentoBeringela.png" },
-                    { "alimento beterraba", "resources\\alimentos\\alimentoBeterraba.png" },
-                    { "alimento brocolis", "resources\\alimentos\\alimentoBrocolis.png" },
-                    { "alimento cebola", "resources\\alimentos\\alimentoCebola.png" },
-                    { "alimento cenoura", "resources\\alimentos\\alimentoCenoura.png" },
-                    { "alimento pimentao", "resources\\alimentos\\alimentoPimentao.png" },
-                    { "alimento repolho", "resources\\alimentos\\alimentoRepolho.png" },
-                    { "alimento tomate", "resources\\alimentos\\alimentoTomate.png" },
+                    { "alimento abobora", "resources/alimentos/alimentoAbobora.png" },
+                    { "alimento acelga", "resources/alimentos/alimentoAcelga.png" },
+                    { "alimento aipo", "resources/alimentos/alimentoAipo.png" },
+                    { "alimento alho", "resources/alimentos/alimentoAlho.png" },
+                    { "alimento beringela", "resources/alimentos/alimentoBeringela.png" },
+                    { "alimento beterraba", "resources/alimentos/alimentoBeterraba.png" },
+                    { "alimento brocolis", "resources/alimentos/alimentoBrocolis.png" },
+                    { "alimento cebola", "resources/alimentos/alimentoCebola.png" },
+                    { "alimento cenoura", "resources/alimentos/alimentoCenoura.png" },
+                    { "alimento pimentao", "resources/alimentos/alimentoPimentao.png" },
+                    { "alimento repolho", "resources/alimentos/alimentoRepolho.png" },
+                    { "alimento tomate", "resources/alimentos/alimentoTomate.png" },
             };
         }
 

@@ -35,12 +35,12 @@ namespace ProjetoAmazonia.main
 
             private void CenarioValidacaoFuncionalidade() {
 
-                string nameScript = "scripts locais\\local1Script.DAT";
+                string nameScript = "scripts locais/local1Script.DAT";
                 string nameSave = "localTeste1.DAT";
 
                 EditorJogo editor = new EditorJogo();
                 editor.CreateLocal("terra batida",
-                    "edificios\\editado fbx\\small fortress.png",nameScript, 15, 15 ,35 , 35, nameSave);
+                    "edificios/editado fbx/small fortress.png",nameScript, 15, 15 ,35 , 35, nameSave);
 
                 EditorJogo.LOAD(nameSave);
 
@@ -113,9 +113,9 @@ namespace ProjetoAmazonia.main
             writer.Dispose();
         }
 
-        static List<string> names_tiposArvores = new List<string>() { "images tree\\plantas tropicais\\plavor.png" ,
-                                                                      "images tree\\plantas tropicais\\flatos.png",
-                                                                      "images tree\\plantas tropicais\\privia.png"};
+        static List<string> names_tiposArvores = new List<string>() { "images tree/plantas tropicais/plavor.png" ,
+                                                                      "images tree/plantas tropicais/flatos.png",
+                                                                      "images tree/plantas tropicais/privia.png"};
 
         static Random rnd = new Random();
         static MyTransformacaoIsometrica isometrica = new MyTransformacaoIsometrica();
@@ -231,7 +231,7 @@ namespace ProjetoAmazonia.main
             {
                 // The file name is relative to the edificios\editado fbx folder. For example,
                 // "fort.png" becomes "edificios\editado fbx\fort.png".
-                local.FileNameImage = "edificios\\editado fbx\\" + partes[1];
+                local.FileNameImage = "edificios/editado fbx/" + partes[1];
             }
 
             if (partes[0].Contains("posicao")) {

@@ -16,15 +16,15 @@ namespace ProjetoAmazonia.main
     {
         public static List<CtrlContaAHistoria> ctrlContaAHistorias = new List<CtrlContaAHistoria>();
 
-        List<string> slidesNovasFontesDeEnergiaSustentaveis = new List<string>() { "textos\\Slides Futuro com Energia\\SlideNovasFontesDeEnergiaDescobertas.txt" };
-        List<string> slidesARestauracaoDeGaia = new List<string>() { "textos\\Slides Futuro Reequilibrio de Gaia\\SlideRestauracaoDeGaia.txt" };
-        List<string> slidesColonizacao = new List<string>() { "textos\\Slides Futuro Colonizacao\\SlidesConstrucaoDeStarShipsColonizacao.txt" };
-        List<string> slidesMeioDoJogo = new List<string>() {"textos\\Slide O Futuro\\Slide1DuranteACriseClimatica.txt",
-                                                            "textos\\Slide O Futuro\\Slide2CriseEnergetica.txt"};
+        List<string> slidesNovasFontesDeEnergiaSustentaveis = new List<string>() { "textos/Slides Futuro com Energia/SlideNovasFontesDeEnergiaDescobertas.txt" };
+        List<string> slidesARestauracaoDeGaia = new List<string>() { "textos/Slides Futuro Reequilibrio de Gaia/SlideRestauracaoDeGaia.txt" };
+        List<string> slidesColonizacao = new List<string>() { "textos/Slides Futuro Colonizacao/SlidesConstrucaoDeStarShipsColonizacao.txt" };
+        List<string> slidesMeioDoJogo = new List<string>() {"textos/Slide O Futuro/Slide1DuranteACriseClimatica.txt",
+                                                            "textos/Slide O Futuro/Slide2CriseEnergetica.txt"};
 
-        List<string> slidesInicio = new List<string>() {"textos\\Slides Start\\Slide1Comeco.txt",
-                                                            "textos\\Slides Start\\Slide2Comeco.txt",
-                                                            "textos\\Slides Start\\Slide3Comeco.txt"};
+        List<string> slidesInicio = new List<string>() {"textos/Slides Start/Slide1Comeco.txt",
+                                                            "textos/Slides Start/Slide2Comeco.txt",
+                                                            "textos/Slides Start/Slide3Comeco.txt"};
 
         /// <summary>
         /// Static, so slides already shown are remembered across every instance for the whole

@@ -29,7 +29,7 @@ namespace ProjetoAmazonia.main
 
         int buttonsSizeX = 300, buttonsSizeY = 50, buttonsLocX = 80;
 
-        string fileNameImageBackGround = "menu main\\backgroundMenu.png";
+        string fileNameImageBackGround = "menu main/backgroundMenu.png";
 
         FastBitmapGDI imagemFundo;
         RichTextBox rctbxHistoriaDoJogo;
@@ -48,7 +48,7 @@ namespace ProjetoAmazonia.main
             List<string> lines = new List<string>();
 
             // Throws FileNotFoundException if the text file is missing, before the form is shown.
-            FileStream fileStreamHistoria = new FileStream("textos\\HistoriaDoJogo.txt", FileMode.Open, FileAccess.Read);
+            FileStream fileStreamHistoria = new FileStream("textos/HistoriaDoJogo.txt", FileMode.Open, FileAccess.Read);
             StreamReader readerHistoria = new StreamReader(fileStreamHistoria);
             while (!readerHistoria.EndOfStream)
             {
@@ -80,7 +80,7 @@ namespace ProjetoAmazonia.main
 
             List<string> linesAbout = new List<string>();
 
-            FileStream file = new FileStream("textos\\aboutTexto", FileMode.Open, FileAccess.Read);
+            FileStream file = new FileStream("textos/aboutTexto", FileMode.Open, FileAccess.Read);
             StreamReader reader = new StreamReader(file);
             while (!reader.EndOfStream)
             {
@@ -194,7 +194,7 @@ namespace ProjetoAmazonia.main
                 Game.game.Initiatize();
 
                 Game.game.LOAD(ConfigGame.fileNameSavePlayerData,ConfigGame.fileNameSavePlanetsData);
-                ViewMapaPlanetario viewPlaneta = new ViewMapaPlanetario("mapas planetarios\\terra.png");
+                ViewMapaPlanetario viewPlaneta = new ViewMapaPlanetario("mapas planetarios/terra.png");
                 Game.game.CurrentView3D = Game.game.CurrentPlayer.localCidadePrincipal.viewLocal;
 
                 // The city view is opened only if planet 0 has a site named "cidadePrincipal". It
@@ -266,7 +266,7 @@ namespace ProjetoAmazonia.main
         public Bitmap img;
         public MyVetor pos;
         public MenuPrincipal.fncButton fncButton;
-        public string fileNameButton = "menu main\\buttonMain.png";
+        public string fileNameButton = "menu main/buttonMain.png";
         public string Caption { get; set; }
         public MyButton(string caption, MenuPrincipal.fncButton callBackFnc, int sizeX, int sizeY,double locX, double locY) {
 

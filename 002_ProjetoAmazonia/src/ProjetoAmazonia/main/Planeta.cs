@@ -42,7 +42,7 @@ namespace ProjetoAmazonia.main
                 {
                     if (locais.Count <= 1)
                     {
-                        string directoryName = "scripts locais\\" + this.name;
+                        string directoryName = "scripts locais/" + this.name;
                         DirectoryInfo directoryInfo = new DirectoryInfo(directoryName);
                         if (directoryInfo.Exists)
                         {
@@ -214,7 +214,7 @@ namespace ProjetoAmazonia.main
 
             private void CenarioSAVE_LOAD()
             {
-                ViewMapaPlanetario view = new ViewMapaPlanetario("mapas planetarios\\terra.png");
+                ViewMapaPlanetario view = new ViewMapaPlanetario("mapas planetarios/terra.png");
 
                 List<String> textoReader = Game.game.CurrentPlanet.SAVE_InLine();
 

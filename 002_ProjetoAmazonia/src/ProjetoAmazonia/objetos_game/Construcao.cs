@@ -76,13 +76,13 @@ namespace ProjetoAmazonia.objetos_game
             posicaoMarteloEfeito.Y -= distanciaChao;
             posicaoMarteloEfeito = MyVetor.Add(posicaoMarteloEfeito, view.camera.GetCoords3D());
 
-            image = new FastBitmapGDI(@"tools images\toolConstruir.PNG", 0, 0, 0, 80, 40);
+            image = new FastBitmapGDI(@"tools images/toolConstruir.PNG", 0, 0, 0, 80, 40);
             image.SetPos3d(posicaoMarteloEfeito);
             image.name = "tool builder";
             image.AsANormalImage();
 
 
-            Bitmap initialImage = new Bitmap(@"tools images\toolConstruir.PNG");
+            Bitmap initialImage = new Bitmap(@"tools images/toolConstruir.PNG");
             this.initialImage = new Bitmap(initialImage, new Size(80, 80));
             //---------------
             timer = new TimeReaction(250/fps);

@@ -320,7 +320,7 @@ namespace ProjetoAmazonia.objetos_game
         {
             LocalGameMapaPlanetario retorno = new LocalGameMapaPlanetario();
 
-            var fullPath = path + "\\" + nameLocal + "\\" + nameLocal;
+            var fullPath = path + "/" + nameLocal + "/" + nameLocal;
             if (!File.Exists(fullPath))
             {
                 var ex =new  FileNotFoundException("arquivo de local nao encontrado." + fullPath);
@@ -383,7 +383,7 @@ namespace ProjetoAmazonia.objetos_game
             //os dos items serializados: grid, arvores, edificios:
 
             retorno.viewLocal = new View3D();
-            var directory = new DirectoryInfo(path + "\\" + nameLocal + "\\");
+            var directory = new DirectoryInfo(path + "/" + nameLocal + "/");
             FileInfo[] files = directory.GetFiles();
 
             if (files.Length > 0)
@@ -418,7 +418,7 @@ namespace ProjetoAmazonia.objetos_game
         /// </summary>
         public void SAVE(string nameLocal, string path)
         {
-            var fullPath = path + "\\" + nameLocal;
+            var fullPath = path + "/" + nameLocal;
             if (!Directory.Exists(fullPath))
             {
                 Directory.CreateDirectory(fullPath);
@@ -426,8 +426,8 @@ namespace ProjetoAmazonia.objetos_game
 
             // FileMode.Create empties an existing data file, so each save replaces the earlier
             // base data.
-            FileStream fileInfo = new FileStream(fullPath + "\\" + nameLocal, FileMode.Create, FileAccess.Write);
-            fullPath = fullPath + "\\" + nameLocal;
+            FileStream fileInfo = new FileStream(fullPath + "/" + nameLocal, FileMode.Create, FileAccess.Write);
+            fullPath = fullPath + "/" + nameLocal;
             //os dados básicos primeiro (grid, arvores, (edificios) e id:
             StreamWriter writer = new StreamWriter(fileInfo);
             writer.WriteLine("planeta:" + nomePlaneta);
@@ -838,9 +838,9 @@ namespace ProjetoAmazonia.objetos_game
         }
         
         //propriedade static:
-        public static List<string> lstFileNameImagesArvore = new List<string>() {"images tree\\plantas tropicais\\plavor.png",
-                                                                                 "images tree\\plantas tropicais\\flatos.png",
-                                                                                 "images tree\\plantas tropicais\\privia.png",
+        public static List<string> lstFileNameImagesArvore = new List<string>() {"images tree/plantas tropicais/plavor.png",
+                                                                                 "images tree/plantas tropicais/flatos.png",
+                                                                                 "images tree/plantas tropicais/privia.png",
                                                                                 };
         /// <summary>
         /// Shared by all places and never reset while the program runs. It keeps growing across
@@ -859,7 +859,7 @@ namespace ProjetoAmazonia.objetos_game
             {
                 // Debug mode makes the constructor hook the double-click handler at once.
                 Game.isDebug = true;
-                ViewMapaPlanetario viewMAPA = new ViewMapaPlanetario(@"edificios\editado fbx\mapa Terra 1.png");
+                ViewMapaPlanetario viewMAPA = new ViewMapaPlanetario(@"edificios/editado fbx/mapa Terra 1.png");
 
                 View3D view = new View3D();
                 view.grid = GridCityImage.instance();
@@ -902,7 +902,7 @@ namespace ProjetoAmazonia.objetos_game
             void CenarioSave()
             {
                 Game.isDebug = true;
-                ViewMapaPlanetario viewMAPA = new ViewMapaPlanetario(@"edificios\editado fbx\mapa Terra 1.png");
+                ViewMapaPlanetario viewMAPA = new ViewMapaPlanetario(@"edificios/editado fbx/mapa Terra 1.png");
 
                 View3D view = new View3D();
                 view.grid = GridCityImage.instance();

@@ -28,11 +28,11 @@ namespace ProjetoAmazonia.objetos_game
 
 		List<string> fileNamesImagesArvores = new List<string>()
 		{
-			"images tree\\plantas tropicais\\rustbenio.png",
-			"images tree\\plantas tropicais\\vistosi.png",
-			"images tree\\plantas tropicais\\ostrio.png",
-			"images tree\\plantas tropicais\\privia.png",
-			"images tree\\plantas tropicais\\flatos.png",
+			"images tree/plantas tropicais/rustbenio.png",
+			"images tree/plantas tropicais/vistosi.png",
+			"images tree/plantas tropicais/ostrio.png",
+			"images tree/plantas tropicais/privia.png",
+			"images tree/plantas tropicais/flatos.png",
 		};
 
 		List<int> indicesArvore = new List<int>();

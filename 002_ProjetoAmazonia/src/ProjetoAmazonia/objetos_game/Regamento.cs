@@ -39,7 +39,7 @@ namespace ProjetoAmazonia.objetos_game
 		{
 			localRegar = MyVetor.Sub(view.cursor.GetPosition(), view.camera.GetCoords3D());
 
-			FastBitmapGDI regador = new FastBitmapGDI("tools images\\toolRegador.png", 0, 0, sizeFrames.Width, sizeFrames.Height);
+			FastBitmapGDI regador = new FastBitmapGDI("tools images/toolRegador.png", 0, 0, sizeFrames.Width, sizeFrames.Height);
 
 			regador.SetPos3d(localRegar);
 

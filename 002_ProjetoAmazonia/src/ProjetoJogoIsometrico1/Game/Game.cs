@@ -64,11 +64,11 @@ namespace ProjetoJogoIsometrico1.Game
             Player.Initialize();
             CurrentPlayer = Player;
             viewInterplanetario = new ViewInterplanetario();
-            CurrentMapaPlanetario = new ViewMapaPlanetario(@"mapas planetarios\terra.png");
-            Planeta terra = new Planeta("Terra", @"mapas planetarios\terra.png",
+            CurrentMapaPlanetario = new ViewMapaPlanetario(@"mapas planetarios/terra.png");
+            Planeta terra = new Planeta("Terra", @"mapas planetarios/terra.png",
                 new MyVetor(50, 50, 25));
 
-            Planeta Marte = new Planeta("Marte", @"mapas planetarios\marte.png",
+            Planeta Marte = new Planeta("Marte", @"mapas planetarios/marte.png",
                 new MyVetor(100, 150, 00));
 
             ViewCidade view1 = new ViewCidade();
@@ -77,7 +77,7 @@ namespace ProjetoJogoIsometrico1.Game
 
             LocalGameMapaPlanetario la = new LocalGameMapaPlanetario("Nova Manaus",
                 CurrentMapaPlanetario,
-                @"edificios\editado fbx\umaFortaleza47736292.png",
+                @"edificios/editado fbx/umaFortaleza47736292.png",
                 200,
                 100);
             la.viewLocal = view1.view;
@@ -104,7 +104,7 @@ namespace ProjetoJogoIsometrico1.Game
             
             // Created unconditionally, so calling Initiatize more than once adds another ship and
             // adds Earth and Mars to Planeta.planetas again.
-            StarShip ship1 = new StarShip(@"starships\Atios\front\0001.png", @"starships\Atios\back\0001.png", new MyVetor(0, 0, 0), 2,100, viewInterplanetario);
+            StarShip ship1 = new StarShip(@"starships/Atios/front/0001.png", @"starships/Atios/back/0001.png", new MyVetor(0, 0, 0), 2,100, viewInterplanetario);
             Player.ships.Add(ship1);
             // When false, as in the save/load test, the view is never shown or looped, so
             // Initiatize returns.
@@ -224,8 +224,8 @@ namespace ProjetoJogoIsometrico1.Game
             {
                 Game.isToRunningGame = false;
                 Game.game.Initiatize();
-                Game.game.SAVE("SAVE\\slot1_player", "SAVE\\slot1_planetas");
-                Game.game.LOAD("SAVE\\slot1_player", "SAVE\\slot1_planetas");
+                Game.game.SAVE("SAVE/slot1_player", "SAVE/slot1_planetas");
+                Game.game.LOAD("SAVE/slot1_player", "SAVE/slot1_planetas");
             }
         }
     }

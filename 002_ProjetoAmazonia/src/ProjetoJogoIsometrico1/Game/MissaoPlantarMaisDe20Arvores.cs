@@ -83,7 +83,7 @@ namespace ProjetoJogoIsometrico1.Game
                 // The diary entry is skipped when there is no current player or diary.
                 if (Game.game.CurrentPlayer != null && Game.game.CurrentPlayer.diarioLog != null)
                 {
-                    Game.game.CurrentPlayer.diarioLog.ADDItem(this.Description, "resources\\co2.png");
+                    Game.game.CurrentPlayer.diarioLog.ADDItem(this.Description, "resources/co2.png");
                 }
             }
             private void CallBackFunctionNAO()

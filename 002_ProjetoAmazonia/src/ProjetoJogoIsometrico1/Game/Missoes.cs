@@ -85,7 +85,7 @@ namespace ProjetoJogoIsometrico1.Game
                 view.Controls.Remove(modal);
                 if (Game.game.CurrentPlayer != null && Game.game.CurrentPlayer.diarioLog != null)
                 {
-                    Game.game.CurrentPlayer.diarioLog.ADDItem(this.Description, "resources\\co2.png");
+                    Game.game.CurrentPlayer.diarioLog.ADDItem(this.Description, "resources/co2.png");
                 }
 
             }
@@ -118,7 +118,7 @@ namespace ProjetoJogoIsometrico1.Game
                     Directory.CreateDirectory(path);
                 }
                 // FileMode.Create overwrites an existing file with the same name.
-                FileStream fs = new FileStream(path + "\\" + fileName, FileMode.Create, FileAccess.Write);
+                FileStream fs = new FileStream(path + "/" + fileName, FileMode.Create, FileAccess.Write);
                 StreamWriter Ws = new StreamWriter(fs);
                 Ws.WriteLine("ID:" + this.Id);
                 Ws.WriteLine("name:" + this.Name);
@@ -145,11 +145,11 @@ namespace ProjetoJogoIsometrico1.Game
                 {
                     throw new Exception("diretorio: " + path + "  não existe!");
                 }
-                if (!File.Exists(path + "\\" + fileName))
+                if (!File.Exists(path + "/" + fileName))
                 {
                     throw new Exception("arquivo: " + fileName + " não existe!");
                 }
-                FileStream fs = new FileStream(path + "\\" + fileName, FileMode.Open, FileAccess.Read);
+                FileStream fs = new FileStream(path + "/" + fileName, FileMode.Open, FileAccess.Read);
                 StreamReader sr = new StreamReader(fs);
                 long tempDecorrido=0;
                 while (!sr.EndOfStream)

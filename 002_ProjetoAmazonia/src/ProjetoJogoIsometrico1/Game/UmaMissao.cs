@@ -58,7 +58,7 @@ namespace ProjetoJogoIsometrico1.Game
                 System.IO.Directory.CreateDirectory(path);
             }
             // FileMode.Create overwrites an existing file with the same name.
-            System.IO.FileStream fs = new System.IO.FileStream(path + "\\" + fileName, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+            System.IO.FileStream fs = new System.IO.FileStream(path + "/" + fileName, System.IO.FileMode.Create, System.IO.FileAccess.Write);
             System.IO.StreamWriter Ws = new System.IO.StreamWriter(fs);
             Ws.WriteLine("name:" + this.Name);
             Ws.WriteLine("dataInicio:" + this.dataInicio.ToString());
@@ -71,7 +71,7 @@ namespace ProjetoJogoIsometrico1.Game
         }
         public static UmaMissao LOAD(string path, string fileName)
         {
-            System.IO.FileStream fs = new System.IO.FileStream(path + "\\" + fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+            System.IO.FileStream fs = new System.IO.FileStream(path + "/" + fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
             System.IO.StreamReader Ws = new System.IO.StreamReader(fs);
             UmaMissao result = new UmaMissao();
             while (!Ws.EndOfStream)

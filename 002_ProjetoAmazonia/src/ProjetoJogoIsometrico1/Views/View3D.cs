@@ -231,7 +231,7 @@ namespace ProjetoJogoIsometrico1.Views {
             }
             void CenarioTesteStressImagens() {
 
-                string testeImage = "images tree\\plantas tropicais\\baque.png";
+                string testeImage = "images tree/plantas tropicais/baque.png";
 
                 // ts is never advanced, so the printed elapsed time is always zero.
                 TimeSpan ts = new TimeSpan(0, 0, 0, 0, 0);
@@ -255,7 +255,7 @@ namespace ProjetoJogoIsometrico1.Views {
                 GridCityImage grid = new GridCityImage();
                 View3D view = new View3D();
                 view.ADD(new FastBitmapGDI(grid.bmpGrid, 50, 50, 50, 100, 100));
-                view.ADD(new FastBitmapGDI(new Bitmap("verdejantesCampos\\plantas\\glariosa\\glariosa.png"), 50, 50, 50,80,80));
+                view.ADD(new FastBitmapGDI(new Bitmap("verdejantesCampos/plantas/glariosa/glariosa.png"), 50, 50, 50,80,80));
 
                 view.Show();
                 view.Loop();

@@ -794,7 +794,7 @@ namespace RenderGDIFast.main
 
             private void CenarioFlipX_FlipY()
             {
-                Bitmap dummy = new Bitmap(@"resources\madeira.png");
+                Bitmap dummy = new Bitmap(@"resources/madeira.png");
                 img = new FastBitmapGDI(new Bitmap(dummy, 50, 50), 0, 0);
 
                 imagFlipX = FastBitmapGDI.FlipX(img);
@@ -820,8 +820,8 @@ namespace RenderGDIFast.main
 
             private void CenarioDeslocamento()
             {
-                obj1 = new ObjetoGame(Update1, @"verdejantesCampos\plantas\glariosa\glariosa.png", 50, 50, 100, 100);
-                obj2 = new ObjetoGame(Update2, @"verdejantesCampos\plantas\glariosa\glariosa.png", 50, 50, 200, 100);
+                obj1 = new ObjetoGame(Update1, @"verdejantesCampos/plantas/glariosa/glariosa.png", 50, 50, 100, 100);
+                obj2 = new ObjetoGame(Update2, @"verdejantesCampos/plantas/glariosa/glariosa.png", 50, 50, 200, 100);
 
                 ViewGDI view = new ViewGDI();
 

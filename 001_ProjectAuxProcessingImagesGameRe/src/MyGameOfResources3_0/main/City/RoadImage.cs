@@ -145,7 +145,7 @@ namespace MyGameOfResources3_0.main.City
             string nBegin = "__" + pntInicio.X.ToString() + "x" + pntInicio.Y.ToString();
             string nEnd = "__" + pntFim.X.ToString() + "x" + pntFim.Y.ToString();
             string nBeginEnd = nBegin + "x" + nEnd;
-            string pathRoad = pathName + "\\" +"RoadImage";
+            string pathRoad = pathName + "/" +"RoadImage";
             // Tests for a directory named by the index suffix, not pathRoad; CreateDirectory does
             // nothing if the folder already exists.
             if (!System.IO.Directory.Exists(nBeginEnd))
@@ -153,7 +153,7 @@ namespace MyGameOfResources3_0.main.City
                 System.IO.Directory.CreateDirectory(pathRoad);
             }
 
-            System.IO.FileStream file = new System.IO.FileStream(pathRoad+"\\"+nameRoad+nBeginEnd+".png", System.IO.FileMode.Create, System.IO.FileAccess.Write);
+            System.IO.FileStream file = new System.IO.FileStream(pathRoad+"/"+nameRoad+nBeginEnd+".png", System.IO.FileMode.Create, System.IO.FileAccess.Write);
             imageRoadBitmap.Save(file, ImageFormat.Png);
             file.Close(); file.Dispose();
 

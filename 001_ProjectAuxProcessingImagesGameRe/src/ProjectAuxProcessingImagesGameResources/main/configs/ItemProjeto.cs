@@ -78,7 +78,7 @@ namespace ProjectAuxProcessingImagesGameResources.main.configs
             nome = name;
             this.tema = tema;
             nomeProjeto = projeto;
-            string pathDoItem = projeto + "\\" + tema + "\\" + name;
+            string pathDoItem = projeto + "/" + tema + "/" + name;
             if(Directory.Exists(pathDoItem))
             {
                 arquivoAtributos = new ConfigFile(name + ".txt", pathDoItem);

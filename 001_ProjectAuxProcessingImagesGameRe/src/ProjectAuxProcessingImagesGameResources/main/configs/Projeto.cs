@@ -25,12 +25,12 @@ namespace ProjectAuxProcessingImagesGameResources.main.configs
             try
             {
 
-                string pathProject = pathProjeto + "\\" + tema;
+                string pathProject = pathProjeto + "/" + tema;
                 if (!Directory.Exists ( pathProject ))
                 {
                     Directory.CreateDirectory ( pathProject );
                 }
-                pathFullProject = pathProject + "\\";
+                pathFullProject = pathProject + "/";
             }
             catch (Exception e)
             {

@@ -78,8 +78,8 @@ namespace ProjetoAmazonia.Views.Controls
                     Size = new Size(800, 600),
                     Location = new Point(0, 0)
                 };
-                new CtrlContaAHistoria(new List<string>() {@"textos\Slide O Futuro\Slide1DuranteACriseClimatica.txt",
-                                                           @"textos\Slide O Futuro\Slide2CriseEnergetica.txt"}, form);
+                new CtrlContaAHistoria(new List<string>() {@"textos/Slide O Futuro/Slide1DuranteACriseClimatica.txt",
+                                                           @"textos/Slide O Futuro/Slide2CriseEnergetica.txt"}, form);
                 form.ShowDialog();
             }
 
@@ -90,9 +90,9 @@ namespace ProjetoAmazonia.Views.Controls
                     Size = new Size(800, 600),
                     Location = new Point(0, 0)
                 };
-                new CtrlContaAHistoria(new List<string>() {@"textos\Slides Start\Slide1Comeco.txt",
-                                                           @"textos\Slides Start\Slide2Comeco.txt",
-                                                           @"textos\Slides Start\Slide3Comeco.txt"}, form);
+                new CtrlContaAHistoria(new List<string>() {@"textos/Slides Start/Slide1Comeco.txt",
+                                                           @"textos/Slides Start/Slide2Comeco.txt",
+                                                           @"textos/Slides Start/Slide3Comeco.txt"}, form);
                 form.ShowDialog();
             }
         }

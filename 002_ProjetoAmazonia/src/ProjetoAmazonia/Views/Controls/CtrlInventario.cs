@@ -262,17 +262,17 @@ namespace ProjetoAmazonia.Views.Controls
                 // directly. The Atualiza calls further down then redraw from the inventory alone.
                 Game.game.CurrentPlayer.Inventario.Insert(0, Resource.ResourcesDefault().Find(k => k.Name == "alimento"));
                 ctrlInventario.ADDItem(Resource.ResourcesDefault().Find(k => k.Name == "alimento"), ProjetoAmazonia.main.ConfigGame.GetFileNameImage("alimento"));
-                ctrlInventario.ADDItem(new Resource("apple", "um alimento nutritivo", "fruta", 10), "images testes\\imagensInventario\\apple.png");
-                ctrlInventario.ADDItem(new Resource("corn", "um alimento nutritivo", "fruta", 5), "images testes\\imagensInventario\\corn.png");
-                ctrlInventario.ADDItem(new Resource("cream", "um alimento nutritivo", "fruta", 3), "images testes\\imagensInventario\\cream.png");
-                ctrlInventario.ADDItem(new Resource("pepper", "um alimento nutritivo", "fruta", 5), "images testes\\imagensInventario\\pepper.png");
-                ctrlInventario.ADDItem(new Resource("tomato", "um alimento nutritivo", "fruta", 3), "images testes\\imagensInventario\\tomato.png");
-                ctrlInventario.ADDItem(new Resource("orange", "um alimento nutritivo", "fruta", 2), "images testes\\imagensInventario\\orange.png");
-                ctrlInventario.ADDItem(new Resource("pear", "um alimento nutritivo", "fruta", 15), "images testes\\imagensInventario\\pear.png");
-                ctrlInventario.ADDItem(new Resource("pie", "um alimento nutritivo", "fruta", 10), "images testes\\imagensInventario\\pie.png");
-                ctrlInventario.ADDItem(new Resource("watermelon", "um alimento nutritivo", "fruta", 5), "images testes\\imagensInventario\\watermelon.png");
-                ctrlInventario.ADDItem(new Resource("sausage", "um alimento nutritivo", "fruta", 3), "images testes\\imagensInventario\\sausage.png");
-                ctrlInventario.ADDItem(new Resource("egg", "um alimento nutritivo", "fruta", 2), "images testes\\imagensInventario\\egg.png");
+                ctrlInventario.ADDItem(new Resource("apple", "um alimento nutritivo", "fruta", 10), "images testes/imagensInventario/apple.png");
+                ctrlInventario.ADDItem(new Resource("corn", "um alimento nutritivo", "fruta", 5), "images testes/imagensInventario/corn.png");
+                ctrlInventario.ADDItem(new Resource("cream", "um alimento nutritivo", "fruta", 3), "images testes/imagensInventario/cream.png");
+                ctrlInventario.ADDItem(new Resource("pepper", "um alimento nutritivo", "fruta", 5), "images testes/imagensInventario/pepper.png");
+                ctrlInventario.ADDItem(new Resource("tomato", "um alimento nutritivo", "fruta", 3), "images testes/imagensInventario/tomato.png");
+                ctrlInventario.ADDItem(new Resource("orange", "um alimento nutritivo", "fruta", 2), "images testes/imagensInventario/orange.png");
+                ctrlInventario.ADDItem(new Resource("pear", "um alimento nutritivo", "fruta", 15), "images testes/imagensInventario/pear.png");
+                ctrlInventario.ADDItem(new Resource("pie", "um alimento nutritivo", "fruta", 10), "images testes/imagensInventario/pie.png");
+                ctrlInventario.ADDItem(new Resource("watermelon", "um alimento nutritivo", "fruta", 5), "images testes/imagensInventario/watermelon.png");
+                ctrlInventario.ADDItem(new Resource("sausage", "um alimento nutritivo", "fruta", 3), "images testes/imagensInventario/sausage.png");
+                ctrlInventario.ADDItem(new Resource("egg", "um alimento nutritivo", "fruta", 2), "images testes/imagensInventario/egg.png");
                 ctrlInventario.ADDCallBackFunction(CallBackFunctionRetornoSelecao);
                 ctrlInventario.Location = new Point(800, 50);
                 ctrlInventario.Atualiza(Game.game.CurrentPlayer);

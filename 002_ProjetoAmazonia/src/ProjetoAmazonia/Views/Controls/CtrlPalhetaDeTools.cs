@@ -281,7 +281,7 @@ namespace ProjetoAmazonia.Views.Controls
                 );
 
             Tool tool1 = new Tool("regador", "regar arvores",
-                "tools images\\toolRegador.png",
+                "tools images/toolRegador.png",
                 FncRegar3dBegin,
                 FncRegar3DEND,
                 typeof(ctrlPickupItem)
@@ -290,28 +290,28 @@ namespace ProjetoAmazonia.Views.Controls
 
 
             Tool toolExplodir = new Tool("dinamite", "explodir construcoes ilegais",
-                "tools images\\toolExplosivo.png",
+                "tools images/toolExplosivo.png",
                 FncExplodir3DBegin,
                 FncExplodir3DEnd,
                 typeof(ctrlPickupItem)
                 );
 
             Tool tool2 = new Tool("plantar", "plantar muda de arvores",
-                "tools images\\toolPlantarMudaDeArvore.png",
+                "tools images/toolPlantarMudaDeArvore.png",
                 FncPlantar3DBEGIN,
                 FncPlantar3DEND,
                 typeof(ctrlPickupItem)
                 );
 
             Tool tool3 = new Tool("chover", "chamar uma chuva",
-                "tools images\\toolChuva.png",
+                "tools images/toolChuva.png",
                 FncChoverBEGIN,
                 FncChoverEND,
                 typeof(ctrlPickupItem)
                 );
 
             Tool construir = new Tool("construcao", "construir edificios",
-                "tools images\\toolConstruir.png",
+                "tools images/toolConstruir.png",
                 FncConstruir3DBEGIN,
                 FncConstruir3DEND,
                 typeof(ctrlPickupItem), typeof(CtrlBuilder)
@@ -327,12 +327,12 @@ namespace ProjetoAmazonia.Views.Controls
 
 
 
-            Tool geracaoDePessoas = new Tool("cidadaos","gera cidadaos","tools images\\toolGeradorDeCidadaos.png",FncGeracaoPessoa_BEGIN,FncGeracaoPessoa_END);
+            Tool geracaoDePessoas = new Tool("cidadaos","gera cidadaos","tools images/toolGeradorDeCidadaos.png",FncGeracaoPessoa_BEGIN,FncGeracaoPessoa_END);
             // Citizen generation has no placement cursor: its begin callback runs at once and no
             // end callback is reached through a click.
             geracaoDePessoas.comCursor3D = false;
 
-            Tool mercado = new Tool("mercado", "comercio de recursos", "tools images\\toolMercado.png", FncMercadao_BEGIN, FncMercadao_END);
+            Tool mercado = new Tool("mercado", "comercio de recursos", "tools images/toolMercado.png", FncMercadao_BEGIN, FncMercadao_END);
 
             // Adding order fixes the left to right order of the icons and so which rectangle each
             // double click hits.

@@ -15,12 +15,12 @@ namespace ProjetoAmazonia.Views.Controls
         double ScoreTotal = 0;
         List<CtrlItempontuacao> itens = new List<CtrlItempontuacao>();
 
-        string fileNameWealth = @"resources\creditosCarbono.PNG";
-        string fileNamePesquisa = @"resources\pesquisa.png";
-        string fileNameCidadaos = @"resources\pessoa.png";
-        string fileNameBots = @"resources\workerBot.png";
-        string fileNameEdificio = @"edificios\editado fbx\MegaIBM.png";
-        string fileNameArvore = @"images tree\plantas tropicais\mustos.png";
+        string fileNameWealth = @"resources/creditosCarbono.PNG";
+        string fileNamePesquisa = @"resources/pesquisa.png";
+        string fileNameCidadaos = @"resources/pessoa.png";
+        string fileNameBots = @"resources/workerBot.png";
+        string fileNameEdificio = @"edificios/editado fbx/MegaIBM.png";
+        string fileNameArvore = @"images tree/plantas tropicais/mustos.png";
 
         /// <summary>
         /// Per-unit weights; the constructor multiplies each one by its count, so after

@@ -51,7 +51,7 @@ namespace ProjetoAmazonia.game_items.edificios
         /// </summary>
         public List<Building> plantacoes = new List<Building>();
         private List<SumarioPlantacao> sumarioPlantacaos = new List<SumarioPlantacao>();
-        private string filePlantationWheat = @"edificios\TilePlantation59413791.png";
+        private string filePlantationWheat = @"edificios/TilePlantation59413791.png";
         private int locXSumario = 5;
         private int locYSumario = 5;
         /// <summary>

@@ -79,7 +79,7 @@ namespace ProjetoAmazonia.main.missoes
             view.Controls.Remove(modal);
             if (Game.game.CurrentPlayer != null && Game.game.CurrentPlayer.diarioLog != null)
             {
-                Game.game.CurrentPlayer.diarioLog.ADDItem(this.Description, "resources\\co2.png");
+                Game.game.CurrentPlayer.diarioLog.ADDItem(this.Description, "resources/co2.png");
             }
         }
 

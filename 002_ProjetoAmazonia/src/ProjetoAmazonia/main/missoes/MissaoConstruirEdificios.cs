@@ -96,7 +96,7 @@ namespace ProjetoAmazonia.main.missoes
             var p = Game.game.CurrentPlayer;
             if (p != null && p.diarioLog != null)
             {
-                Game.game.CurrentPlayer.diarioLog.ADDItem(this.Description, "resources\\co2.png");
+                Game.game.CurrentPlayer.diarioLog.ADDItem(this.Description, "resources/co2.png");
             }
         }
 

@@ -70,9 +70,9 @@ namespace MyGameOfResources3_0.main.City.objetos_city
 
             this.caracteristicasVeiculo = caracteristicas;
 
-            if (!Directory.Exists(pathName + "\\" + nameExport))
+            if (!Directory.Exists(pathName + "/" + nameExport))
             {
-                Directory.CreateDirectory(pathName + "\\" + nameExport);
+                Directory.CreateDirectory(pathName + "/" + nameExport);
             }
 
             MyVetor ponto2D = isometrica.GetPonto2D(dims3D);
@@ -168,7 +168,7 @@ namespace MyGameOfResources3_0.main.City.objetos_city
         {
             // The file goes to path\name\name_direction.png; FileMode.Create overwrites an earlier
             // export of the same name.
-            string pathToSave = pathExport + "\\" + nomeExport + "\\" + nomeExport + "_" + direction + ".png";
+            string pathToSave = pathExport + "/" + nomeExport + "/" + nomeExport + "_" + direction + ".png";
             FileStream fs = new FileStream(pathToSave, FileMode.Create, FileAccess.Write);
             image.Save(fs, ImageFormat.Png);
             fs.Close();
@@ -178,7 +178,7 @@ namespace MyGameOfResources3_0.main.City.objetos_city
         private void ExportData(string nomeExport,string pathExport)
         {
             // The text file lives in the same folder as the PNGs, named after the export.
-            ConfigFile configFile = new ConfigFile(nomeExport + ".txt", pathExport + "\\" + nomeExport);
+            ConfigFile configFile = new ConfigFile(nomeExport + ".txt", pathExport + "/" + nomeExport);
 
 
             //inclui as dimensoes, a descricao e os atributos
@@ -241,7 +241,7 @@ namespace MyGameOfResources3_0.main.City.objetos_city
 
         public class Testes
         {
-          string fileNameImageRightDown ="imagesItens\\aeroVeiculo_217192618.png";
+          string fileNameImageRightDown ="imagesItens/aeroVeiculo_217192618.png";
             
             
             VeiculoImage veiculo;

@@ -58,7 +58,7 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
             int distBetween = 45;
             double prctg = 0.35;
 
-            Bitmap bmpPontoPesquisa = new Bitmap(new Bitmap("resources\\pesquisa.png"), sizeImage, distBetween);
+            Bitmap bmpPontoPesquisa = new Bitmap(new Bitmap("resources/pesquisa.png"), sizeImage, distBetween);
 
             int locX = 5;
             int locY = 5;
@@ -85,7 +85,7 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
             
             // The bitmap is copied into a new resized Bitmap before it is shown; a Bitmap made
             // from a stream needs that stream open while in use.
-            FileStream pdFile = new FileStream("edificios\\centro de pesquisa povos aquaticos.png", FileMode.Open, FileAccess.Read);
+            FileStream pdFile = new FileStream("edificios/centro de pesquisa povos aquaticos.png", FileMode.Open, FileAccess.Read);
             Bitmap bmpImagemEdificio = new Bitmap(pdFile);
 
             pdFile.Close();
@@ -185,7 +185,7 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
                 Pesquisa pesquisaInit = new Pesquisa(pesquisaSelecionada.name,  pesquisaSelecionada.description, pesquisaSelecionada.tempoTotalDaPesquisa / 60000, pesquisaSelecionada.bonusUpgrades, pesquisaSelecionada.rewards.ToArray());
                 Pesquisa.pesquisasEmAndamento.Add(pesquisaInit);
 
-                Game.game.CurrentPlayer.diarioLog.ADDItem(pesquisaSelecionada.description , "resources\\pesquisa.png" );
+                Game.game.CurrentPlayer.diarioLog.ADDItem(pesquisaSelecionada.description , "resources/pesquisa.png" );
 
                 pesquisasJaEmAndamento.Add(pesquisaInit);
 
