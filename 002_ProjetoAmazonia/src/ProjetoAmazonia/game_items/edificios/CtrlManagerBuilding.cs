@@ -94,14 +94,10 @@ namespace ProjetoAmazonia.game_items.edificios
             pnlEquacoesDeProducao.Controls.Clear();
             for (var e = 0; e < edificio.EquacoesDeProducao.Count; e++)
                 equacoes.Add(new CtrlImagemEquacaoDeProducao(edificio, e));
-            // FindIndex returns the position of the "worker bot" entry in the inventory, not a
-            // quantity, and that position becomes the spinner's maximum. A missing entry (-1) is
-            // clamped to 0, which locks the spinner at zero.
-            countWorkersBot = player.Inventario.FindIndex(k => k.Name == "worker bot");
-            if (countWorkersBot == -1)
-                countWorkersBot = 0;
-            // Same rule for "pessoa": the stored value is a list position, with -1 clamped to 0.
-            // Nothing else shown reads it, and the operarios spinner keeps its designer range.
+            // The bots owned become the spinner's maximum; none owned locks the spinner at zero.
+            countWorkersBot = (int)(player.Inventario.Find(k => k.Name == "worker bot")?.Quantity ?? 0);
+            // The stored value for "pessoa" is a list position, with -1 clamped to 0. Nothing
+            // else shown reads it, and the operarios spinner keeps its designer range.
             countOperariosHumanos = player.Inventario.FindIndex(k => k.Name == "pessoa");
             if (countOperariosHumanos == -1)
                 countOperariosHumanos = 0;

@@ -113,13 +113,13 @@ namespace ProjetoAmazonia.game_items.edificios
                     if (equsFiles.Length > 0)
                     {
                         // Each recipe is added to the building before its image control is built
-                        // with index k, since that control reads the recipe at that index from the
-                        // building.
+                        // with the building's last index, since that control reads the recipe at
+                        // that index from the building.
                         for (int k = 0; k < equsFiles.Length; k++)
                         {
                             equacaoDeProducaoList.Add(EquacaoDeProducao.LOAD(equsFiles[k].FullName));
                             edificio.EquacoesDeProducao.Add(equacaoDeProducaoList[k]);
-                            ctrlImagemEquacaoDeProducao.Add(new CtrlImagemEquacaoDeProducao(edificio, k));
+                            ctrlImagemEquacaoDeProducao.Add(new CtrlImagemEquacaoDeProducao(edificio, edificio.EquacoesDeProducao.Count - 1));
                         }
                     }
                 }
@@ -281,6 +281,7 @@ namespace ProjetoAmazonia.game_items.edificios
                 // lists. plantacoes is shortened last, since its count gives the index for the
                 // other removals.
                 this.view.edificios.Remove(plantacoes[plantacoes.Count - 1]);
+                player.Buildings.Remove(plantacoes[plantacoes.Count - 1]);
                 this.pnlViewPlantationsFarm.Controls.RemoveAt(this.plantacoes.Count - 1);
                 // Undoes the height + 3 step that AddPlantation added for this summary.
                 this.locYSumario -= this.sumarioPlantacaos[sumarioPlantacaos.Count - 1].Height + 3; // corrige o nova posição da próxima plantação
@@ -366,6 +367,7 @@ namespace ProjetoAmazonia.game_items.edificios
                 {
                     this.plantacoes.Add(plantacaoAlimentoProductor);
                     view.edificios.Add(plantacaoAlimentoProductor);
+                    player.Buildings.Add(plantacaoAlimentoProductor);
                     // The field is drawn by the view as its own image placed at the field's 3D
                     // position.
                     FastBitmapGDI imagePlantationItem = new FastBitmapGDI(plantacaoAlimentoProductor.image.image, 0, 0);

@@ -22,9 +22,7 @@ namespace ProjetoAmazonia.main.pesquisas
         {
             for (int i = 0; i < Pesquisa.pesquisasEmAndamento.Count; i++)
             {
-                // A project counts as done once the current total time is at or before its start
-                // time.
-                if (ProjetoJogoIsometrico1.Game.UmaMissao.GetTimeTotal() - Pesquisa.pesquisasEmAndamento[i].tempoInicio <= 0)
+                if (ProjetoJogoIsometrico1.Game.UmaMissao.GetTimeTotal() - Pesquisa.pesquisasEmAndamento[i].tempoInicio >= Pesquisa.pesquisasEmAndamento[i].tempoTotalDaPesquisa)
                 {
                     nomesPesquisasCompletadas.Add(Pesquisa.pesquisasEmAndamento[i].name);
                     // Frees one research centre so a new project can start.
