@@ -183,6 +183,7 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
                 Pesquisa pesquisaSelecionada = pesquisasPorFazer[line];
                 // The duration is divided by 60000 here, so the constructor takes minutes.
                 Pesquisa pesquisaInit = new Pesquisa(pesquisaSelecionada.name,  pesquisaSelecionada.description, pesquisaSelecionada.tempoTotalDaPesquisa / 60000, pesquisaSelecionada.bonusUpgrades, pesquisaSelecionada.rewards.ToArray());
+                pesquisaInit.pontosDeVitoria = pesquisaSelecionada.pontosDeVitoria;
                 Pesquisa.pesquisasEmAndamento.Add(pesquisaInit);
 
                 Game.game.CurrentPlayer.diarioLog.ADDItem(pesquisaSelecionada.description , "resources/pesquisa.png" );
