@@ -72,15 +72,29 @@ namespace ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas
         }
 
         /// <summary>
-        /// Inversa de GetPonto2D para o ponto de Z = 0 que cai no ponto de tela dado.
+        /// Inversa de GetPonto2D pela pseudo-inversa da matriz 3x2: o ponto 3D de menor norma que
+        /// cai no ponto de tela dado, com os tres eixos variando (um sprite lido ponto a ponto tem
+        /// extensao nos tres eixos).
         /// </summary>
         public MyVetor GetPonto3D(MyVetor ponto2D)
         {
             Matriz m = m32;
-            double det = m.data[0, 0] * m.data[1, 1] - m.data[0, 1] * m.data[1, 0];
-            double x = (ponto2D.X * m.data[1, 1] - ponto2D.Y * m.data[1, 0]) / det;
-            double y = (ponto2D.Y * m.data[0, 0] - ponto2D.X * m.data[0, 1]) / det;
-            return new MyVetor(ponto2D.cor, new double[] { x, y, 0 });
+            double a = 0, b = 0, c = 0;
+            for (int i = 0; i < 3; i++)
+            {
+                a += m.data[i, 0] * m.data[i, 0];
+                b += m.data[i, 0] * m.data[i, 1];
+                c += m.data[i, 1] * m.data[i, 1];
+            }
+            double det = a * c - b * b;
+            double s = (c * ponto2D.X - b * ponto2D.Y) / det;
+            double t = (a * ponto2D.Y - b * ponto2D.X) / det;
+            double[] p = new double[3];
+            for (int i = 0; i < 3; i++)
+            {
+                p[i] = m.data[i, 0] * s + m.data[i, 1] * t;
+            }
+            return new MyVetor(ponto2D.cor, p);
         }
 
         /// <summary>
