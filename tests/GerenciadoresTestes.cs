@@ -19,6 +19,7 @@ namespace Testes
     /// <summary>
     /// Os gerenciadores abertos ao clicar duas vezes num edificio da cidade, com os dados de dados/.
     /// </summary>
+    [Collection("dados")]
     public class GerenciadoresTestes : IDisposable
     {
         private readonly string dirAnterior = Environment.CurrentDirectory;
