@@ -34,8 +34,9 @@ namespace Testes
             MyVetor p2d = iso.GetPonto2D(new MyVetor(2, 3, 6));
             Assert.Equal(new MyVetor(4, 5), p2d);
             Assert.Equal(p2d, MyVetor.Mul(new MyVetor(2, 3, 6), iso.m32));
-            MyVetor p3d = iso.GetPonto3D(new MyVetor(10, 7));
-            Assert.Equal(new MyVetor(10, 7), iso.GetPonto2D(p3d));
+            MyVetor volta = iso.GetPonto2D(iso.GetPonto3D(new MyVetor(10, 7)));
+            Assert.Equal(10, volta.X, 9);
+            Assert.Equal(7, volta.Y, 9);
         }
 
         [Fact]
