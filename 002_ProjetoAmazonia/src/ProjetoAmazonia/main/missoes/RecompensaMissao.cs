@@ -12,9 +12,6 @@ namespace ProjetoAmazonia.main.missoes
         
         public enum tiposRecompensas
         {
-            /// <summary>
-            /// No case below handles pontosDeVitoria, so that reward pays nothing.
-            /// </summary>
             creditosCarbono, unlockEdificio, workBots, pessoas, madeira, pedra, alimento, pontosDeVitoria
         }
 
@@ -26,7 +23,7 @@ namespace ProjetoAmazonia.main.missoes
             switch (recompensa)
             {
                 case tiposRecompensas.creditosCarbono:
-                    UtilAmazonia.ResourceCredita("créditos de carbono", QtdRecompensa);
+                    UtilAmazonia.ResourceCredita("crédito de carbono", QtdRecompensa);
                     SendMensage("créditos de carbono", (double)QtdRecompensa);
                     break;
                 case tiposRecompensas.unlockEdificio:
@@ -66,6 +63,10 @@ namespace ProjetoAmazonia.main.missoes
                 case tiposRecompensas.alimento:
                     UtilAmazonia.ResourceCredita("alimento", QtdRecompensa);
                     SendMensage("alimento", QtdRecompensa);                    
+                    break;
+                case tiposRecompensas.pontosDeVitoria:
+                    Game.game.CurrentPlayer.PontosDeVitoria += (int)QtdRecompensa;
+                    SendMensage("pontos de vitória", QtdRecompensa);
                     break;
             }
         }
