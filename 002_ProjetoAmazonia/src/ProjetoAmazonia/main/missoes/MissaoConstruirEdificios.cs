@@ -46,7 +46,7 @@ namespace ProjetoAmazonia.main.missoes
             this.view = view;
             List<string> lstEdificios = new List<string>()
             {
-                "fabrica", "fazenda", "centro de pesquisa industrial", "condominio"
+                "fábrica", "fazenda", "centro de pesquisa industrial", "condominio"
             };
 
             // The building type is picked at random from this list.
