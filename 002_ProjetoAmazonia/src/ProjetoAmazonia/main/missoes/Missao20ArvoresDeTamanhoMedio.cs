@@ -62,12 +62,9 @@ namespace ProjetoAmazonia.main.missoes
             // Child index 0 puts the dialog in front of the view's other controls.
             view.Controls.SetChildIndex(modal, 0);
 
-            view.Show();
-            // The game loop runs inside the constructor, so the reward below is set only after the
-            // loop returns.
-            view.Loop();
-
             this.recompensa = new RecompensaMissao() { recompensa = RecompensaMissao.tiposRecompensas.creditosCarbono, QtdRecompensa = 500 };
+            view.Show();
+            view.Loop();
         }
 
         private void CallBackFunctionSIM()
