@@ -33,16 +33,12 @@ namespace ProjetoAmazonia.main.missoes
             {
                 for (int i = 0; i < UmaMissao.missoesAcontecendo.Count; i++)
                 {
-                    // A mission that is met still goes on to the timeout check below, so if time
-                    // has also run out it is reported as lost as well.
-                    if (UmaMissao.missoesAcontecendo[i].VerifyEnd())
+                    if (!UmaMissao.missoesAcontecendo[i].TerminouMissao() && UmaMissao.missoesAcontecendo[i].VerifyEnd())
                     {
                         MySound.PlaySom("missaoCumprida");
 
                         view.mensagens.ClearMessages();
                         view.mensagens.SendMessage("você cumpriu uma missão!");
-                        // Only completed missions are paid out, and they stay in the list until
-                        // they time out.
                         if (UmaMissao.missoesAcontecendo[i].recompensa != null)
                         {
                             UmaMissao.missoesAcontecendo[i].recompensa.Recompensar();
@@ -53,6 +49,9 @@ namespace ProjetoAmazonia.main.missoes
 
                         if (Game.game.CurrentPlayer.diarioLog != null)
                             Game.game.CurrentPlayer.diarioLog.RemoveItem(UmaMissao.missoesAcontecendo[i].Description);
+                        UmaMissao.missoesAcontecendo.RemoveAt(i);
+                        i--;
+                        continue;
                     }
                     if (UmaMissao.missoesAcontecendo[i].TerminouMissao())
                     {
