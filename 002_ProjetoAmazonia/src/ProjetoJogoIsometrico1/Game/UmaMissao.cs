@@ -140,7 +140,7 @@ namespace ProjetoJogoIsometrico1.Game
         /// </summary>
         public bool TerminouMissao()
         {
-            bool termino = GetTimeTotal() - dataInicio >=dataTermino;
+            bool termino = GetTimeTotal() >= dataTermino;
             if (termino)
             {
                 this.view.mensagens.SendMessage("Oh não, o tempo de cumprir a missão expirou!");
