@@ -4,6 +4,8 @@ using System.Drawing;
 using System.Threading;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Testes
 {
     public class NucleoTestes
