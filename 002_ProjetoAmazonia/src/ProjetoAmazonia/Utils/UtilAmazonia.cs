@@ -307,7 +307,7 @@ namespace ProjetoAmazonia.Utils
                 if (lstArvoresAdd != null && lstArvoresAdd.Count > 0)
                     for (int w = 0; w < lstArvoresAdd.Count; w++)
                     {
-                        double distance = UtilAmazonia.Distance3D(copyPosicaoCursor, view.images[w].GetPos3D());
+                        double distance = UtilAmazonia.Distance3D(copyPosicaoCursor, lstArvoresAdd[w].pos3D);
                         // Reach is the tile diagonal on the ground plane (Y is 0 in dimsTile)
                         // times fatorAlcanceEfeito. For 45x45 tiles the diagonal is about 63.6, so
                         // a factor of 2 reaches about 127 units.

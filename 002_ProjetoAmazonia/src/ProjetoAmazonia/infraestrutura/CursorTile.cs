@@ -42,18 +42,11 @@ namespace ProjetoAmazonia.infraestrutura
             imageCursor.AsANormalImage();
         }
 
-        /// <summary>
-        /// The mouse coordinates are expected relative to the view's Location; that offset is
-        /// removed before they are mapped to a 3D position on the floor.
-        /// </summary>
         public void SetPosition(int mousePosX, int mousePosY, View3D view)
         {
-            int tx = mousePosX - view.Location.X;
-            int ty = mousePosY - view.Location.Y;
-
             // The third argument fixes the height at zero, so the cursor always lies on the ground
             // plane.
-            imageCursor.SetPos3d(UtilAmazonia.GetLocation(tx, ty, 0, false,view));
+            imageCursor.SetPos3d(UtilAmazonia.GetLocation(mousePosX, mousePosY, 0, false,view));
         }
 
 

@@ -83,18 +83,17 @@ namespace ProjetoAmazonia.objetos_game
          {
             if (timerChuva.IsTimeToAct() == true)
             {
-               // The direction is multiplied by the speed on every tick, so its length grows
-               // geometrically rather than staying constant.
-               direcaoChuva = new MyVetor(new double[] { velocidadeChuva * direcaoChuva.X,
+               MyVetor passo = new MyVetor(new double[] { velocidadeChuva * direcaoChuva.X,
                   velocidadeChuva * direcaoChuva.Y, velocidadeChuva *direcaoChuva.Z });
 
-               posicaoGota = MyVetor.Add(posicaoGota,  direcaoChuva);
+               posicaoGota = MyVetor.Add(posicaoGota,  passo);
+               imageGota.SetPos3d(posicaoGota);
 
                // Overwritten by the ground test below, so reaching the ground always ends the
                // drop.
                isDone = UtilAmazonia.CrescerArvores(view, posicaoGota, 2, 1.01, 1.03, 1.01);
 				//acaba se a chuva chegou no chão
-               if (posicaoGota.Y < view.grid.posicao3DGrid.Y)
+               if (posicaoGota.Y > view.grid.posicao3DGrid.Y)
                {
                   isDone = true;
                }

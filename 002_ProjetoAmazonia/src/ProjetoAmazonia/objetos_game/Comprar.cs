@@ -100,7 +100,6 @@ namespace ProjetoAmazonia.objetos_game
 
                     // One tile in X and Z; its 3D diagonal times 2.5 sets the purchase radius.
                     MyVetor izi =new MyVetor(view.grid.dimsTile.X,0, view.grid.dimsTile.Y);
-                    int indiceDesseInventario = Game.game.CurrentPlayer.Inventario.FindIndex(k => k.Name  == view.arvores[0].NomeRecursoPreco);
                     // busca todos as arvores nao do jogador atual, e nas mais de 2.5 qtdCelulas, para comprar
                     for (int i = 0; i < view.images.Count; i++)
                     {
@@ -122,8 +121,6 @@ namespace ProjetoAmazonia.objetos_game
                                 }
                                 // esse valor do for significa os indices das arvores no ViewGDI.Images related
                                 indicesIMAGENS_ArvoresCompradas.Add(i); // essas arvores receberao o efeito alphachanel aumentando
-                                // retira pedrar da compra;
-                                Game.game.CurrentPlayer.Inventario[indiceDesseInventario].Quantity -= ConfigGame.precoComprarArvores;
                             }
                         }
                     }

@@ -58,7 +58,8 @@ namespace ProjetoAmazonia.objetos_game
                 view.mensagens.SendMessage("selecione primeiro o edificio que deseja construir. operação cancelada, até selecionar o ediicio");
                 return;
             }
-            edificioConstruir = Building.Edificios()[indiceEdificio];
+            Building modelo = Building.Edificios()[indiceEdificio];
+            edificioConstruir = new Building(modelo.position, modelo.fileNameImage, modelo.Name, modelo.Description, modelo.Type, modelo.TypeDescription, modelo.Costs, modelo.EquacoesDeProducao);
             // aqui, posCursor esta sem o dimension do building, por isto chama-se algo provisorio
             posCursor = view.cursor.GetPosition().Clone();
             posBuilding = MyVetor.Sub(view.cursor.GetPosition().Clone(), view.camera.GetCoords3D());

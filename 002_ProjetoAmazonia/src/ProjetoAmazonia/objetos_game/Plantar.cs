@@ -51,15 +51,13 @@ namespace ProjetoAmazonia.objetos_game
 			locPlantar = view.cursor.GetPosition().Clone();
 
 			timerTotal = new TimeReaction(this.totalTimeEffectsInSeconds * 1000);
-			// The per-tree interval uses the base count of 5, taken before the factor below
-			// changes it; with the default 3 s that is one tree every 600 ms.
-			timerPlantarUmaArvore = new TimeReaction((this.totalTimeEffectsInSeconds * 1000) / totalArvores);
 
 			// Scales the tree count by the planting factor; with the config default 1.5 this gives
 			// 7 trees, and any result of 0 or less is raised to 1.
 			this.totalArvores = (int)(this.totalArvores * factorPlantar);
 			if (this.totalArvores <= 0)
 				this.totalArvores = 1;
+			timerPlantarUmaArvore = new TimeReaction((this.totalTimeEffectsInSeconds * 1000) / totalArvores);
 
 			this._Update = Update;
 
@@ -116,10 +114,9 @@ namespace ProjetoAmazonia.objetos_game
 							dimsAtual.Y + incCrescimentoArvore,
 							dimsAtual.Z
 							});
-							// The index passed here is an index into view.arvores but is used on
-							// view.images, so the two lists must stay aligned for the right image
-							// to grow.
-							CrescimentoUmaArvore(dimsNEW, dimsAtual, view, indicesArvore[i]);
+							int indiceImagem = view.images.IndexOf(view.arvores[indicesArvore[i]].imagemArvore);
+							CrescimentoUmaArvore(dimsNEW, dimsAtual, view, indiceImagem);
+							view.arvores[indicesArvore[i]].imagemArvore = view.images[indiceImagem];
 						}
 					}
 				}
@@ -185,12 +182,11 @@ namespace ProjetoAmazonia.objetos_game
 
 				CtrlPalhetaDeTools.RemoveTool(view, typeof(ctrlPickupItem));
 
-				// Reports the scaled total even if fewer trees were actually placed.
-				view.mensagens.SendMessage($"voce plantou: x{totalArvores} arvores!");
+				view.mensagens.SendMessage($"voce plantou: x{countArvores} arvores!");
 				RenderGDIFast.main.FastBitmapGDI.AlphaTransparent =
 					AlphaTransparentFastBitmapGDI;
 
-				MissaoPlantarMaisDe20Arvores.plantasPlantadas += totalArvores;
+				MissaoPlantarMaisDe20Arvores.plantasPlantadas += countArvores;
 			}
 		}
 	}

@@ -247,7 +247,7 @@ namespace ProjetoAmazonia.Views.Controls
             g.DrawImage(edificio.image.image, locX, locY);
 
             // Unaffordable buildings get a red overlay and are flagged so clicks are refused.
-            if (!Resource.ValidaConstrucao(Game.game.CurrentPlayer, edificio))
+            if (!Resource.ValidaConstrucao(Game.game.CurrentPlayer, edificio) || !edificio.TemTeconologiaParaConstruir)
             {
                 canBuild[index] = false;
                 CursorProibido cursorEstampa = new CursorProibido(edificio.image.image.Width, edificio.image.image.Height, Color.Red, 4.3f);

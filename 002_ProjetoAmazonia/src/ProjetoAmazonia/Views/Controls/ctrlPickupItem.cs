@@ -203,9 +203,7 @@ namespace ProjetoAmazonia.Views.Controls
                     return;
 
                 view3D.cursor.SetPosition(e.X, e.Y, view3D);
-                // The mouse position is made relative to the view before it is turned into a map
-                // location.
-                MyVetor vet = UtilAmazonia.GetLocation(e.X-view3D.Location.X, e.Y - view3D.Location.Y, 0, false,view3D);
+                MyVetor vet = UtilAmazonia.GetLocation(e.X, e.Y, 0, false,view3D);
 
                 vet.Y -= 3 * view3D.grid.dimsTile.Y;
 

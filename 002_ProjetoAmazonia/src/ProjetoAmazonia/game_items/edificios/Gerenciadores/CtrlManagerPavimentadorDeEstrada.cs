@@ -62,7 +62,7 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
                 }
                 if (isComecoEstrada == true)
                 {
-                    BUILD_ROAD();                    
+                    BUILD_ROAD(true);                    
                     // The current preview slot becomes a built road and stays in the list; a fresh
                     // placeholder is appended for the next segment.
                     this.view.images[this.indexImageControl].name = "estrada";
@@ -107,9 +107,9 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
 
         /// <summary>
         /// Runs on every mouse move while dragging as well as on the double-click, so the stone
-        /// check and the debit both happen during the preview too.
+        /// check happens during the preview too; the stone is debited only on the double-click.
         /// </summary>
-        private void BUILD_ROAD()
+        private void BUILD_ROAD(bool debita)
         {
             int INI_X, INI_Y;
             int FIM_X, FIM_Y;
@@ -147,7 +147,7 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
                 view.images.Remove(this.imageControlEstrada);
                 return;
             }
-            else
+            else if (debita)
             {
                 UtilAmazonia.ResourceDebita("pedra",custo);
                 this.view.mensagens.ClearMessages();
@@ -205,7 +205,7 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
                 PointF p1 = FromVetorToPointF(this.posicaoFimEstrada);
                 PointF p2 = FromVetorToPointF(this.posicaoInicioEstrada);
 
-                BUILD_ROAD();
+                BUILD_ROAD(false);
 
                 view.Refresh();
             }
