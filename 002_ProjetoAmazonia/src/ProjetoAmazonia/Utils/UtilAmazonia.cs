@@ -52,8 +52,9 @@ namespace ProjetoAmazonia.Utils
             // criando a bitmap var da imagem rotacionada
             var rotatedBitmap = new Bitmap(newWidth, newHeight);
             // Copies the source DPI so DrawImage at the end does not rescale the source by a
-            // resolution ratio.
-            rotatedBitmap.SetResolution(bitmap.HorizontalResolution, bitmap.VerticalResolution);
+            // resolution ratio; under Mono a bitmap made in memory has none, and 0 is refused.
+            if (bitmap.HorizontalResolution > 0)
+                rotatedBitmap.SetResolution(bitmap.HorizontalResolution, bitmap.VerticalResolution);
 
             // armazenando o estado original do objeto gráfico
             using (var graphics = Graphics.FromImage(rotatedBitmap))

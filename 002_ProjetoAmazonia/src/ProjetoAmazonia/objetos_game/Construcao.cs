@@ -150,10 +150,11 @@ namespace ProjetoAmazonia.objetos_game
                         // they could be paid.
                         UtilAmazonia.ResourceDebita(resources[i].Name, resources[i].Quantity);
                     }
+                    UtilAmazonia.AtualizaCtrlInventario(view);
                     // remove as ferramentas
                     CtrlBuilder.indexBuildingSelected = -1;
                     CtrlBuilder.isSelected = false;
-                    CtrlPalhetaDeTools.RemoveTool(view, typeof(CtrlBuilder), typeof(CtrlInventario), typeof(ctrlPickupItem));
+                    CtrlPalhetaDeTools.RemoveTool(view, typeof(CtrlBuilder), typeof(ctrlPickupItem));
                     // stop som
                     MySound.StopSom("construcao");
                     return;

@@ -195,7 +195,7 @@ namespace ProjetoAmazonia.Views.Controls
 
             if (!canBuild[indexBuildingSelected])
             {
-                CtrlPalhetaDeTools.RemoveTool(view3d, new Type[] { this.GetType(), typeof(CtrlInventario), typeof(ctrlPickupItem) });
+                CtrlPalhetaDeTools.RemoveTool(view3d, new Type[] { this.GetType(), typeof(ctrlPickupItem) });
                 indexBuildingSelected = -1;
                 view3d.mensagens.SendMessage("este edificio nao pode ser construido, ainda. operação cancelada.");
                 return;
@@ -203,7 +203,7 @@ namespace ProjetoAmazonia.Views.Controls
 
             if (!Resource.ValidaConstrucao(player, buildings[indexBuildingSelected]))
             {
-                CtrlPalhetaDeTools.RemoveTool(view3d, new Type[] { this.GetType(), typeof(CtrlInventario), typeof(ctrlPickupItem) });
+                CtrlPalhetaDeTools.RemoveTool(view3d, new Type[] { this.GetType(), typeof(ctrlPickupItem) });
                 indexBuildingSelected = -1;
                 view3d.mensagens.SendMessage("voce nao tem este recurso para construir!");
                 return;

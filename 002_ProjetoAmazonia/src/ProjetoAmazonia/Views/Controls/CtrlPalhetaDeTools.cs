@@ -640,7 +640,7 @@ namespace ProjetoAmazonia.Views.Controls
             // nothing is built.
             if (!CtrlBuilder.isSelected)
             {
-                RemoveTool(view3d,typeof(CtrlBuilder),typeof(CtrlInventario));
+                RemoveTool(view3d,typeof(CtrlBuilder));
                 view.mensagens.SendMessage("primeirio selecione o edificio, no menu de edificios. construção cancelada.");
                 return;
             }

@@ -111,6 +111,7 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
         /// </summary>
         private void BUILD_ROAD(bool debita)
         {
+            indexImageControl = view.images.IndexOf(imageControlEstrada);
             int INI_X, INI_Y;
             int FIM_X, FIM_Y;
             Point p1 = new Point(index_X_InicioEstrada, index_Y_InicioEstrada);
@@ -150,6 +151,7 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
             else if (debita)
             {
                 UtilAmazonia.ResourceDebita("pedra",custo);
+                UtilAmazonia.AtualizaCtrlInventario(view);
                 this.view.mensagens.ClearMessages();
                 this.view.mensagens.SendMessage("construcao feita, a um custo de: x" + custo.ToString() + " pedras.");
             }
@@ -169,13 +171,15 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
             imageConstrucaoRoad.name = "estradaConstruido";            
             // Replaces the preview slot rather than adding, so dragging keeps one preview image.
             this.view.images[this.indexImageControl] = imageConstrucaoRoad;
+            imageControlEstrada = imageConstrucaoRoad;
             this.view.Refresh();
 
         }
 
         public void MouseMove(object sender, MouseEventArgs e)
         {
-            this.posicaoAtualEstrada = UtilAmazonia.GetLocation(e.X, e.Y, 0, true, view);
+            indexImageControl = view.images.IndexOf(imageControlEstrada);
+            this.posicaoAtualEstrada = UtilAmazonia.GetLocation(e.X, e.Y, 0, false, view);
             FindVectorsRoad(view.grid, this.posicaoAtualEstrada);
 
             // Before the start is fixed, a red dot follows the cursor to mark the tile that would
