@@ -105,9 +105,9 @@ namespace ProjetoAmazonia.Views
             view.mensagens.SendMessage("SAVING GAME...");
             view.Refresh();
             ////atualizand os objetos presentes sobre o planeta
-            Game.game.CurrentPlayer.localCidadePrincipal.arvores= view.arvores;
-            Game.game.CurrentPlayer.localCidadePrincipal.edificios = view.edificios;
-            Game.game.CurrentPlayer.localCidadePrincipal.estradas = view.estradas;
+            Game.game.CurrentPlayer.localCidadePrincipal.viewLocal.arvores= view.arvores;
+            Game.game.CurrentPlayer.localCidadePrincipal.viewLocal.edificios = view.edificios;
+            Game.game.CurrentPlayer.localCidadePrincipal.viewLocal.estradas = view.estradas;
 
             Game.game.SAVE(ConfigGame.fileNameSavePlayerData, ConfigGame.fileNameSavePlanetsData);
             view.mensagens.SendMessage("GAME SAVED.");
@@ -144,8 +144,6 @@ namespace ProjetoAmazonia.Views
         {
             if (Game.game != null) { Game.game.CurrentView3D = view; }
 
-            modelJogador.Initialize();
-
             view.BackColor = Color.Black;
 
             Game.game.spawMissoes = new SpawMissoes(view);
@@ -169,6 +167,7 @@ namespace ProjetoAmazonia.Views
                     MyVetor posLocal = MyVetor.Sub(posTile, view.camera.GetCoords3D());
                     posLocal.Y -= modelJogador.Buildings[i].dims.Y;
                     modelJogador.Buildings[i].image.SetPos3d(posLocal);
+                    modelJogador.Buildings[i].position = posLocal.Clone();
                     view.images.Add(modelJogador.Buildings[i].image);
                     view.edificios.Add(modelJogador.Buildings[i]);
                 }

@@ -597,6 +597,10 @@ namespace ProjetoAmazonia.objetos_game
                 retorno.ADDEstrada(x0, y0, x1, y1);
                 index++;
             }
+            if(index < reader.Count && reader[index] == "endEstradas")
+            {
+                index++;
+            }
 
             while (index < reader.Count - 1 && reader[(index)] != "endArvores")
             {
