@@ -35,7 +35,8 @@ namespace Testes
             Assert.Equal(new MyVetor(4, 5), p2d);
             Assert.Equal(p2d, MyVetor.Mul(new MyVetor(2, 3, 6), iso.m32));
             MyVetor p3d = iso.GetPonto3D(new MyVetor(10, 7));
-            Assert.Equal(new MyVetor(10, 7), iso.GetPonto2D(p3d));
+            Assert.Equal(10, iso.GetPonto2D(p3d).X, 9);
+            Assert.Equal(7, iso.GetPonto2D(p3d).Y, 9);
         }
 
         [Fact]

@@ -1,0 +1,106 @@
+using ProjetoAmazonia.game_items;
+using ProjetoAmazonia.main;
+using ProjetoAmazonia.Utils;
+using ProjetoAmazonia.Views;
+using ProjetoJogoIsometrico1.Game;
+using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Testes
+{
+    /// <summary>
+    /// Game.SAVE then Game.LOAD, and the menu's texts, run in the shipped dados/ folder.
+    /// </summary>
+    [Collection("dados")]
+    public class JogoSalvarCarregarTestes : IDisposable
+    {
+        readonly string dirAnterior = Directory.GetCurrentDirectory();
+        readonly string save = Path.Combine(Path.GetTempPath(), "amazonia_" + Guid.NewGuid().ToString("N"));
+
+        public JogoSalvarCarregarTestes()
+        {
+            Directory.SetCurrentDirectory(Path.Combine(AppContext.BaseDirectory, "../../../../002_ProjetoAmazonia/dados"));
+            MyTransformacaoIsometrica.FactorIsometrico = 3;
+            MyTransformacaoIsometrica.configTransformacao = MyTransformacaoIsometrica.Configuracao.paraDeitadaLaizq;
+        }
+
+        public void Dispose()
+        {
+            Directory.SetCurrentDirectory(dirAnterior);
+            File.Delete(save + "_player");
+            File.Delete(save + "_planetas");
+        }
+
+        static void NovoJogo()
+        {
+            Planeta.planetas.Clear();
+            Game.isToRunningGame = false;
+            Game.isDebug = false;
+            Game.game = new Game();
+            Game.game.Initiatize();
+        }
+
+        [Fact]
+        public void SaveDepoisLoadRestauraJogadorCidadeELocais()
+        {
+            NovoJogo();
+            ModelPlayer jogador = Game.game.CurrentPlayer;
+            UtilAmazonia.ResourceCredita("madeira", 7);
+            jogador.Buildings.Add(Building.Edificios().Find(k => k.Name == "silo"));
+            jogador.arvores.Add(new Arvore("images tree/plantas tropicais/flatos.png", new MyVetor(20, 20, 20), jogador, new MyVetor(1, 2, 3)));
+            // A city without trees: what follows its trees (its farm, the next site) must still load.
+            jogador.localCidadePrincipal.viewLocal.arvores.Clear();
+            var floresta = Planeta.planetas[0].locais[1].viewLocal.arvores;
+            Assert.NotEmpty(floresta);
+            double madeira = UtilAmazonia.GetResource("madeira");
+            Game.game.SAVE(save + "_player", save + "_planetas");
+
+            NovoJogo();
+            Game.game.LOAD(save + "_player", save + "_planetas");
+
+            var locais = Planeta.planetas[0].locais;
+            Assert.Equal(new[] { "cidadePrincipal", "floresta do norte" }, locais.Select(k => k.Name));
+            Assert.Equal(new[] { "fazenda" }, locais[0].viewLocal.edificios.Select(k => k.Name));
+            Assert.Empty(locais[0].viewLocal.arvores);
+            Assert.Equal(floresta.Select(k => k.imagemArvore.x3d.ToString("N2")), locais[1].viewLocal.arvores.Select(k => k.imagemArvore.x3d.ToString("N2")));
+
+            // What the menu's LOAD does next: a city view on the loaded lists, then its Initiatize.
+            ViewCidade viewCidade = new ViewCidade();
+            viewCidade.view.images = locais[0].viewLocal.images;
+            viewCidade.view.arvores = locais[0].viewLocal.arvores;
+            viewCidade.view.edificios = locais[0].viewLocal.edificios;
+            viewCidade.view.estradas = locais[0].viewLocal.estradas;
+            viewCidade.Initiatize();
+
+            jogador = Game.game.CurrentPlayer;
+            Assert.Equal(madeira, UtilAmazonia.GetResource("madeira"));
+            Assert.Equal(new[] { "fazenda", "silo" }, jogador.Buildings.Select(k => k.Name));
+            Assert.Equal(new[] { "flatos" }, jogador.arvores.Select(k => k.especie));
+            Assert.Equal(new[] { "fazenda" }, viewCidade.view.edificios.Select(k => k.Name));
+        }
+
+        [Fact]
+        public void MenuMostraOsTextosDeHistoriaEDeAbout()
+        {
+            string[] linhas = null;
+            EventHandler fecha = null;
+            fecha = (s, e) =>
+            {
+                MenuPrincipal menu = Application.OpenForms.OfType<MenuPrincipal>().FirstOrDefault();
+                if (menu == null) return;
+                Application.Idle -= fecha;
+                linhas = menu.Controls.OfType<RichTextBox>().SelectMany(k => k.Lines).ToArray();
+                menu.Close();
+            };
+            Application.Idle += fecha;
+
+            new MenuPrincipal();
+
+            Assert.Equal(File.ReadAllLines("textos/HistoriaDoJogo.txt").Concat(File.ReadAllLines("textos/aboutTexto")), linhas);
+        }
+    }
+}
