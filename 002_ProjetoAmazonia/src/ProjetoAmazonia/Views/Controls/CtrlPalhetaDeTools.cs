@@ -333,6 +333,7 @@ namespace ProjetoAmazonia.Views.Controls
             geracaoDePessoas.comCursor3D = false;
 
             Tool mercado = new Tool("mercado", "comercio de recursos", "tools images/toolMercado.png", FncMercadao_BEGIN, FncMercadao_END);
+            mercado.comCursor3D = false;
 
             // Adding order fixes the left to right order of the icons and so which rectangle each
             // double click hits.
