@@ -1,0 +1,232 @@
+using MyGameOfResources3_0.main.City;
+using ProjetoAmazonia.game_items;
+using ProjetoAmazonia.game_items.edificios.Gerenciadores;
+using ProjetoAmazonia.main;
+using ProjetoAmazonia.objetos_game;
+using ProjetoAmazonia.Utils;
+using ProjetoAmazonia.Views;
+using ProjetoAmazonia.Views.Controls;
+using ProjetoJogoIsometrico1.Game;
+using ProjetoJogoIsometrico1.Views;
+using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
+using ProjectAuxProcessingImagesGameResources.game_itens;
+using RenderGDIFast.main;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Testes
+{
+    /// <summary>
+    /// As ferramentas da cidade e o turno, numa View3D com o grid da cidade, na pasta dados/.
+    /// </summary>
+    [Collection("dados")]
+    public class CidadeTestes : IDisposable
+    {
+        const string arvoreImg = "images tree/plantas tropicais/flatos.png";
+        readonly string dirAnterior = Directory.GetCurrentDirectory();
+        readonly View3D view;
+        readonly ModelPlayer jogador;
+
+        public CidadeTestes()
+        {
+            Directory.SetCurrentDirectory(Path.Combine(AppContext.BaseDirectory, "../../../../002_ProjetoAmazonia/dados"));
+            MyTransformacaoIsometrica.FactorIsometrico = 3;
+            MyTransformacaoIsometrica.configTransformacao = MyTransformacaoIsometrica.Configuracao.paraDeitadaLaizq;
+            Game.game = new Game();
+            view = new View3D();
+            jogador = Game.game.CurrentPlayer;
+            UtilAmazonia.ResourceCredita("madeira", 500);
+            UtilAmazonia.ResourceCredita("pedra", 500);
+            UtilAmazonia.BuildGrid(view, new MyVetor(20, 200, 20), 15, 15);
+            view.cursor.imageCursor.SetPos3d(new MyVetor(200, 0, 200));
+        }
+
+        public void Dispose()
+        {
+            CtrlBuilder.indexBuildingSelected = -1;
+            view.Dispose();
+            Directory.SetCurrentDirectory(dirAnterior);
+        }
+
+        // roda os _Update do objeto como o Loop da view, ate ele sair da view
+        void Roda(ObjetoGame obj)
+        {
+            for (int i = 0; i < 2000 && view.objetos.Contains(obj); i++)
+            {
+                obj._Update(view);
+                Thread.Sleep(5);
+            }
+            Assert.DoesNotContain(obj, view.objetos);
+        }
+
+        Arvore PoeArvore(MyVetor pos, bool naView)
+        {
+            Arvore a = new Arvore(arvoreImg, new MyVetor(20, 20, 20), jogador, pos);
+            a.imagemArvore.tipo = "arvore";
+            view.images.Add(a.imagemArvore);
+            if (naView) view.arvores.Add(a);
+            return a;
+        }
+
+        [Fact]
+        public void ConstruirDebitaOCustoUmaVezComUmEdificioNovoEMantemOInventario()
+        {
+            view.Controls.Add(new CtrlInventario(view));
+            CtrlBuilder.indexBuildingSelected = 0;
+            Building modelo = Building.Edificios()[0];
+            Construcao obra = new Construcao(view);
+            Roda(obra);
+
+            Assert.Equal(500 - modelo.Costs[0].Quantity, UtilAmazonia.GetResource("madeira"));
+            Assert.Equal(500 - modelo.Costs[1].Quantity, UtilAmazonia.GetResource("pedra"));
+            Building novo = Assert.Single(jogador.Buildings);
+            Assert.NotSame(modelo, novo);
+            Assert.Equal(modelo.Name, novo.Name);
+            Assert.Contains(novo, view.edificios);
+            Assert.Single(view.Controls.OfType<CtrlInventario>());
+        }
+
+        [Fact]
+        public void PlantarPoeAsArvoresQueContaEAsFazCrescer()
+        {
+            CtrlPalhetaDeTools.toolCurrent = new Tool("plantar", "", new Bitmap(5, 5), null, null);
+            int missao = Missoes.MissaoPlantarMaisDe20Arvores.plantasPlantadas;
+            Plantar plantar = new Plantar(view, ConfigGame.factorPlantar);
+            Roda(plantar);
+
+            int plantadas = view.arvores.Count;
+            Assert.True(plantadas > 0);
+            Assert.Equal(view.arvores, jogador.arvores);
+            Assert.Equal($"voce plantou: x{plantadas} arvores!", view.mensagens.Mensagens.Last());
+            Assert.Equal(missao + plantadas, Missoes.MissaoPlantarMaisDe20Arvores.plantasPlantadas);
+            Assert.All(view.arvores, a => Assert.Contains(a.imagemArvore, view.images));
+            Assert.True(view.arvores[0].imagemArvore.dims.Y > 15);
+        }
+
+        [Fact]
+        public void ComprarDebitaOPrecoUmaVezPorArvore()
+        {
+            PoeArvore(new MyVetor(210, -20, 210), true);
+            PoeArvore(new MyVetor(190, -20, 220), true);
+            PoeArvore(new MyVetor(600, -20, 600), true);
+            Comprar compra = new Comprar(view);
+            Roda(compra);
+
+            Assert.Equal(498, UtilAmazonia.GetResource("pedra"));
+            Assert.Equal(2, UtilAmazonia.GetResource("arvores"));
+            Assert.Equal(view.arvores.Take(2), jogador.arvores);
+        }
+
+        [Fact]
+        public void RegarFazCrescerSoAsArvoresPertoDoCursor()
+        {
+            Arvore longe = PoeArvore(new MyVetor(600, -20, 600), true);
+            Arvore perto = PoeArvore(new MyVetor(210, -20, 210), true);
+            Regamento regar = new Regamento(view, null, new Size(20, 20), view.cursor);
+            Roda(regar);
+
+            Assert.True(perto.taxaCrescimento > 1);
+            Assert.Equal(1, longe.taxaCrescimento);
+            FastBitmapGDI imgPerto = view.images.Single(i => i.tipo == "arvore" && i.x3d == 210);
+            Assert.True(imgPerto.dims.Y > 20);
+            Assert.Equal(20, view.images.Single(i => i.tipo == "arvore" && i.x3d == 600).dims.Y);
+        }
+
+        [Fact]
+        public void GotaDeChuvaCaiComASuaImagemEAcabaAbaixoDoChao()
+        {
+            double chao = view.grid.posicao3DGrid.Y;
+            Chuva.GotaDeChuva alta = new Chuva.GotaDeChuva(50, 5, 45, new MyVetor(100, chao - 50, 100), view);
+            Chuva.GotaDeChuva rente = new Chuva.GotaDeChuva(50, 5, 45, new MyVetor(100, chao - 0.1, 100), view);
+            Thread.Sleep(120);
+            alta.Update(view);
+            rente.Update(view);
+
+            Assert.False(alta.isDone);
+            Assert.True(alta.imageGota.y3d > chao - 50);
+            Assert.True(rente.isDone);
+        }
+
+        [Fact]
+        public void DinamiteTiraAsArvoresAtingidasEDeixaAsOutras()
+        {
+            Arvore perto = PoeArvore(new MyVetor(210, -20, 210), true);
+            Arvore longe = PoeArvore(new MyVetor(600, -20, 600), true);
+            Explosao explosao = new Explosao(new Size(35, 35), view);
+            Roda(explosao);
+
+            Assert.Equal(new[] { longe }, view.arvores);
+            Assert.DoesNotContain(perto.imagemArvore, view.images);
+            Assert.Contains(longe.imagemArvore, view.images);
+            Assert.Equal("1 arvores foram demolidas.", view.mensagens.Mensagens.Last());
+        }
+
+        static MouseEventArgs Mouse(int x, int y)
+        {
+            return new MouseEventArgs(MouseButtons.Left, 2, x, y, 0);
+        }
+
+        [Fact]
+        public void EstradaDebitaAsPedrasUmaVezNoDuploCliqueEFicaNaLinhaDoInicio()
+        {
+            // a palheta poe o cursor e a ferramenta antes e os tira depois de criar o pavimentador
+            FastBitmapGDI c1 = new FastBitmapGDI(new Bitmap(2, 2)), c2 = new FastBitmapGDI(new Bitmap(2, 2));
+            view.images.Add(c1);
+            view.images.Add(c2);
+            CtrlManagerPavimentadorDeEstrada estrada = new CtrlManagerPavimentadorDeEstrada(view);
+            view.images.Remove(c1);
+            view.images.Remove(c2);
+
+            // na tela, (105,36) cai no ponto (2,3) do grid e (260,36) no (6,3)
+            estrada.MouseMove(null, Mouse(105, 36));
+            estrada.MouseDoubleClick(null, Mouse(105, 36));
+            for (int x = 120; x <= 260; x += 20)
+                estrada.MouseMove(null, Mouse(x, 36));
+            Assert.Equal(500, UtilAmazonia.GetResource("pedra"));
+            estrada.MouseDoubleClick(null, Mouse(260, 36));
+
+            Assert.Equal(496, UtilAmazonia.GetResource("pedra"));
+            RoadImage feita = Assert.Single(view.estradas);
+            Assert.Equal(new Point(2, 3), feita.pntInicio);
+            Assert.Equal(new Point(6, 3), feita.pntFim);
+        }
+
+        [Fact]
+        public void TurnoProduzComBonusDeEquipeEstradaEPesquisaOuParaSemDebitar()
+        {
+            EquacaoDeProducao eq = new EquacaoDeProducao();
+            eq.AddResourceCONSOME("h2o", 2);
+            eq.AddResoucePRODUTO("alimento", 10);
+            Building fazenda = new Building(new MyVetor(0, 0, 0), "edificios/fazenda hidroponica2.png", "fazenda", "", "", "", new List<Resource>(), new List<EquacaoDeProducao> { eq });
+            fazenda.workerBots = 1; // 1 humano + 1 bot x4 = 5
+            fazenda.posXTile = 3; fazenda.posYTile = 4;
+            view.estradas.Add(new RoadImage(new Point(3, 2), new Point(3, 6), false, view.grid));
+            jogador.bonusUpgrades.Add(new BonusGeneric("alimento", 2));
+
+            UtilAmazonia.ResourceCredita("h2o", 9);
+            Assert.False(Building.ToDoProcessingResouces(jogador, fazenda, view));
+            Assert.Equal(9, UtilAmazonia.GetResource("h2o"));
+            Assert.Equal(0, UtilAmazonia.GetResource("alimento"));
+
+            UtilAmazonia.ResourceCredita("h2o", 1);
+            Assert.True(Building.ToDoProcessingResouces(jogador, fazenda, view));
+            Assert.Equal(0, UtilAmazonia.GetResource("h2o"));
+            Assert.Equal(5 * 2 * 10 + ConfigGame.quantidadeBonusEstrada, UtilAmazonia.GetResource("alimento"));
+        }
+
+        [Fact]
+        public void CursorDaViewNaoDependeDaPosicaoDaJanelaERotacaoAceitaImagemSemDpi()
+        {
+            view.Location = new Point(300, 200);
+            view.cursor.SetPosition(100, 50, view);
+            Assert.Equal(UtilAmazonia.GetLocation(100, 50, 0, false, view), view.cursor.GetPosition());
+            Assert.NotNull(UtilAmazonia.RotateImage(new Bitmap(new Bitmap(10, 10), 8, 8), 30));
+        }
+    }
+}
