@@ -75,11 +75,14 @@ namespace Testes
         }
 
         [Fact]
-        public void ConstruirDebitaOCustoUmaVezComUmEdificioNovoEMantemOInventario()
+        public void ConstruirDebitaOCustoUmaVezComUmEdificioNovoEMantemOInventarioEOCatalogo()
         {
             view.Controls.Add(new CtrlInventario(view));
-            CtrlBuilder.indexBuildingSelected = 0;
             Building modelo = Building.Edificios()[0];
+            FastBitmapGDI sprite = modelo.image;
+            view.Controls.Add(new CtrlBuilder(view));
+            Assert.Same(sprite, modelo.image);
+            CtrlBuilder.indexBuildingSelected = 0;
             Construcao obra = new Construcao(view);
             Roda(obra);
 
@@ -90,6 +93,7 @@ namespace Testes
             Assert.Equal(modelo.Name, novo.Name);
             Assert.Contains(novo, view.edificios);
             Assert.Single(view.Controls.OfType<CtrlInventario>());
+            Assert.Empty(view.Controls.OfType<CtrlBuilder>());
         }
 
         [Fact]

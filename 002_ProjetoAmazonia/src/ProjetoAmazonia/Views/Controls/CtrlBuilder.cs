@@ -228,8 +228,8 @@ namespace ProjetoAmazonia.Views.Controls
         public void AddBuilding(Building edificio, int index)
         {
             buildings.Add(edificio);
-            // Replaces the building's image with a copy scaled to the 45x45 icon size.
-            edificio.image = new FastBitmapGDI(edificio.fileNameImage, 0, 0, SizeImagesBuildings.Width, SizeImagesBuildings.Height);
+            // The icon is a copy scaled to 45x45; the building keeps its own image.
+            FastBitmapGDI icone = new FastBitmapGDI(edificio.fileNameImage, 0, 0, SizeImagesBuildings.Width, SizeImagesBuildings.Height);
 
             // Static colour, so it affects every CtrlViewTextoEImagens created after this.
             CtrlViewTextoEImagens.corTexto = Color.Red;
@@ -244,13 +244,13 @@ namespace ProjetoAmazonia.Views.Controls
             // Draws onto the shared strip bitmap at the running locX; order of calls fixes each
             // icon's slot.
             Graphics g = Graphics.FromImage(pctBxContainerImages.Image);
-            g.DrawImage(edificio.image.image, locX, locY);
+            g.DrawImage(icone.image, locX, locY);
 
             // Unaffordable buildings get a red overlay and are flagged so clicks are refused.
             if (!Resource.ValidaConstrucao(Game.game.CurrentPlayer, edificio) || !edificio.TemTeconologiaParaConstruir)
             {
                 canBuild[index] = false;
-                CursorProibido cursorEstampa = new CursorProibido(edificio.image.image.Width, edificio.image.image.Height, Color.Red, 4.3f);
+                CursorProibido cursorEstampa = new CursorProibido(icone.image.Width, icone.image.Height, Color.Red, 4.3f);
                 g.DrawImage(cursorEstampa.texturaCursorProibido, locX, locY);
             }
 
