@@ -52,8 +52,9 @@ namespace ProjetoAmazonia.Utils
             // criando a bitmap var da imagem rotacionada
             var rotatedBitmap = new Bitmap(newWidth, newHeight);
             // Copies the source DPI so DrawImage at the end does not rescale the source by a
-            // resolution ratio.
-            rotatedBitmap.SetResolution(bitmap.HorizontalResolution, bitmap.VerticalResolution);
+            // resolution ratio; under Mono a bitmap made in memory has none, and 0 is refused.
+            if (bitmap.HorizontalResolution > 0)
+                rotatedBitmap.SetResolution(bitmap.HorizontalResolution, bitmap.VerticalResolution);
 
             // armazenando o estado original do objeto gráfico
             using (var graphics = Graphics.FromImage(rotatedBitmap))
@@ -307,7 +308,7 @@ namespace ProjetoAmazonia.Utils
                 if (lstArvoresAdd != null && lstArvoresAdd.Count > 0)
                     for (int w = 0; w < lstArvoresAdd.Count; w++)
                     {
-                        double distance = UtilAmazonia.Distance3D(copyPosicaoCursor, view.images[w].GetPos3D());
+                        double distance = UtilAmazonia.Distance3D(copyPosicaoCursor, lstArvoresAdd[w].pos3D);
                         // Reach is the tile diagonal on the ground plane (Y is 0 in dimsTile)
                         // times fatorAlcanceEfeito. For 45x45 tiles the diagonal is about 63.6, so
                         // a factor of 2 reaches about 127 units.

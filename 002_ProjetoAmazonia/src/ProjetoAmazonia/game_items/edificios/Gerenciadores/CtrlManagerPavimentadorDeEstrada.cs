@@ -62,7 +62,7 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
                 }
                 if (isComecoEstrada == true)
                 {
-                    BUILD_ROAD();                    
+                    BUILD_ROAD(true);                    
                     // The current preview slot becomes a built road and stays in the list; a fresh
                     // placeholder is appended for the next segment.
                     this.view.images[this.indexImageControl].name = "estrada";
@@ -107,10 +107,11 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
 
         /// <summary>
         /// Runs on every mouse move while dragging as well as on the double-click, so the stone
-        /// check and the debit both happen during the preview too.
+        /// check happens during the preview too; the stone is debited only on the double-click.
         /// </summary>
-        private void BUILD_ROAD()
+        private void BUILD_ROAD(bool debita)
         {
+            indexImageControl = view.images.IndexOf(imageControlEstrada);
             int INI_X, INI_Y;
             int FIM_X, FIM_Y;
             Point p1 = new Point(index_X_InicioEstrada, index_Y_InicioEstrada);
@@ -147,9 +148,10 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
                 view.images.Remove(this.imageControlEstrada);
                 return;
             }
-            else
+            else if (debita)
             {
                 UtilAmazonia.ResourceDebita("pedra",custo);
+                UtilAmazonia.AtualizaCtrlInventario(view);
                 this.view.mensagens.ClearMessages();
                 this.view.mensagens.SendMessage("construcao feita, a um custo de: x" + custo.ToString() + " pedras.");
             }
@@ -169,13 +171,15 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
             imageConstrucaoRoad.name = "estradaConstruido";            
             // Replaces the preview slot rather than adding, so dragging keeps one preview image.
             this.view.images[this.indexImageControl] = imageConstrucaoRoad;
+            imageControlEstrada = imageConstrucaoRoad;
             this.view.Refresh();
 
         }
 
         public void MouseMove(object sender, MouseEventArgs e)
         {
-            this.posicaoAtualEstrada = UtilAmazonia.GetLocation(e.X, e.Y, 0, true, view);
+            indexImageControl = view.images.IndexOf(imageControlEstrada);
+            this.posicaoAtualEstrada = UtilAmazonia.GetLocation(e.X, e.Y, 0, false, view);
             FindVectorsRoad(view.grid, this.posicaoAtualEstrada);
 
             // Before the start is fixed, a red dot follows the cursor to mark the tile that would
@@ -205,7 +209,7 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
                 PointF p1 = FromVetorToPointF(this.posicaoFimEstrada);
                 PointF p2 = FromVetorToPointF(this.posicaoInicioEstrada);
 
-                BUILD_ROAD();
+                BUILD_ROAD(false);
 
                 view.Refresh();
             }
