@@ -166,7 +166,7 @@ namespace classeObjeto3dTestes
 
             Bitmap imageIn3D = new Bitmap(imageIn, new System.Drawing.Size((int)vetorAux.X, (int)vetorAux.Y));
 
-            RenderGDIFast.main.FastBitmapGDI fastProcessingImage = new RenderGDIFast.main.FastBitmapGDI(imageIn);
+            RenderGDIFast.main.FastBitmapGDI fastProcessingImage = new RenderGDIFast.main.FastBitmapGDI(imageIn3D);
             BuildMapeamento3Dto2D(fastProcessingImage, ref mapaImagem2dPro3d, ref mapa3DProImagem2D, dims3D);
 
             List<MyVetor> listOut = new List<MyVetor>();
