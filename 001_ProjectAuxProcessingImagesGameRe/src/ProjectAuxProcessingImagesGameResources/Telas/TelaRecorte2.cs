@@ -111,12 +111,14 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
             this.BackColor = Color.DarkGreen;
             this.Text = "Tela de Recortes";
 
-            lblRotacaoXZ.MouseWheel += LblRotacaoXZ_MouseWheel;
+            // The wheel reaches the form from the control that has the focus; it turns the object
+            // while the cursor is over the label.
+            this.MouseWheel += (s, e) => { if (lblRotacaoXZ.Bounds.Contains(PointToClient(Cursor.Position))) LblRotacaoXZ_MouseWheel(s, e); };
 
             this.Paint += TelaRecorte2_Paint;
 
             //================================================
-            areaIcons = new AreaIcons(1000, 20, new ProjectAuxProcessingImagesGameResources.Telas.Controls_Custom.AreaIcons.CallBackFunction(CallBackFunctionAreaIcons), "TelaRecorte.ini");
+            areaIcons = new AreaIcons(1300, 20, new ProjectAuxProcessingImagesGameResources.Telas.Controls_Custom.AreaIcons.CallBackFunction(CallBackFunctionAreaIcons), "TelaRecorte.ini");
             this.Controls.Add(areaIcons);
 
 
@@ -219,9 +221,11 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                 MyVetor dims = new MyVetor(new double[] {double.Parse(txtBxDimsX.Text),double.Parse(txtBxDimsY.Text),double.Parse(txtBxDimsZ.Text) });
 
                 
-                // Only y_recorte is passed as the cut value. In the code shown it always stays 0,
-                // whatever cut was applied on screen.
                 PlantImage plantImage = new PlantImage(fileName, pathDir, txtBNamePlantImage.Text, dims, y_recorte, txtDecriptionImage.Text, ctrlProperties.caracteristicas);
+                // The export takes the object as edited on screen (cuts, rotations, BACK), not the
+                // one PlantImage rebuilt from the source file.
+                plantImage.PlantImageObjeto3d = objetoCurr;
+                plantImage.bmpImage2d = objetoCurr.imageOut;
                 
                 plantImage.ExportImage();
 
