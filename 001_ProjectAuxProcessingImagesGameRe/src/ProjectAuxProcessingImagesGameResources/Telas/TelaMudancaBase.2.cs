@@ -28,8 +28,11 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
 
             float lr = grpBxRotacao.Location.X;
             // The label positions are relative to grpBxRotacao, so the group offset is added to
-            // move them into form coordinates, the same space as e.Location.
+            // move them into form coordinates, the same space as posMouse.
             float lts = grpBxRotacao.Location.Y;
+            // The wheel reaches the form from the control that has the focus, so the cursor is
+            // read in form coordinates here rather than taken from e.Location.
+            Point posMouse = this.PointToClient(Cursor.Position);
 
             RectangleF areaMouseWheelXY = new RectangleF(
                 lr + lblRotacaoXY_WheelMouse.Location.X,
@@ -51,7 +54,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
 
             
             //hitTests
-            if (areaMouseWheelYZ.Contains(e.Location))
+            if (areaMouseWheelYZ.Contains(posMouse))
             {
                 if (objetoCurrente == null)
                 {
@@ -83,7 +86,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                 imageCurrente = NivelamentoObjeto3D.Nivela(ref objetoCurrente, mudBase);
                 this.Refresh();
             }
-            else if (areaMouseWheelXZ.Contains(e.Location))
+            else if (areaMouseWheelXZ.Contains(posMouse))
             {
                 if (objetoCurrente == null)
                 {
@@ -110,7 +113,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
 
                 this.Refresh();
             }
-            else if (areaMouseWheelXY.Contains(e.Location))
+            else if (areaMouseWheelXY.Contains(posMouse))
             {
                 if (objetoCurrente == null)
                 {
@@ -206,9 +209,9 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                     (double)numbUDDimensaoY.Value,
                     (double)numDbDimensaoZ.Value});
 
-                // Returns the project folder for this building. The text file and the PNG are both
-                // written there.
-                string pathTarget = projetoCurr.SAVE("buildings", txtNomeEdificio.Text);
+                // Returns the building's own folder in the project (buildings/<name>/, where
+                // ItemProjeto reads items back). The text file and the PNG are both written there.
+                string pathTarget = projetoCurr.SAVE("buildings/" + txtNomeEdificio.Text, txtNomeEdificio.Text);
 
                 propriedadesRPG = ctrlProps.caracteristicas;
 
@@ -571,22 +574,17 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
         //funcoes ajuxilores
         private string FormatMyVector(MyVetor v) { return v.X+";"+v.Y+";"+v.Z; }
         /// <summary>
-        /// Expects a "key:x;y;z" string and drops everything up to the first colon. For example,
-        /// "eixoX:1;0;0" gives (1,0,0). Fewer than three parts throws IndexOutOfRangeException.
+        /// Reads "x;y;z", as ConfigFile.READ gives the value with its key removed; anything up to a
+        /// first colon is dropped, so "eixoX:1;0;0" also gives (1,0,0). Fewer than three parts
+        /// throws IndexOutOfRangeException.
         /// </summary>
         private MyVetor FormatMyVectorRead(string str)
         {
             int indexStart = str.IndexOf(':');
-            if (indexStart != -1)
-            {
-                string clear = str.Substring(indexStart + 1);
-                string[] subs = clear.Split(';');
+            string clear = str.Substring(indexStart + 1);
+            string[] subs = clear.Split(';');
 
-                return new MyVetor(new double[] { double.Parse(subs[0].Trim(' ')), double.Parse(subs[1].Trim(' ')), double.Parse(subs[2].Trim(' ')) });
-            }
-
-            // Reached when the text has no colon.
-            throw new Exception("erro na formatação de um vetor vindo de texto");
+            return new MyVetor(new double[] { double.Parse(subs[0].Trim(' ')), double.Parse(subs[1].Trim(' ')), double.Parse(subs[2].Trim(' ')) });
         }
 
     }

@@ -358,8 +358,6 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
             // 
             // grpBxRotacao
             // 
-            this.grpBxRotacao.Controls.Add(this.grpBxArquivos);
-            this.grpBxRotacao.Controls.Add(this.grpbxBaseOrtonormal);
             this.grpBxRotacao.Controls.Add(this.lblRotacaoYZ_wheelMouse);
             this.grpBxRotacao.Controls.Add(this.lblRotacaoXZ_wheelMouse);
             this.grpBxRotacao.Controls.Add(this.lblRotacaoXY_WheelMouse);
@@ -374,7 +372,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
             // 
             this.grpBxArquivos.Controls.Add(this.btnLOAD);
             this.grpBxArquivos.Controls.Add(this.btnSAVE);
-            this.grpBxArquivos.Location = new System.Drawing.Point(338, 5);
+            this.grpBxArquivos.Location = new System.Drawing.Point(629, 452);
             this.grpBxArquivos.Name = "grpBxArquivos";
             this.grpBxArquivos.Size = new System.Drawing.Size(148, 171);
             this.grpBxArquivos.TabIndex = 42;
@@ -385,7 +383,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
             // 
             this.grpbxBaseOrtonormal.Controls.Add(this.btnLoadBase);
             this.grpbxBaseOrtonormal.Controls.Add(this.btnSaveBaseOrtonormal);
-            this.grpbxBaseOrtonormal.Location = new System.Drawing.Point(338, 12);
+            this.grpbxBaseOrtonormal.Location = new System.Drawing.Point(629, 295);
             this.grpbxBaseOrtonormal.Name = "grpbxBaseOrtonormal";
             this.grpbxBaseOrtonormal.Size = new System.Drawing.Size(247, 151);
             this.grpbxBaseOrtonormal.TabIndex = 41;
@@ -442,6 +440,8 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1916, 704);
+            this.Controls.Add(this.grpBxArquivos);
+            this.Controls.Add(this.grpbxBaseOrtonormal);
             this.Controls.Add(this.button1);
             this.Controls.Add(this.grpBxNivelamento);
             this.Controls.Add(this.grpBxRotacao);

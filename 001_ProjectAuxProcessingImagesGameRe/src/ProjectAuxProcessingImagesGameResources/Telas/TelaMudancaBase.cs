@@ -36,7 +36,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
         /// </summary>
         private BaseOrtonormal baseOrtonormal = null;
         private Telas.Controls_Custom.AreaIcons areaIconsLoad = null;
-        private Telas.Controls_Custom.ctrlProperties ctrlProps = null;
+        public Telas.Controls_Custom.ctrlProperties ctrlProps = null;
         public main.configs.AttributesRPG propriedadesRPG = null;
 
         /// <summary>

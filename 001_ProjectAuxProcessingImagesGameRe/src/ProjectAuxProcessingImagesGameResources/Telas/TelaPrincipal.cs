@@ -416,9 +416,9 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                 fs.Close();
                 fs.Dispose();
 
-                // The new project becomes projectCurr at once, but the combo box selection does
-                // not change, so ctrlItemProjeto.txt is not rewritten.
-                this.cmbBxProjetos.Items.Add(this.projectCurr);
+                // The new project is selected in the combo box, which rewrites ctrlItemProjeto.txt
+                // and moves the items panel to it.
+                this.cmbBxProjetos.SelectedIndex = this.cmbBxProjetos.Items.Add(this.projectCurr);
                 MessageBox.Show("projeto: " + this.projectCurr + " salvo, selecione-o\nna lista de projetos.");
                 this.Refresh();
             }
@@ -475,7 +475,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                         telaMudancaBase.objetoOriginal = itemCurrente.objeto[0].Clone();
                         telaMudancaBase.dimensoesObjetoCurrente = itemCurrente.dims.Clone();
                         telaMudancaBase.imageCurrente = itemCurrente.objeto[0].imageOut;
-                        telaMudancaBase.propriedadesRPG = itemCurrente.caracteristicasRPG;
+                        telaMudancaBase.ctrlProps.caracteristicas = itemCurrente.caracteristicasRPG;
                         telaMudancaBase.ShowDialog();
                     }
                 }
@@ -488,7 +488,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                         telaMudancaBase.objetoOriginal = itemCurrente.objeto[0].Clone();
                         telaMudancaBase.dimensoesObjetoCurrente = itemCurrente.dims.Clone();
                         telaMudancaBase.imageCurrente = itemCurrente.objeto[0].imageOut;
-                        telaMudancaBase.propriedadesRPG = itemCurrente.caracteristicasRPG;
+                        telaMudancaBase.ctrlProps.caracteristicas = itemCurrente.caracteristicasRPG;
                         telaMudancaBase.ShowDialog();
                     }
                 }
