@@ -119,7 +119,9 @@ namespace MyGameOfResources3_0.Util
             var newWidth = (int)(oldWidth * Math.Abs(cossine) + oldHeight * Math.Abs(sine));
             var newHeight = (int)(oldWidth * Math.Abs(sine) + oldHeight * Math.Abs(cossine));
             Bitmap rotated = new Bitmap(newWidth, newHeight);
-            rotated.SetResolution(bitmap.HorizontalResolution, bitmap.VerticalResolution);
+            // Under Mono's libgdiplus a bitmap made with new Bitmap(w, h) reports 0 dpi, which
+            // SetResolution refuses, so the resolution is copied only when there is one.
+            if (bitmap.HorizontalResolution > 0) rotated.SetResolution(bitmap.HorizontalResolution, bitmap.VerticalResolution);
             using (var g = Graphics.FromImage(rotated))
             {
                 g.Clear(Color.Transparent);

@@ -479,7 +479,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
             this.lstBxOrientacao.ItemHeight = 22;
             this.lstBxOrientacao.Location = new Point(853, 43);
             this.lstBxOrientacao.Name = "lstBxOrientacao";
-            this.lstBxOrientacao.Size = new Size(180, 26);
+            this.lstBxOrientacao.Size = new Size(180, 50);
             this.lstBxOrientacao.TabIndex = 1;
             this.lstBxOrientacao.SelectedIndexChanged += new EventHandler(this.lstBxOrientacao_SelectedIndexChanged);
             // 
