@@ -71,7 +71,9 @@ namespace ProjectAuxProcessingImagesGameResources.Telas.Controls_Custom
                 string pathTema = nomeProjeto + "/" + tema;
                 if (!Directory.Exists(pathTema)) continue;
 
-                foreach (string pathItem in Directory.GetDirectories(pathTema))
+                string[] pathItems = Directory.GetDirectories(pathTema);
+                Array.Sort(pathItems);
+                foreach (string pathItem in pathItems)
                 {
                     try
                     {
