@@ -15,8 +15,6 @@ using System.Windows.Forms;
 using Xunit;
 
 // Os testes mudam o diretorio corrente e abrem controles WinForms: um de cada vez.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Testes
 {
     /// <summary>
@@ -120,7 +118,7 @@ namespace Testes
             Assert.Contains("preco", item.caracteristicasRPG.atributos);
         }
 
-        [Fact(Skip = "espera MyTransformacaoIsometrica.GetPonto3D dar Z que varia com o ponto: com Z = 0 o objeto feito de bitmap fica plano e Resize divide por zero")]
+        [Fact]
         public void VeiculoExportaAsQuatroVistasEOsDados()
         {
             AttributesRPG a = new AttributesRPG();

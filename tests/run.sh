@@ -6,4 +6,4 @@ dotnet build 001_ProjectAuxProcessingImagesGameRe
 dotnet build 002_ProjetoAmazonia
 dotnet build tests
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
-xvfb-run -a mono "$runner" tests/bin/Debug/net48/Testes.dll
+ALSA_CONFIG_PATH="$PWD/stubs/asound.conf" xvfb-run -a mono "$runner" tests/bin/Debug/net48/Testes.dll

@@ -1,0 +1,34 @@
+using ProjetoAmazonia.infraestrutura;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Media;
+using System.Reflection;
+using Xunit;
+
+namespace Testes
+{
+    /// <summary>
+    /// Os testes que mudam a pasta atual e Game.game. Os sons do jogo sao carregados uma vez, a
+    /// partir de dados/: o SoundPlayer le o arquivo so ao tocar, em outra thread, e os testes
+    /// trocam de pasta antes disso.
+    /// </summary>
+    [CollectionDefinition("dados")]
+    public class ColecaoDados : ICollectionFixture<ColecaoDados.SonsCarregados>
+    {
+        public class SonsCarregados
+        {
+            public SonsCarregados()
+            {
+                string dirAnterior = Directory.GetCurrentDirectory();
+                Directory.SetCurrentDirectory(Path.Combine(AppContext.BaseDirectory, "../../../../002_ProjetoAmazonia/dados"));
+                BindingFlags estatico = BindingFlags.Static | BindingFlags.NonPublic;
+                typeof(MySound).GetMethod("Initialize", estatico).Invoke(null, null);
+                foreach (string campo in new[] { "SonsDoJogo", "MusicasDoJogo" })
+                    foreach (SoundPlayer som in ((Dictionary<string, SoundPlayer>)typeof(MySound).GetField(campo, estatico).GetValue(null)).Values)
+                        som.Load();
+                Directory.SetCurrentDirectory(dirAnterior);
+            }
+        }
+    }
+}
