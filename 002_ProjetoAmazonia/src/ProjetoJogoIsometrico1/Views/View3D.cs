@@ -183,9 +183,7 @@ namespace ProjetoJogoIsometrico1.Views {
 
                 for (int j = 0; j < objetos.Count; j++) {
                     if (objetos[j] == null) continue;
-                    if (objetos[j].image == null) continue;
-
-                    objetos[j].Draw(this);
+                    if (objetos[j].image != null) objetos[j].Draw(this);
                     // Each object is drawn before its _Update runs, so a frame shows the state
                     // from before that update.
                     objetos[j]._Update.Invoke(this);
