@@ -180,11 +180,11 @@ namespace ProjetoAmazonia.objetos_game
                 // second double-click cannot start the opening twice.
                 viewMapaPlanetario.MouseDoubleClick -= View_MouseDoubleClick;
                 viewMapaPlanetario.Close();
-                // These lists are emptied before the local view is rebuilt. The ADD methods below
-                // fill them again from viewLocal without keeping earlier copies.
-                edificios.Clear();
-                arvores.Clear();
-                estradas.Clear();
+                // These lists are replaced (a site made by EditorJogo shares them with viewLocal)
+                // and filled again below from viewLocal.
+                edificios = new List<Building>();
+                arvores = new List<Arvore>();
+                estradas = new List<MyGameOfResources3_0.main.City.RoadImage>();
 
                 bool abriuCidade = false;
                 if (viewLocal != null)
@@ -244,22 +244,19 @@ namespace ProjetoAmazonia.objetos_game
                         //colocar os edificios:
                         for (int i = 0; i < viewLocal.edificios.Count; i++)
                         {
-                            ADDEdificio(viewLocal.edificios[i]);
+                            edificios.Add(viewLocal.edificios[i]);
                         }
 
                         //colocar as arvores:
                         for (int i = 0; i < viewLocal.arvores.Count; i++)
                         {
-                            ADDArvore(viewLocal.arvores[i]);
+                            arvores.Add(viewLocal.arvores[i]);
                         }
 
                         //colocar a estradas:
                         for (int i = 0; i < viewLocal.estradas.Count; i++)
                         {
-                            ADDEstrada(viewLocal.estradas[i].pntInicio.X,
-                                        viewLocal.estradas[i].pntInicio.Y,
-                                        viewLocal.estradas[i].pntFim.X,
-                                        viewLocal.estradas[i].pntFim.Y);
+                            estradas.Add(viewLocal.estradas[i]);
                         }
                     }
                 }
@@ -296,6 +293,8 @@ namespace ProjetoAmazonia.objetos_game
         private void BtnGoToPlanetMap_Click(object sender, EventArgs e)
         {
             viewLocal.Close();
+            // A closed form cannot be shown again; the next visit opens a copy, as the city does.
+            viewLocal = viewLocal.Clone();
 
             // Going back builds a new planet map from the configured Earth image instead of
             // reopening the map that was closed.
