@@ -83,9 +83,6 @@ namespace ProjetoAmazonia.objetos_game
             view.objetos.Add(this);
             view.handlerClick.Add(new ViewGDI._MouseClick(___MouseClick));
             this.view = view; // salva o estado atual do objeto declarado desta forma, dentro do construtor
-            // The colonised flag is set by this callback, not by the click, so the route can be
-            // drawn before the planet changes state.
-            TimerMensagem m = new TimerMensagem(view, 0, "você colonizou um planeta!", new TimerMensagem.CallBackFunction(CallBackFunctionOPlanetaFoiColonizado));
 
         }
         public void CallBackFunctionOPlanetaFoiColonizado()
@@ -109,6 +106,9 @@ namespace ProjetoAmazonia.objetos_game
             view.objetos.Remove(this);
             // remove-se da imagens
             view.images.Remove(image);
+            view.handlerClick.Remove(new ViewGDI._MouseClick(___MouseClick));
+            // The colonised flag is set by this callback when the timer runs out, after the click.
+            TimerMensagem m = new TimerMensagem(view, 0, "você colonizou um planeta!", new TimerMensagem.CallBackFunction(CallBackFunctionOPlanetaFoiColonizado));
         }
         public override void Draw(View3D view)
         {
