@@ -5,6 +5,8 @@ using ProjetoJogoIsometrico1.Game;
 using RenderGDIFast.main;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Windows.Forms;
+using ProjetoAmazonia.Views.Controls;
 
 namespace ProjetoAmazonia.Views
 {
@@ -22,7 +24,13 @@ namespace ProjetoAmazonia.Views
             // o mapa ocupa todo o buffer, e as mensagens ficam logo abaixo dele
             ADD(new FastBitmapGDI(fileNameMapa, 0, 0, width, height));
             mensagens.Location = new Point(0, height);
-            ClientSize = new Size(width, height + mensagens.Height);
+            ClientSize = new Size(width + 450, height + mensagens.Height);
+            // a paleta 2D (comprar locais) e o botao para o mapa interplanetario, ao lado das mensagens
+            CtrlPalhetaDeTools palheta = new CtrlPalhetaDeTools(this) { Location = new Point(mensagens.Right + 10, height) };
+            Button btnGoToSpace = new Button() { BackColor = Color.CadetBlue, ForeColor = Color.White, Text = "TO space", AutoSize = true, Font = new Font("arial", 15f), Location = new Point(palheta.Right + 10, height) };
+            btnGoToSpace.MouseClick += BtnGoToSpace_MouseClick;
+            Controls.Add(palheta);
+            Controls.Add(btnGoToSpace);
 
             // Sem planeta atual a lista fica vazia, para quem criou o mapa preenche-la.
             if (Game.game == null || Game.game.CurrentPlanet == null)
@@ -40,6 +48,15 @@ namespace ProjetoAmazonia.Views
                 }
                 locais[i].Activate(this);
             }
+        }
+
+        private void BtnGoToSpace_MouseClick(object sender, MouseEventArgs e)
+        {
+            Close();
+            Game.game.viewInterplanetario.Initialize();
+            new ColonizacaoPlaneta(Game.game.viewInterplanetario, Planeta.planetas);
+            Game.game.viewInterplanetario.Show();
+            Game.game.viewInterplanetario.Loop();
         }
 
         public class MyTeste

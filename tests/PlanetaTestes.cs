@@ -1,0 +1,147 @@
+using ProjetoAmazonia.game_items;
+using ProjetoAmazonia.main;
+using ProjetoAmazonia.objetos_game;
+using ProjetoAmazonia.Utils;
+using ProjetoAmazonia.Views;
+using ProjetoAmazonia.Views.Controls;
+using ProjetoJogoIsometrico1.Game;
+using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Testes
+{
+    /// <summary>
+    /// The planet map, its sites, buying a site and colonising Marte, run in the shipped dados/
+    /// folder on a new game (Play) whose current planet is Terra, as the city's TO planet sets it.
+    /// The game's views end in a loop that never returns; a form timer throws Saida out of it.
+    /// </summary>
+    [Collection("dados")]
+    public class PlanetaTestes : IDisposable
+    {
+        class Saida : Exception { }
+        readonly string dirAnterior = Directory.GetCurrentDirectory();
+
+        public PlanetaTestes()
+        {
+            Directory.SetCurrentDirectory(Path.Combine(AppContext.BaseDirectory, "../../../../002_ProjetoAmazonia/dados"));
+            MyTransformacaoIsometrica.FactorIsometrico = 3;
+            MyTransformacaoIsometrica.configTransformacao = MyTransformacaoIsometrica.Configuracao.paraDeitadaLaizq;
+            Planeta.planetas.Clear();
+            Game.isToRunningGame = false;
+            Game.isDebug = false;
+            Game.game = new Game();
+            Game.game.Initiatize();
+            Game.game.CurrentPlanet = Planeta.planetas[0];
+        }
+
+        public void Dispose()
+        {
+            Directory.SetCurrentDirectory(dirAnterior);
+        }
+
+        /// <summary>Runs a, which ends in a view's loop, and leaves that loop a few frames later.</summary>
+        static void Roda(Action a)
+        {
+            Timer timer = new Timer { Interval = 250 };
+            timer.Tick += (s, e) => { timer.Stop(); throw new Saida(); };
+            timer.Start();
+            try { a(); }
+            catch (Exception e) when (e is Saida || e.InnerException is Saida) { }
+            finally { timer.Dispose(); }
+        }
+
+        static void Clica(Control c, string metodo, EventArgs e)
+        {
+            c.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+        }
+
+        static MouseEventArgs Sobre(LocalGameMapaPlanetario local)
+        {
+            return new MouseEventArgs(MouseButtons.Left, 2, (int)local.pos2D.X + 5, (int)local.pos2D.Y + 5, 0);
+        }
+
+        [Fact]
+        public void ColonizarMarteGastaUmaNaveEMarcaOPlanetaComSeusLocais()
+        {
+            Planeta marte = Planeta.planetas[1];
+            ViewInterplanetario view = Game.game.viewInterplanetario;
+            view.Initialize();
+            Game.game.CurrentPlayer.ships.Add(new StarShip());
+            new ColonizacaoPlaneta(view, Planeta.planetas);
+            Roda(view.Loop);
+            Assert.False(marte.isAlreadyColonized);
+
+            MouseEventArgs clique = new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0);
+            view.PcBxContainer_MouseClick(view, clique);
+            view.PcBxContainer_MouseClick(view, clique);
+            Assert.Single(Game.game.CurrentPlayer.ships);
+            Roda(view.Loop);
+
+            Assert.True(marte.isAlreadyColonized);
+            Assert.Equal(new[] { "vale marineris" }, marte.locais.Select(k => k.Name));
+        }
+
+        [Fact]
+        public void ComprarUmLocalNoMapaDebitaSeuCustoUmaVez()
+        {
+            ViewMapaPlanetario mapa = new ViewMapaPlanetario("mapas planetarios/terra.png");
+            Tool comprar = mapa.Controls.OfType<CtrlPalhetaDeTools>().Single().tools.Single(k => k.Name == "comprar");
+            LocalGameMapaPlanetario floresta = Game.game.CurrentPlanet.locais[1];
+            CtrlPalhetaDeTools.pntMouse = new Point((int)floresta.pos2D.X + 5, (int)floresta.pos2D.Y + 5);
+            UtilAmazonia.ResourceCredita("madeira", 50);
+            double madeira = UtilAmazonia.GetResource("madeira");
+
+            Roda(() => comprar.fncEnd2D(mapa));
+            Assert.Equal(Game.game.CurrentPlayer.Name, floresta.Pertence);
+            comprar.fncEnd2D(mapa);
+
+            Assert.Equal(madeira - 100, UtilAmazonia.GetResource("madeira"));
+            Assert.Equal("você já tem: floresta do norte!", mapa.mensagens.Mensagens.Last());
+        }
+
+        [Fact]
+        public void IrAoMapaEVoltarGuardaEdificiosEArvoresDaCidade()
+        {
+            ViewCidade cidade = new ViewCidade();
+            cidade.Initiatize();
+            var edificios = cidade.view.edificios.ToList();
+            var arvores = cidade.view.arvores.ToList();
+            Assert.NotEmpty(edificios);
+            Assert.NotEmpty(arvores);
+
+            Roda(() => Clica(cidade.view.btnGoToPlanetMap, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+            ViewMapaPlanetario mapa = Game.game.CurrentMapaPlanetario;
+            LocalGameMapaPlanetario local = mapa.locais.Single(k => k.Name == "cidadePrincipal");
+            Roda(() => local.View_MouseDoubleClick(mapa.pcBxContainer, Sobre(local)));
+
+            Assert.NotSame(cidade.view, Game.game.CurrentView3D);
+            Assert.Equal(edificios, Game.game.CurrentView3D.edificios);
+            Assert.Equal(arvores, Game.game.CurrentView3D.arvores);
+            Assert.Equal(edificios, Game.game.CurrentPlayer.Buildings);
+        }
+
+        [Fact]
+        public void UmLocalAbreSuaViewComSuasArvoresEAbreDeNovoDepoisDoGoToPlanet()
+        {
+            ViewMapaPlanetario mapa = new ViewMapaPlanetario("mapas planetarios/terra.png");
+            LocalGameMapaPlanetario floresta = mapa.locais[1];
+            var arvores = floresta.viewLocal.arvores.ToList();
+            Assert.NotEmpty(arvores);
+
+            Roda(() => floresta.View_MouseDoubleClick(mapa.pcBxContainer, Sobre(floresta)));
+            Assert.Equal(arvores, floresta.viewLocal.arvores);
+            Assert.Equal(arvores, floresta.arvores);
+
+            Roda(() => Clica(floresta.viewLocal.btnGoToPlanetMap, "OnClick", EventArgs.Empty));
+            Roda(() => floresta.View_MouseDoubleClick(mapa.pcBxContainer, Sobre(floresta)));
+            Assert.True(floresta.viewLocal.Visible);
+            Assert.Equal(arvores, floresta.viewLocal.arvores);
+        }
+    }
+}
