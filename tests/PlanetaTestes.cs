@@ -1,3 +1,4 @@
+using ProjectAuxProcessingImagesGameResources.game_itens;
 using ProjetoAmazonia.game_items;
 using ProjetoAmazonia.main;
 using ProjetoAmazonia.objetos_game;
@@ -6,6 +7,7 @@ using ProjetoAmazonia.Views;
 using ProjetoAmazonia.Views.Controls;
 using ProjetoJogoIsometrico1.Game;
 using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
+using RenderGDIFast.main;
 using System;
 using System.Drawing;
 using System.IO;
@@ -74,14 +76,20 @@ namespace Testes
             view.Initialize();
             Game.game.CurrentPlayer.ships.Add(new StarShip());
             new ColonizacaoPlaneta(view, Planeta.planetas);
-            Roda(view.Loop);
+            // the last object of each frame leaves the loop every second frame
+            int quadros = 0;
+            ObjetoGame fim = new ObjetoGame { image = new FastBitmapGDI(new Bitmap(1, 1)), _Update = v => { if (++quadros % 2 == 0) throw new Saida(); } };
+            fim.image.Begin();
+            view.objetos.Add(fim);
+            void DoisQuadros() { try { view.Loop(); } catch (Saida) { view.EndDraw(); } }
+            DoisQuadros();
             Assert.False(marte.isAlreadyColonized);
 
             MouseEventArgs clique = new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0);
             view.PcBxContainer_MouseClick(view, clique);
             view.PcBxContainer_MouseClick(view, clique);
             Assert.Single(Game.game.CurrentPlayer.ships);
-            Roda(view.Loop);
+            DoisQuadros();
 
             Assert.True(marte.isAlreadyColonized);
             Assert.Equal(new[] { "vale marineris" }, marte.locais.Select(k => k.Name));
@@ -114,6 +122,7 @@ namespace Testes
             var arvores = cidade.view.arvores.ToList();
             Assert.NotEmpty(edificios);
             Assert.NotEmpty(arvores);
+            double madeira = UtilAmazonia.GetResource("madeira");
 
             Roda(() => Clica(cidade.view.btnGoToPlanetMap, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
             ViewMapaPlanetario mapa = Game.game.CurrentMapaPlanetario;
@@ -123,7 +132,7 @@ namespace Testes
             Assert.NotSame(cidade.view, Game.game.CurrentView3D);
             Assert.Equal(edificios, Game.game.CurrentView3D.edificios);
             Assert.Equal(arvores, Game.game.CurrentView3D.arvores);
-            Assert.Equal(edificios, Game.game.CurrentPlayer.Buildings);
+            Assert.Equal(madeira, UtilAmazonia.GetResource("madeira"));
         }
 
         [Fact]
@@ -142,6 +151,18 @@ namespace Testes
             Roda(() => floresta.View_MouseDoubleClick(mapa.pcBxContainer, Sobre(floresta)));
             Assert.True(floresta.viewLocal.Visible);
             Assert.Equal(arvores, floresta.viewLocal.arvores);
+        }
+
+        [Fact]
+        public void UmScriptComCriarFlorestaDaAoLocalUmaArvoreEmCadaTileComDensidade1()
+        {
+            string script = Path.GetTempFileName();
+            File.WriteAllLines(script, new[] { "nomeLocal;mata", "imagemLocal;small fortress.png", "posicao;10;10", "CriarFloresta;1" });
+            LocalGameMapaPlanetario local = EditorJogo.LOAD(script);
+            File.Delete(script);
+
+            Assert.Equal((local.viewLocal.grid.sizeCityX - 1) * (local.viewLocal.grid.sizeCityY - 1), local.viewLocal.arvores.Count);
+            Assert.All(local.viewLocal.arvores, k => Assert.Contains(k.imagemArvore, local.viewLocal.images));
         }
     }
 }
