@@ -2,8 +2,10 @@ using ProjetoAmazonia.infraestrutura;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Media;
 using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Testes
@@ -16,18 +18,27 @@ namespace Testes
     [CollectionDefinition("dados")]
     public class ColecaoDados : ICollectionFixture<ColecaoDados.SonsCarregados>
     {
-        public class SonsCarregados
+        public class SonsCarregados : IDisposable
         {
             public SonsCarregados()
             {
                 string dirAnterior = Directory.GetCurrentDirectory();
-                Directory.SetCurrentDirectory(Path.Combine(AppContext.BaseDirectory, "../../../../002_ProjetoAmazonia/dados"));
+                Directory.SetCurrentDirectory(Path.Combine(Path.GetDirectoryName(typeof(ColecaoDados).Assembly.Location), "../../../../002_ProjetoAmazonia/dados"));
                 BindingFlags estatico = BindingFlags.Static | BindingFlags.NonPublic;
                 typeof(MySound).GetMethod("Initialize", estatico).Invoke(null, null);
                 foreach (string campo in new[] { "SonsDoJogo", "MusicasDoJogo" })
                     foreach (SoundPlayer som in ((Dictionary<string, SoundPlayer>)typeof(MySound).GetField(campo, estatico).GetValue(null)).Values)
                         som.Load();
                 Directory.SetCurrentDirectory(dirAnterior);
+            }
+
+            /// <summary>
+            /// As janelas que os testes abriram e deixaram abertas prendem o processo no fim.
+            /// </summary>
+            public void Dispose()
+            {
+                foreach (Form janela in Application.OpenForms.Cast<Form>().ToList())
+                    janela.Dispose();
             }
         }
     }

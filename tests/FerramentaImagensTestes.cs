@@ -148,7 +148,7 @@ namespace Testes
         [Fact]
         public void OsTresIniDeDadosMostramIconesQueDevolvemOArquivo()
         {
-            Directory.SetCurrentDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../001_ProjectAuxProcessingImagesGameRe/dados"));
+            Directory.SetCurrentDirectory(Path.Combine(Path.GetDirectoryName(typeof(ColecaoDados).Assembly.Location), "../../../../001_ProjectAuxProcessingImagesGameRe/dados"));
             foreach (string ini in new[] { "TelaRecorte.ini", "TelaMudancaDeBase.ini", "telaVeiculoConfig.ini" })
             {
                 string escolhido = null;

@@ -28,7 +28,7 @@ namespace Testes
 
         public GerenciadoresTestes()
         {
-            Environment.CurrentDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../002_ProjetoAmazonia/dados");
+            Environment.CurrentDirectory = Path.Combine(Path.GetDirectoryName(typeof(ColecaoDados).Assembly.Location), "../../../../002_ProjetoAmazonia/dados");
             Game.game = new Game();
             jogador = Game.game.CurrentPlayer;
             jogador.Initialize();

@@ -31,7 +31,7 @@ namespace Testes
 
         public PlanetaTestes()
         {
-            Directory.SetCurrentDirectory(Path.Combine(AppContext.BaseDirectory, "../../../../002_ProjetoAmazonia/dados"));
+            Directory.SetCurrentDirectory(Path.Combine(Path.GetDirectoryName(typeof(ColecaoDados).Assembly.Location), "../../../../002_ProjetoAmazonia/dados"));
             MyTransformacaoIsometrica.FactorIsometrico = 3;
             MyTransformacaoIsometrica.configTransformacao = MyTransformacaoIsometrica.Configuracao.paraDeitadaLaizq;
             Planeta.planetas.Clear();

@@ -6,4 +6,12 @@ dotnet build 001_ProjectAuxProcessingImagesGameRe
 dotnet build 002_ProjetoAmazonia
 dotnet build tests
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
-ALSA_CONFIG_PATH="$PWD/stubs/asound.conf" xvfb-run -a mono "$runner" tests/bin/Debug/net48/Testes.dll
+resultado=tests/bin/resultado.xml
+rm -f "$resultado"
+setsid xvfb-run -a mono "$runner" tests/bin/Debug/net48/Testes.dll -noappdomain -xml "$resultado" &
+pid=$!
+# Mono's WinForms may hang at exit after the last test; the results file is written before that.
+while kill -0 $pid 2>/dev/null && [ ! -s "$resultado" ]; do sleep 1; done
+for i in $(seq 20); do kill -0 $pid 2>/dev/null || break; sleep 1; done
+kill -- -$pid 2>/dev/null || true
+grep -q '<assembly .* failed="0" .* errors="0"' "$resultado"
