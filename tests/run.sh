@@ -14,4 +14,7 @@ pid=$!
 while kill -0 $pid 2>/dev/null && [ ! -s "$resultado" ]; do sleep 1; done
 for i in $(seq 20); do kill -0 $pid 2>/dev/null || break; sleep 1; done
 kill -- -$pid 2>/dev/null || true
+passed=$(grep -o '<assembly [^>]* passed="[0-9]*"' "$resultado" | grep -o 'passed="[0-9]*"' | tr -dc 0-9)
+failed=$(grep -o '<assembly [^>]* failed="[0-9]*"' "$resultado" | grep -o 'failed="[0-9]*"' | tr -dc 0-9)
+echo "$passed passed, $failed failed"
 grep -q '<assembly .* failed="0" .* errors="0"' "$resultado"
