@@ -143,18 +143,20 @@ namespace Testes
         }
 
         [Fact]
-        public void GotaDeChuvaCaiComASuaImagemEAcabaAbaixoDoChao()
+        public void GotaDeChuvaDesceAAlturaNoTempoDaChuvaEAcabaQuandoTocaOChao()
         {
-            double chao = view.grid.posicao3DGrid.Y;
+            double chao = view.grid.vectorsGrid[0, 0].Y;
             Chuva.GotaDeChuva alta = new Chuva.GotaDeChuva(50, 5, 45, new MyVetor(100, chao - 50, 100), view);
-            Chuva.GotaDeChuva rente = new Chuva.GotaDeChuva(50, 5, 45, new MyVetor(100, chao - 0.1, 100), view);
-            Thread.Sleep(120);
+            Chuva.GotaDeChuva baixa = new Chuva.GotaDeChuva(50, 5, 45, new MyVetor(100, chao - 20, 100), view);
+            Assert.False(baixa.isDone);
+            // um segundo sem quadros: 50 de altura em 5 s dá uns 10 de queda num passo só
+            Thread.Sleep(1000);
             alta.Update(view);
-            rente.Update(view);
+            baixa.Update(view);
 
+            Assert.InRange(alta.imageGota.y3d - (chao - 50), 9.5, 12);
             Assert.False(alta.isDone);
-            Assert.True(alta.imageGota.y3d > chao - 50);
-            Assert.True(rente.isDone);
+            Assert.True(baixa.isDone);
         }
 
         [Fact]

@@ -21,7 +21,7 @@ namespace ProjetoAmazonia.objetos_game
    {
       /// <summary>
       /// A single drop: it moves along the rain direction on each timer tick, grows trees where it
-      /// passes and is done once it falls below the grid.
+      /// passes and is done once it touches the ground.
       /// </summary>
       public class GotaDeChuva
       {
@@ -33,6 +33,7 @@ namespace ProjetoAmazonia.objetos_game
          private double velocidadeChuva;
          private static Random rnd = new Random();
          private TimeReaction timerChuva;
+         private System.Diagnostics.Stopwatch relogioPasso = System.Diagnostics.Stopwatch.StartNew();
          public Size sizeGota = new Size(8, 11);
          private double fps = 11;
          private static Bitmap bmpGota = null;
@@ -83,8 +84,13 @@ namespace ProjetoAmazonia.objetos_game
          {
             if (timerChuva.IsTimeToAct() == true)
             {
-               MyVetor passo = new MyVetor(new double[] { velocidadeChuva * direcaoChuva.X,
-                  velocidadeChuva * direcaoChuva.Y, velocidadeChuva *direcaoChuva.Z });
+               // velocidadeChuva is the fall per 1/fps of a second that covers the altitude in the
+               // rain's time: the step counts the time passed since the last one, since the frames
+               // come less often than fps, and the slant is added to the fall.
+               double queda = velocidadeChuva * relogioPasso.Elapsed.TotalSeconds * fps / direcaoChuva.Y;
+               relogioPasso.Restart();
+               MyVetor passo = new MyVetor(new double[] { queda * direcaoChuva.X,
+                  queda * direcaoChuva.Y, queda *direcaoChuva.Z });
 
                posicaoGota = MyVetor.Add(posicaoGota,  passo);
                imageGota.SetPos3d(posicaoGota);
@@ -92,8 +98,9 @@ namespace ProjetoAmazonia.objetos_game
                // Overwritten by the ground test below, so reaching the ground always ends the
                // drop.
                isDone = UtilAmazonia.CrescerArvores(view, posicaoGota, 2, 1.01, 1.03, 1.01);
-				//acaba se a chuva chegou no chão
-               if (posicaoGota.Y > view.grid.posicao3DGrid.Y)
+				//acaba se a chuva chegou no chão: a posição é o topo da imagem da gota, e o chão é o
+				//nível dos tiles, onde as árvores também se apoiam
+               if (posicaoGota.Y + imageGota.image.Height > view.grid.vectorsGrid[0, 0].Y)
                {
                   isDone = true;
                }
