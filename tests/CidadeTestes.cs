@@ -35,7 +35,7 @@ namespace Testes
 
         public CidadeTestes()
         {
-            Directory.SetCurrentDirectory(Path.Combine(Path.GetDirectoryName(typeof(ColecaoDados).Assembly.Location), "../../../../002_ProjetoAmazonia/dados"));
+            Directory.SetCurrentDirectory(ColecaoDados.pastaDados);
             MyTransformacaoIsometrica.FactorIsometrico = 3;
             MyTransformacaoIsometrica.configTransformacao = MyTransformacaoIsometrica.Configuracao.paraDeitadaLaizq;
             Game.game = new Game();

@@ -18,12 +18,17 @@ namespace Testes
     [CollectionDefinition("dados")]
     public class ColecaoDados : ICollectionFixture<ColecaoDados.SonsCarregados>
     {
+        /// <summary>
+        /// A pasta dados/ do jogo, vista da pasta de saida dos testes.
+        /// </summary>
+        public static readonly string pastaDados = Path.Combine(Path.GetDirectoryName(typeof(ColecaoDados).Assembly.Location), "../../../../002_ProjetoAmazonia/dados");
+
         public class SonsCarregados : IDisposable
         {
             public SonsCarregados()
             {
                 string dirAnterior = Directory.GetCurrentDirectory();
-                Directory.SetCurrentDirectory(Path.Combine(Path.GetDirectoryName(typeof(ColecaoDados).Assembly.Location), "../../../../002_ProjetoAmazonia/dados"));
+                Directory.SetCurrentDirectory(pastaDados);
                 BindingFlags estatico = BindingFlags.Static | BindingFlags.NonPublic;
                 typeof(MySound).GetMethod("Initialize", estatico).Invoke(null, null);
                 foreach (string campo in new[] { "SonsDoJogo", "MusicasDoJogo" })

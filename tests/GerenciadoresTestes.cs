@@ -28,7 +28,7 @@ namespace Testes
 
         public GerenciadoresTestes()
         {
-            Environment.CurrentDirectory = Path.Combine(Path.GetDirectoryName(typeof(ColecaoDados).Assembly.Location), "../../../../002_ProjetoAmazonia/dados");
+            Environment.CurrentDirectory = ColecaoDados.pastaDados;
             Game.game = new Game();
             jogador = Game.game.CurrentPlayer;
             jogador.Initialize();

@@ -38,7 +38,7 @@ namespace Testes
 
         public MissoesTestes()
         {
-            Directory.SetCurrentDirectory(Path.Combine(Path.GetDirectoryName(typeof(ColecaoDados).Assembly.Location), "../../../../002_ProjetoAmazonia/dados"));
+            Directory.SetCurrentDirectory(ColecaoDados.pastaDados);
             Game.game = new Game();
             view = new ViewDeTeste();
             Game.game.CurrentView3D = view;

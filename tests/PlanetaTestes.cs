@@ -31,7 +31,7 @@ namespace Testes
 
         public PlanetaTestes()
         {
-            Directory.SetCurrentDirectory(Path.Combine(Path.GetDirectoryName(typeof(ColecaoDados).Assembly.Location), "../../../../002_ProjetoAmazonia/dados"));
+            Directory.SetCurrentDirectory(ColecaoDados.pastaDados);
             MyTransformacaoIsometrica.FactorIsometrico = 3;
             MyTransformacaoIsometrica.configTransformacao = MyTransformacaoIsometrica.Configuracao.paraDeitadaLaizq;
             Planeta.planetas.Clear();

@@ -45,7 +45,7 @@ namespace ProjetoAmazonia.Views
         {
             this.fileNameImage = fileNameImage;
             this.pertence = player.Name;
-            // The species is the file name after the last backslash with ".png" removed; this runs
+            // The species is the file name after the last slash with ".png" removed; this runs
             // before the empty-name check, so a null fileNameImage throws here.
             this.especie = fileNameImage.Substring(fileNameImage.LastIndexOf('/') + 1).Replace(".png", "");// pegando o nome da arvore
             this.Name = "arvore";

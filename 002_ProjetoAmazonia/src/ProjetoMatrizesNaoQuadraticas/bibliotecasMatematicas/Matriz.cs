@@ -1,3 +1,4 @@
+using MathNet.Numerics.LinearAlgebra;
 using System;
 
 namespace ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas
@@ -29,55 +30,16 @@ namespace ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas
         }
 
         /// <summary>
-        /// Inversa de uma matriz quadrada por Gauss-Jordan com pivo parcial.
+        /// Inversa de uma matriz quadrada, pelo MathNet.
         /// </summary>
         public Matriz Inversa()
         {
-            int n = linhas;
-            Matriz a = new Matriz(n, n);
-            Matriz inv = new Matriz(n, n);
-            Array.Copy(data, a.data, data.Length);
-            for (int i = 0; i < n; i++)
-                inv.data[i, i] = 1;
-            for (int c = 0; c < n; c++)
-            {
-                int pivo = c;
-                for (int l = c + 1; l < n; l++)
-                    if (Math.Abs(a.data[l, c]) > Math.Abs(a.data[pivo, c]))
-                        pivo = l;
-                if (a.data[pivo, c] == 0)
-                    throw new InvalidOperationException("matriz singular, sem inversa.");
-                TrocaLinhas(a, c, pivo);
-                TrocaLinhas(inv, c, pivo);
-                double p = a.data[c, c];
-                for (int j = 0; j < n; j++)
-                {
-                    a.data[c, j] /= p;
-                    inv.data[c, j] /= p;
-                }
-                for (int l = 0; l < n; l++)
-                {
-                    double f = a.data[l, c];
-                    if (l == c || f == 0)
-                        continue;
-                    for (int j = 0; j < n; j++)
-                    {
-                        a.data[l, j] -= f * a.data[c, j];
-                        inv.data[l, j] -= f * inv.data[c, j];
-                    }
-                }
-            }
+            Matrix<double> m = Matrix<double>.Build.DenseOfArray(data);
+            if (m.Determinant() == 0)
+                throw new InvalidOperationException("matriz singular, sem inversa.");
+            Matriz inv = new Matriz(linhas, colunas);
+            inv.data = m.Inverse().ToArray();
             return inv;
-        }
-
-        private static void TrocaLinhas(Matriz m, int l1, int l2)
-        {
-            for (int j = 0; j < m.colunas; j++)
-            {
-                double aux = m.data[l1, j];
-                m.data[l1, j] = m.data[l2, j];
-                m.data[l2, j] = aux;
-            }
         }
 
         public void PrintMatrix(string titulo)
