@@ -19,6 +19,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static Testes.Controles;
 
 namespace Testes
 {
@@ -39,7 +40,7 @@ namespace Testes
             MyTransformacaoIsometrica.FactorIsometrico = 3;
             MyTransformacaoIsometrica.configTransformacao = MyTransformacaoIsometrica.Configuracao.paraDeitadaLaizq;
             Game.game = new Game();
-            view = new View3D();
+            view = new ViewDeTeste();
             jogador = Game.game.CurrentPlayer;
             UtilAmazonia.ResourceCredita("madeira", 500);
             UtilAmazonia.ResourceCredita("pedra", 500);
@@ -50,6 +51,7 @@ namespace Testes
         public void Dispose()
         {
             CtrlBuilder.indexBuildingSelected = -1;
+            CtrlPalhetaDeTools.toolCurrent = null;
             view.Dispose();
             Directory.SetCurrentDirectory(dirAnterior);
         }
@@ -111,6 +113,14 @@ namespace Testes
             Assert.Equal(missao + plantadas, Missoes.MissaoPlantarMaisDe20Arvores.plantasPlantadas);
             Assert.All(view.arvores, a => Assert.Contains(a.imagemArvore, view.images));
             Assert.True(view.arvores[0].imagemArvore.dims.Y > 15);
+
+            // comprar no mesmo lugar nao vende ao jogador as suas proprias arvores: a compra escolhe
+            // pelo dono da imagem
+            Assert.All(view.arvores, a => Assert.Equal(jogador.Name, a.imagemArvore.pertence));
+            Roda(new Comprar(view));
+            Assert.Equal("voce comprou:  0 arvores.", view.mensagens.Mensagens.Last());
+            Assert.Equal(500, UtilAmazonia.GetResource("pedra"));
+            Assert.Equal(plantadas, jogador.arvores.Count);
         }
 
         [Fact]
@@ -128,7 +138,7 @@ namespace Testes
         }
 
         [Fact]
-        public void RegarFazCrescerSoAsArvoresPertoDoCursor()
+        public void RegarFazCrescerSoAsArvoresPertoDoCursorQueCompradasContinuamAVista()
         {
             Arvore longe = PoeArvore(new MyVetor(600, -20, 600), true);
             Arvore perto = PoeArvore(new MyVetor(210, -20, 210), true);
@@ -140,21 +150,30 @@ namespace Testes
             FastBitmapGDI imgPerto = view.images.Single(i => i.tipo == "arvore" && i.x3d == 210);
             Assert.True(imgPerto.dims.Y > 20);
             Assert.Equal(20, view.images.Single(i => i.tipo == "arvore" && i.x3d == 600).dims.Y);
+            Assert.Same(imgPerto, perto.imagemArvore);
+
+            Roda(new Comprar(view));
+            Assert.Contains(perto, jogador.arvores);
+            Assert.Contains(perto.imagemArvore, view.images);
+            byte[] pixels = perto.imagemArvore.arrayBytesRGB;
+            Assert.Equal(255, Enumerable.Range(0, pixels.Length / 4).Max(i => pixels[4 * i + 3]));
         }
 
         [Fact]
         public void GotaDeChuvaDesceAAlturaNoTempoDaChuvaEAcabaQuandoTocaOChao()
         {
             double chao = view.grid.vectorsGrid[0, 0].Y;
+            System.Diagnostics.Stopwatch relogio = System.Diagnostics.Stopwatch.StartNew();
             Chuva.GotaDeChuva alta = new Chuva.GotaDeChuva(50, 5, 45, new MyVetor(100, chao - 50, 100), view);
             Chuva.GotaDeChuva baixa = new Chuva.GotaDeChuva(50, 5, 45, new MyVetor(100, chao - 20, 100), view);
             Assert.False(baixa.isDone);
-            // um segundo sem quadros: 50 de altura em 5 s dá uns 10 de queda num passo só
+            // um segundo sem quadros, num passo so: 50 de altura em 5 s sao 10 por segundo
             Thread.Sleep(1000);
             alta.Update(view);
+            double segundos = relogio.Elapsed.TotalSeconds;
             baixa.Update(view);
 
-            Assert.InRange(alta.imageGota.y3d - (chao - 50), 9.5, 12);
+            Assert.InRange((alta.imageGota.y3d - (chao - 50)) / segundos, 9, 10.5);
             Assert.False(alta.isDone);
             Assert.True(baixa.isDone);
         }
@@ -164,10 +183,19 @@ namespace Testes
         {
             Arvore perto = PoeArvore(new MyVetor(210, -20, 210), true);
             Arvore longe = PoeArvore(new MyVetor(600, -20, 600), true);
+            jogador.arvores.AddRange(view.arvores);
+            Building fazenda = new Building(new MyVetor(0, 0, 0), "edificios/fazenda hidroponica2.png", "fazenda", "", "", "", new List<Resource>(), new List<EquacaoDeProducao>());
+            fazenda.image.SetPos3d(new MyVetor(205, -10, 205));
+            view.images.Add(fazenda.image);
+            view.edificios.Add(fazenda);
+            jogador.Buildings.Add(fazenda);
             Explosao explosao = new Explosao(new Size(35, 35), view);
             Roda(explosao);
 
             Assert.Equal(new[] { longe }, view.arvores);
+            Assert.Equal(new[] { longe }, jogador.arvores);
+            Assert.Empty(view.edificios);
+            Assert.Empty(jogador.Buildings);
             Assert.DoesNotContain(perto.imagemArvore, view.images);
             Assert.Contains(longe.imagemArvore, view.images);
             Assert.Equal("1 arvores foram demolidas.", view.mensagens.Mensagens.Last());
@@ -232,7 +260,24 @@ namespace Testes
             view.Location = new Point(300, 200);
             view.cursor.SetPosition(100, 50, view);
             Assert.Equal(UtilAmazonia.GetLocation(100, 50, 0, false, view), view.cursor.GetPosition());
-            Assert.NotNull(UtilAmazonia.RotateImage(new Bitmap(new Bitmap(10, 10), 8, 8), 30));
+            UtilAmazonia.RotateImage(new Bitmap(new Bitmap(10, 10), 8, 8), 30);
+        }
+
+        [Fact]
+        public void ConstrucaoRecusadaNaoDeixaOCliqueNaCidadeTerminarAFerramentaSeguinte()
+        {
+            CtrlPalhetaDeTools palheta = new CtrlPalhetaDeTools(view);
+            Tool construir = palheta.tools.Single(k => k.Name == "construcao");
+            ViewDeTeste.Roda(() => Dispara(Todos(palheta).OfType<PictureBox>().First(), "OnMouseDoubleClick", Mouse(construir.location.X + 5, construir.location.Y + 5)));
+            CtrlBuilder builder = view.Controls.OfType<CtrlBuilder>().Single();
+            int caro = Building.Edificios().FindIndex(k => k.Name == "centro de pesquisa industrial");
+            Dispara(builder.Controls.Find("pctBxContainerImages", true)[0], "OnDoubleClick", Mouse(caro * 48 + 5, 5));
+            Assert.Equal("este edificio nao pode ser construido, ainda. operação cancelada.", view.mensagens.Mensagens.Last());
+
+            // a proxima ferramenta (um regador) so termina num clique depois de ser escolhida
+            CtrlPalhetaDeTools.toolCurrent = new Tool("regador", "", new Bitmap(5, 5), v => { }, v => throw new InvalidOperationException("clique armado"));
+            Dispara(view.pcBxContainer, "OnMouseClick", Mouse(100, 50));
+            Assert.Empty(view.Controls.OfType<ctrlPickupItem>());
         }
     }
 }

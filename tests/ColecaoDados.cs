@@ -1,4 +1,5 @@
 using ProjetoAmazonia.infraestrutura;
+using ProjetoJogoIsometrico1.Views;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -46,5 +47,34 @@ namespace Testes
                     janela.Dispose();
             }
         }
+    }
+
+    class Saida : Exception { }
+
+    /// <summary>
+    /// Os eventos dos controles disparados como o WinForms os dispara, sem a janela na tela.
+    /// </summary>
+    static class Controles
+    {
+        public static void Dispara(Control controle, string evento, EventArgs e)
+        {
+            typeof(Control).GetMethod(evento, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(controle, new object[] { e });
+        }
+
+        public static IEnumerable<Control> Todos(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(f => new[] { f }.Concat(Todos(f)));
+        }
+    }
+
+    /// <summary>
+    /// As ofertas, os turnos e os paineis do jogo terminam em view.Show() e num loop que nunca
+    /// retorna; esta view sai em Show().
+    /// </summary>
+    class ViewDeTeste : View3D
+    {
+        protected override void SetVisibleCore(bool value) { if (value) throw new Saida(); }
+
+        public static void Roda(Action a) { try { a(); } catch (Exception e) when (e is Saida || e.InnerException is Saida) { } }
     }
 }

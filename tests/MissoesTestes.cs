@@ -20,18 +20,11 @@ using static ProjetoJogoIsometrico1.Game.Missoes;
 namespace Testes
 {
     /// <summary>
-    /// Missions, story and game over, run in the shipped dados/ folder. The game's offers and
-    /// slides end in view.Show() and a loop that never returns; this view leaves at Show().
+    /// Missions, story and game over, run in the shipped dados/ folder, on a ViewDeTeste.
     /// </summary>
     [Collection("dados")]
     public class MissoesTestes : IDisposable
     {
-        class Saida : Exception { }
-        class ViewDeTeste : View3D
-        {
-            protected override void SetVisibleCore(bool value) { if (value) throw new Saida(); }
-        }
-
         readonly string dirAnterior = Directory.GetCurrentDirectory();
         readonly ViewDeTeste view;
         readonly SpawMissoes spaw;
@@ -53,7 +46,7 @@ namespace Testes
             Directory.SetCurrentDirectory(dirAnterior);
         }
 
-        static void Roda(Action a) { try { a(); } catch (Saida) { } }
+        static void Roda(Action a) { ViewDeTeste.Roda(a); }
 
         /// <summary>Runs the offer and presses its Yes button; returns the accepted mission.</summary>
         UmaMissao Aceita(Action oferta)
@@ -166,6 +159,30 @@ namespace Testes
             Assert.Equal(new[] { 3, 15, 25, 35, 55 }, turnos);
             Assert.Equal(3, inicio.Controls.Count);
             Assert.Contains("O comeco", ((RichTextBox)inicio.Controls[0].Controls["rctBxTextoDeHistoria"]).Text);
+        }
+
+        [Fact]
+        public void TurnoDaHistoriaMostraOsSlidesESegueComAProducaoEOsCreditos()
+        {
+            ModelPlayer p = Game.game.CurrentPlayer;
+            EquacaoDeProducao eq = new EquacaoDeProducao();
+            eq.AddResoucePRODUTO("alimento", 10);
+            p.Buildings.Add(new Building(new MyVetor(0, 0, 0), "edificios/fazenda hidroponica2.png", "fazenda", "", "", "", new List<Resource>(), new List<EquacaoDeProducao> { eq }));
+            p.arvores.Add(new Arvore("images tree/plantas tropicais/flatos.png", new MyVetor(10, 20, 10), p, new MyVetor(0, 0, 0)));
+            ViewCidade cidade = new ViewCidade();
+            cidade.view = view;
+            Game.game.spawMissoes = spaw;
+            int antes = ConfigGame.turnoCurrent;
+            try
+            {
+                ConfigGame.turnoCurrent = 2;
+                Roda(cidade.Turn);
+            }
+            finally { ConfigGame.turnoCurrent = antes; }
+            Assert.Contains(view.Controls.Cast<Control>(), c => c is CtrlContaAHistoria);
+            Assert.Equal(10, UtilAmazonia.GetResource("alimento"));
+            // uma arvore da altura media sequestra 1 credito por turno
+            Assert.Equal(1, UtilAmazonia.GetResource("crédito de carbono"));
         }
 
         [Fact]

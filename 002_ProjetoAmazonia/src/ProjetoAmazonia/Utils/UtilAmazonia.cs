@@ -366,8 +366,8 @@ namespace ProjetoAmazonia.Utils
                                         // later edits to one list never move another list's tree.
                                         Game.game.CurrentPlayer.arvores[indexLocal].dims = newDims.Clone();
                                         Game.game.CurrentPlayer.arvores[indexLocal].pos3D = posImgCopy.Clone();
-                                        Game.game.CurrentPlayer.arvores[indexLocal].imagemArvore.dims = newDims.Clone();
-                                        Game.game.CurrentPlayer.arvores[indexLocal].imagemArvore.SetPos3d(posImgCopy.Clone());
+                                        // a arvore passa a imagem nova, a que a view desenha
+                                        Game.game.CurrentPlayer.arvores[indexLocal].imagemArvore = view.images[i];
                                         qteMinhasArvores++;
                                     }
                                    
@@ -382,8 +382,7 @@ namespace ProjetoAmazonia.Utils
                                 {
                                     view.arvores[indexMundo].dims = newDims.Clone();
                                     view.arvores[indexMundo].pos3D = posImgCopy.Clone();
-                                    view.arvores[indexMundo].imagemArvore.dims = newDims.Clone();
-                                    view.arvores[indexMundo].imagemArvore.SetPos3d(posImgCopy.Clone());
+                                    view.arvores[indexMundo].imagemArvore = view.images[i];
                                 }
 
                                 result = true;

@@ -114,6 +114,8 @@ namespace ProjetoAmazonia.Views
         }
         private void BtnGoToMapaPlanetario_MouseClick(object sender, MouseEventArgs e)
         {
+            //o diario do jogador volta na proxima cidade: sai antes que o Close o descarte junto com a view
+            view.Controls.Remove(Game.game.CurrentPlayer.diarioLog);
             view.Close();
             //caso ainda não tenha um planeta atribuido ele atribui um planeta padrao, Terra
             if (Game.game.CurrentPlanet == null) { Game.game.CurrentPlanet = Planeta.planetas[0]; }

@@ -40,8 +40,8 @@ namespace ProjetoAmazonia.main
         public GerenciadorDeHistoria() { }
 
         /// <summary>
-        /// Call once per turn. Each triggered slide set is added on top of the view (child index 0)
-        /// and its loop is entered, so more than one set can play in the same call.
+        /// Call once per turn. Each triggered slide set is added on top of the view (child index 0);
+        /// the turn goes on and its view loop shows them, so more than one set can play at once.
         /// </summary>
         public void Update(View3D view)
         {
@@ -50,16 +50,12 @@ namespace ProjetoAmazonia.main
                 CtrlContaAHistoria historia = new CtrlContaAHistoria(slidesInicio, view);
                 view.Controls.Add(historia);
                 view.Controls.SetChildIndex(historia, 0);
-                view.Show();
-                view.Loop();
             }
             else if (ConfigGame.turnoCurrent == turnoMeioDoJogo) {
                 slidesJaMostrados.Add("meio");
                 CtrlContaAHistoria historia = new CtrlContaAHistoria(slidesMeioDoJogo, view);
                 view.Controls.Add(historia);
                 view.Controls.SetChildIndex(historia, 0);
-                view.Show();
-                view.Loop();
             }
             // Either condition opens this slide set. The turn check does not look at
             // slidesJaMostrados, so on turn 25 the slides show even if the research already showed
@@ -70,8 +66,6 @@ namespace ProjetoAmazonia.main
                 CtrlContaAHistoria historia = new CtrlContaAHistoria(slidesNovasFontesDeEnergiaSustentaveis, view);
                 view.Controls.Add(historia);
                 view.Controls.SetChildIndex(historia, 0);
-                view.Show();
-                view.Loop();
             }
             if (ConfigGame.turnoCurrent == turnoRestauracaoDeGaia ||
                 (!slidesJaMostrados.Contains("reequilibrio do planeta") && GerenciadorPesquisas.nomesPesquisasCompletadas.Contains("usinas sustentáveis"))) {
@@ -79,8 +73,6 @@ namespace ProjetoAmazonia.main
                 CtrlContaAHistoria historia = new CtrlContaAHistoria(slidesARestauracaoDeGaia, view);
                 view.Controls.Add(historia);
                 view.Controls.SetChildIndex(historia, 0);
-                view.Show();
-                view.Loop();
             }
             if (ConfigGame.turnoCurrent == turnoColonizacao ||
                 (!slidesJaMostrados.Contains("eraColonizacao") && GerenciadorPesquisas.nomesPesquisasCompletadas.Contains("economizando a água no banho"))) {
@@ -88,8 +80,6 @@ namespace ProjetoAmazonia.main
                 CtrlContaAHistoria historia = new CtrlContaAHistoria(slidesColonizacao, view);
                 view.Controls.Add(historia);
                 view.Controls.SetChildIndex(historia, 0);
-                view.Show();
-                view.Loop();
             }
         }
 

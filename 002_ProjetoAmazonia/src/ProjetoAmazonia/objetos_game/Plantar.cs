@@ -155,6 +155,7 @@ namespace ProjetoAmazonia.objetos_game
 				arvore.imagemArvore.tipo = "arvore";
 				arvore.imagemArvore.SetPos3d(loc.Clone());
 				arvore.pertence = ProjetoJogoIsometrico1.Game.Game.game.CurrentPlayer.Name;
+				arvore.imagemArvore.pertence = arvore.pertence;
 
 				// Records the index the tree will have before it is added, so the recorded value
 				// is the new element's position.

@@ -169,9 +169,23 @@ namespace ProjetoAmazonia.objetos_game
                             if (dist < distMin)
                             {
                                 qtd++;
+                                // a arvore demolida deixa tambem de ser do jogador
+                                ProjetoJogoIsometrico1.Game.Game.game.CurrentPlayer.arvores.Remove(view.arvores[i]);
                                 view.arvores.RemoveAt(i);
                                 i--;
                             }
+                        }
+                    }
+
+                    // os edificios cuja imagem a explosao tirou saem da view e do jogador
+                    for (int i = 0; i < view.edificios.Count; i++)
+                    {
+                        MyVetor imagePos = MyVetor.Add(view.edificios[i].image.GetPos3D(), cameraPos);
+                        if (UtilAmazonia.Distance3D(explosaoLocation, imagePos) < 2 * UtilAmazonia.Hipotenusa3D(tileSize))
+                        {
+                            ProjetoJogoIsometrico1.Game.Game.game.CurrentPlayer.Buildings.Remove(view.edificios[i]);
+                            view.edificios.RemoveAt(i);
+                            i--;
                         }
                     }
 

@@ -497,6 +497,12 @@ namespace ProjetoAmazonia.Views.Controls
                         if (item.GetType() == type)
                         {
                             view3d.Controls.Remove(item);
+                            // o cursor tirado antes do clique nao pode mais terminar a ferramenta
+                            if (item is ctrlPickupItem pickup)
+                            {
+                                view3d.pcBxContainer.MouseClick -= pickup.CtrlPickupItem_ONEClick;
+                                view3d.pcBxContainer.MouseMove -= pickup.PickUpMove_3D_;
+                            }
                         }
                     }
                 }
