@@ -9,15 +9,16 @@ using ProjetoJogoIsometrico1.Views;
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static Testes.Controles;
 
 namespace Testes
 {
     /// <summary>
-    /// Os gerenciadores abertos ao clicar duas vezes num edificio da cidade, com os dados de dados/.
+    /// Os gerenciadores abertos ao clicar duas vezes num edificio da cidade, com os dados de dados/,
+    /// num jogo normal (Play); o QUIT de um painel volta ao loop da view, que aqui sai em Show().
     /// </summary>
     [Collection("dados")]
     public class GerenciadoresTestes : IDisposable
@@ -29,21 +30,21 @@ namespace Testes
         public GerenciadoresTestes()
         {
             Environment.CurrentDirectory = ColecaoDados.pastaDados;
+            Game.isDebug = false;
             Game.game = new Game();
             jogador = Game.game.CurrentPlayer;
             jogador.Initialize();
-            view = new View3D();
+            view = new ViewDeTeste();
         }
 
         public void Dispose()
         {
+            // a fazenda do jogador e a do catalogo: os seus trabalhadores voltam aos do catalogo
+            Building fazenda = Building.Edificios().Find(k => k.Name == "fazenda");
+            fazenda.workHumanForce = 1;
+            fazenda.workerBots = 0;
             view.Dispose();
             Environment.CurrentDirectory = dirAnterior;
-        }
-
-        private static void Dispara(Control controle, string evento, EventArgs e)
-        {
-            typeof(Control).GetMethod(evento, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(controle, new object[] { e });
         }
 
         private static T Acha<T>(Control pai, string nome) where T : Control
@@ -89,10 +90,14 @@ namespace Testes
             Assert.Equal(escolhida.bonusUpgrades[0].Valor, jogador.BonusUpgradeDePesquisas(escolhida.bonusUpgrades[0].Name));
             Assert.Equal(escolhida.pontosDeVitoria, jogador.PontosDeVitoria);
             Assert.False(jogador.diarioLog.hasItensDiario);
+            Assert.True(escolhida.bonusUpgrades[0].Valor > 1);
+
+            ViewDeTeste.Roda(() => Dispara(Acha<Button>(centro, "btnQuit"), "OnClick", EventArgs.Empty));
+            Assert.DoesNotContain(centro, view.Controls.Cast<Control>());
         }
 
         [Fact]
-        public void ReceitaEscolhidaNaFazendaProduzNoTurnoSeguinte()
+        public void MercadoDaFazendaVendeOQueAReceitaConsomeEOCampoProduzNoTurno()
         {
             Building fazenda = jogador.Buildings[0];
             CtrlManagerFarm.equacaoDeProducaoList = null;
@@ -100,14 +105,41 @@ namespace Testes
             for (int k = 0; k < fazenda.EquacoesDeProducao.Count; k++)
                 Assert.Equal(new CtrlImagemEquacaoDeProducao(fazenda, k).pctBxImagemEquacao.Width, CtrlManagerFarm.ctrlImagemEquacaoDeProducao[k].pctBxImagemEquacao.Width);
 
+            // o aipo consome h2o 15, terra 1 e co2 3, e o jogo comeca sem terra e sem co2
+            Dispara(Acha<Button>(gerente, "btnIrMercadao"), "OnClick", EventArgs.Empty);
+            CtrlMercadao mercado = Acha<Panel>(gerente, "pnlMercadao").Controls.OfType<CtrlMercadao>().Single();
+            foreach (string recurso in new[] { "terra", "co2", "co2", "co2" })
+                Dispara(Todos(mercado).OfType<CtrlItemMercado>().Single(k => k.nomeRecurso == recurso).Controls.OfType<Button>().First(b => b.Text == "comprar"), "OnClick", EventArgs.Empty);
+            Assert.Equal(100 - 10 - 3 * 10, UtilAmazonia.GetResource("crédito de carbono"));
+
             ComboBox receitas = Acha<ComboBox>(gerente, "cmbBoxEquacoesDeProducao");
             receitas.SelectedIndex = receitas.Items.IndexOf("alimento aipo");
             Dispara(Acha<Button>(gerente, "btnAddPlantation"), "OnClick", EventArgs.Empty);
 
             foreach (Building edificio in jogador.Buildings.ToList())
                 Building.ToDoProcessingResouces(jogador, edificio, view);
-            double producao = fazenda.EquacoesDeProducao[receitas.SelectedIndex].Producing.Quantity;
-            Assert.Equal(producao, UtilAmazonia.GetResource("alimento aipo"));
+            Assert.Equal(30, UtilAmazonia.GetResource("alimento aipo"));
+            Assert.Equal(0, UtilAmazonia.GetResource("co2"));
+        }
+
+        [Fact]
+        public void FazendaReabertaTemSuasReceitasEOQuitTiraOsTrabalhadoresUmaVez()
+        {
+            Building fazenda = jogador.Buildings[0];
+            CtrlManagerFarm.equacaoDeProducaoList = null;
+            CtrlManagerFarm gerente = new CtrlManagerFarm(fazenda, jogador, view);
+            int receitas = Acha<ComboBox>(gerente, "cmbBoxEquacoesDeProducao").Items.Count;
+            // a fazenda tem 1 pessoa: passa a 2 pessoas e 1 bot
+            Acha<NumericUpDown>(gerente, "nmUpDwnHumanWorkers").Value = 2;
+            Acha<NumericUpDown>(gerente, "nmpUpDwnBotWorkers").Value = 1;
+            ViewDeTeste.Roda(() => Dispara(Acha<Button>(gerente, "btnQuit"), "OnClick", EventArgs.Empty));
+
+            CtrlManagerFarm reaberta = new CtrlManagerFarm(fazenda, jogador, view);
+            Assert.Equal(receitas, Acha<ComboBox>(reaberta, "cmbBoxEquacoesDeProducao").Items.Count);
+            Assert.Equal(receitas, Acha<Panel>(reaberta, "pnlEquacoesDeProducao").Controls.Count);
+            ViewDeTeste.Roda(() => Dispara(Acha<Button>(reaberta, "btnQuit"), "OnClick", EventArgs.Empty));
+            Assert.Equal(3 - 1, UtilAmazonia.GetResource("pessoa"));
+            Assert.Equal(2 - 1, UtilAmazonia.GetResource("worker bot"));
         }
     }
 }

@@ -12,9 +12,9 @@ using System.Windows.Forms;
 namespace ProjetoAmazonia.Views.Controls
 {
     /// <summary>
-    /// Mercado: compra e vende os recursos do jogador pelo preco de ConfigGame, pagos e recebidos
-    /// em creditos de carbono. O botao voltar tira o mercado de onde ele esta e chama as funcoes de
-    /// retorno.
+    /// Mercado: compra os recursos com preco e vende os do jogador pelo preco de ConfigGame, pagos
+    /// e recebidos em creditos de carbono. O botao voltar tira o mercado de onde ele esta e chama
+    /// as funcoes de retorno.
     /// </summary>
     public class CtrlMercadao : UserControl
     {
@@ -44,13 +44,14 @@ namespace ProjetoAmazonia.Views.Controls
             };
             this.Controls.AddRange(new Control[] { lblCreditos, btnVoltar, pnlItens });
 
-            // A moeda nao e negociada, nem o que nao tem preco (GetPriceResource da -1).
-            List<Resource> inventario = Game.game.CurrentPlayer.Inventario;
-            for (int i = 0; i < inventario.Count; i++)
+            // Todo recurso do jogo com preco esta a venda, mesmo o que o jogador ainda nao tem; a
+            // moeda nao e negociada, nem o que nao tem preco (GetPriceResource da -1).
+            List<Resource> recursos = Resource.ResourcesDefault();
+            for (int i = 0; i < recursos.Count; i++)
             {
-                if (inventario[i].Name != nomeMoeda && ConfigGame.GetPriceResource(inventario[i].Name) > 0)
+                if (recursos[i].Name != nomeMoeda && ConfigGame.GetPriceResource(recursos[i].Name) > 0)
                 {
-                    pnlItens.Controls.Add(new CtrlItemMercado(inventario[i].Name, this));
+                    pnlItens.Controls.Add(new CtrlItemMercado(recursos[i].Name, this));
                 }
             }
             AtualizaCreditos();

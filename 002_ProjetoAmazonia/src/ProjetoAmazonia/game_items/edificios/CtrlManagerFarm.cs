@@ -38,8 +38,8 @@ namespace ProjetoAmazonia.game_items.edificios
         private CtrlInventario ctrlInventario;
 
         /// <summary>
-        /// Static, so recipes are read from disk once per process; only the first instance built
-        /// finds this null and fills the combo box, the recipe panel and the inventory control.
+        /// Static, so recipes are read from disk once per process; every instance then fills its
+        /// combo box, recipe panel and inventory control from them.
         /// </summary>
         public static List<EquacaoDeProducao> equacaoDeProducaoList;
         public static List<CtrlImagemEquacaoDeProducao> ctrlImagemEquacaoDeProducao;
@@ -60,6 +60,11 @@ namespace ProjetoAmazonia.game_items.edificios
         /// </summary>
         private double locXNextPlantacao = 0;
         private double locYNextPlantacao = 0;
+        /// <summary>
+        /// Workers the farm had when this screen opened; QUIT takes from the inventory only what the
+        /// screen added to them.
+        /// </summary>
+        private double botsAoAbrir, humanosAoAbrir;
 
         public CtrlManagerFarm(Building edificio, ModelPlayer player__, ProjetoJogoIsometrico1.Views.View3D view__)
         {
@@ -67,6 +72,8 @@ namespace ProjetoAmazonia.game_items.edificios
             this.DoubleBuffered = true;
             this.BackColor = Color.White;
             this.edificio = edificio;
+            botsAoAbrir = edificio.workerBots;
+            humanosAoAbrir = edificio.workHumanForce;
             // The building image is copied to the picture box between End and Begin, so the copy
             // reads the bitmap in the state End leaves it in; Begin restores the prior state
             // afterwards.
@@ -123,37 +130,37 @@ namespace ProjetoAmazonia.game_items.edificios
                         }
                     }
                 }
-                // The building's list is rebuilt so that it holds exactly the loaded recipes in
-                // file order, matching the combo box items and the image controls index for index.
-                edificio.EquacoesDeProducao.Clear();
-                int locY = 0;
-                for (int k = 0; k < equacaoDeProducaoList.Count; k++)
-                {
-                    cmbBoxEquacoesDeProducao.Items.Add(equacaoDeProducaoList[k].Producing.Name);
-                    edificio.EquacoesDeProducao.Add(equacaoDeProducaoList[k]);
-                    ctrlImagemEquacaoDeProducao[k].Location = new Point(this.pnlEquacoesDeProducao.Location.X, locY + this.pnlEquacoesDeProducao.Location.Y);
-                    // The index is set again so each image control's index equals its recipe's
-                    // position in the building's list.
-                    ctrlImagemEquacaoDeProducao[k].indexEquacaoNoEdificio = k;
-                    ctrlImagemEquacaoDeProducao[k].pctBxImagemEquacao.MouseClick += PctBxImagemEquacao_MouseClick;
-                    // Controls are stacked with a 3 pixel gap; the scroll handler divides by the
-                    // same height + 3.
-                    locY += ctrlImagemEquacaoDeProducao[k].Size.Height + 3;
-                    this.pnlEquacoesDeProducao.Controls.Add(ctrlImagemEquacaoDeProducao[k]);
-                }
-                this.pnlEquacoesDeProducao.Scroll += PnlEquacoesDeProducao_Scroll;
+            }
+            // The building's list is rebuilt so that it holds exactly the loaded recipes in
+            // file order, matching the combo box items and the image controls index for index.
+            edificio.EquacoesDeProducao.Clear();
+            int locY = 0;
+            for (int k = 0; k < equacaoDeProducaoList.Count; k++)
+            {
+                cmbBoxEquacoesDeProducao.Items.Add(equacaoDeProducaoList[k].Producing.Name);
+                edificio.EquacoesDeProducao.Add(equacaoDeProducaoList[k]);
+                ctrlImagemEquacaoDeProducao[k].Location = new Point(this.pnlEquacoesDeProducao.Location.X, locY + this.pnlEquacoesDeProducao.Location.Y);
+                // The index is set again so each image control's index equals its recipe's
+                // position in the building's list.
+                ctrlImagemEquacaoDeProducao[k].indexEquacaoNoEdificio = k;
+                ctrlImagemEquacaoDeProducao[k].pctBxImagemEquacao.MouseClick += PctBxImagemEquacao_MouseClick;
+                // Controls are stacked with a 3 pixel gap; the scroll handler divides by the
+                // same height + 3.
+                locY += ctrlImagemEquacaoDeProducao[k].Size.Height + 3;
+                this.pnlEquacoesDeProducao.Controls.Add(ctrlImagemEquacaoDeProducao[k]);
+            }
+            this.pnlEquacoesDeProducao.Scroll += PnlEquacoesDeProducao_Scroll;
 
-                this.Refresh();
+            this.Refresh();
 
-                // controle de fornecimento de itens                
-                this.ctrlInventario = new CtrlInventario(view__);
-                this.ctrlInventario.Atualiza(Game.game.CurrentPlayer);
-                this.ctrlInventario.Location = new Point(50, this.pnlViewPlantationsFarm.Location.Y + this.pnlViewPlantationsFarm.Height + 1);
-                this.Controls.Add(ctrlInventario);
-                // Index 0 puts the inventory control at the top of the z-order, above the panels
-                // it overlaps.
-                this.Controls.SetChildIndex(ctrlInventario, 0);
-            }                       
+            // controle de fornecimento de itens                
+            this.ctrlInventario = new CtrlInventario(view__);
+            this.ctrlInventario.Atualiza(Game.game.CurrentPlayer);
+            this.ctrlInventario.Location = new Point(50, this.pnlViewPlantationsFarm.Location.Y + this.pnlViewPlantationsFarm.Height + 1);
+            this.Controls.Add(ctrlInventario);
+            // Index 0 puts the inventory control at the top of the z-order, above the panels
+            // it overlaps.
+            this.Controls.SetChildIndex(ctrlInventario, 0);
         }
 
         private void PctBxImagemEquacao_MouseClick(object sender, MouseEventArgs e)
@@ -215,18 +222,18 @@ namespace ProjetoAmazonia.game_items.edificios
 
         private void btnQuit_Click(object sender, EventArgs e)
         {
-            // Leaving the screen takes the assigned workers out of the player's inventory; a
-            // resource missing by name is skipped.
+            // Leaving the screen takes the workers assigned on it out of the player's inventory
+            // (and gives back those it took off the farm); a resource missing by name is skipped.
             int posBotWorker = player.Inventario.FindIndex(k => k.Name == "worker bot");
             if (posBotWorker >= 0)
             {
-                player.Inventario[posBotWorker].Quantity -= edificio.workerBots;
+                player.Inventario[posBotWorker].Quantity -= edificio.workerBots - botsAoAbrir;
             }
 
             int posHumanWorker = player.Inventario.FindIndex(k => k.Name == "pessoa");
             if (posHumanWorker >= 0)
             {
-                player.Inventario[posHumanWorker].Quantity -= edificio.workHumanForce;
+                player.Inventario[posHumanWorker].Quantity -= edificio.workHumanForce - humanosAoAbrir;
             }
 
             // The player's entry with the same Id is replaced by this building; if none matches,

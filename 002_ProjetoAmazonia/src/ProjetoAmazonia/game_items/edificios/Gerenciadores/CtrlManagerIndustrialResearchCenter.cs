@@ -31,6 +31,7 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
         private Panel pnlContainerPesquisasEmAndamento;
         private PictureBox pcBxPesquisasEmAndamento;
         private Label lblPesquisaJaSendoFeitas;
+        private Button btnQuit;
 
         /// <summary>
         /// Starts large so the first measured row replaces it; it ends up as the shortest row
@@ -243,6 +244,16 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
         }
 
 
+        /// <summary>
+        /// Removes this panel from the 3D view, then shows the view and resumes its loop.
+        /// </summary>
+        private void btnQuit_Click(object sender, EventArgs e)
+        {
+            view.Controls.Remove(this);
+            view.Show();
+            view.Loop();
+        }
+
         /// - Carrega a lista de pesquisas disponiveis a partir dos arquivos..
         private void LoadFromFilesResearches()
         {
@@ -289,6 +300,7 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
             this.pnlContainerPesquisasEmAndamento = new Panel();
             this.pcBxPesquisasEmAndamento = new PictureBox();
             this.lblPesquisaJaSendoFeitas = new Label();
+            this.btnQuit = new Button();
             this.pnlContainerPesquisasDisponiveis.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pctBxAreaDesenhoPesquisasSendoFeitas)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pctBxImagemEdificio)).BeginInit();
@@ -393,11 +405,25 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
             this.lblPesquisaJaSendoFeitas.TabIndex = 7;
             this.lblPesquisaJaSendoFeitas.Text = "PESQUISAS EM ANDAMENTO:";
             // 
+            // btnQuit
+            // 
+            this.btnQuit.BackColor = Color.LightGreen;
+            this.btnQuit.Font = new Font("Microsoft Sans Serif", 13.8F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.btnQuit.ForeColor = Color.White;
+            this.btnQuit.Location = new Point(645, 443);
+            this.btnQuit.Name = "btnQuit";
+            this.btnQuit.Size = new Size(123, 45);
+            this.btnQuit.TabIndex = 8;
+            this.btnQuit.Text = "QUIT";
+            this.btnQuit.UseVisualStyleBackColor = false;
+            this.btnQuit.Click += new EventHandler(this.btnQuit_Click);
+            // 
             // CtrlManagerIndustrialResearchCenter
             // 
             this.AutoScaleDimensions = new SizeF(8F, 16F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.CadetBlue;
+            this.Controls.Add(this.btnQuit);
             this.Controls.Add(this.lblPesquisaJaSendoFeitas);
             this.Controls.Add(this.pnlContainerPesquisasEmAndamento);
             this.Controls.Add(this.lblInfoQtdCientistas);
