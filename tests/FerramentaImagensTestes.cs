@@ -24,26 +24,33 @@ namespace Testes
     {
         string dirAntigo = Directory.GetCurrentDirectory();
         string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        double fatorAntigo = MyTransformacaoIsometrica.FactorIsometrico;
+        MyTransformacaoIsometrica.Configuracao configAntiga = MyTransformacaoIsometrica.configTransformacao;
 
+        // A projecao com que a ferramenta roda (os testes do jogo deixam outra).
         public FerramentaImagensTestes()
         {
             Directory.CreateDirectory(dir);
             Directory.SetCurrentDirectory(dir);
             Application.Idle += FechaMensagens;
+            MyTransformacaoIsometrica.FactorIsometrico = 10;
+            MyTransformacaoIsometrica.configTransformacao = MyTransformacaoIsometrica.Configuracao.paraLaizqDpraCima;
         }
 
         public void Dispose()
         {
+            MyTransformacaoIsometrica.FactorIsometrico = fatorAntigo;
+            MyTransformacaoIsometrica.configTransformacao = configAntiga;
             Application.Idle -= FechaMensagens;
             Directory.SetCurrentDirectory(dirAntigo);
             Directory.Delete(dir, true);
         }
 
-        // Os botoes avisam com MessageBox; o dialogo e fechado assim que aparece.
+        // Os botoes avisam e perguntam com MessageBox; o dialogo e respondido com Yes assim que aparece.
         static void FechaMensagens(object sender, EventArgs e)
         {
             foreach (Form f in Application.OpenForms)
-                if (f.GetType().Name == "MessageBoxForm") { f.Close(); return; }
+                if (f.GetType().Name == "MessageBoxForm") { f.DialogResult = DialogResult.Yes; return; }
         }
 
         // Retangulo opaco encostado em cima e a direita, longe do canto esquerdo: o objeto 3D so sai
@@ -64,6 +71,17 @@ namespace Testes
         static void Clica(object o, string metodo, object sender = null)
         {
             o.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { sender, EventArgs.Empty });
+        }
+
+        // A tela de edificios com a imagem carregada nas dims dos seus campos (45), um atributo e o nome casa.
+        static TelaMudancaBase TelaEdificio(string atributo, string valor)
+        {
+            TelaMudancaBase tela = new TelaMudancaBase("proj");
+            tela.objetoCurrente = ObjetoUnidimensional.BuildObjeto3D(Png("a.png"), new MyVetor(45.0, 45, 45));
+            tela.objetoOriginal = tela.objetoCurrente.Clone();
+            tela.ctrlProps.Popula(atributo, valor);
+            Campo<TextBox>(tela, "txtNomeEdificio").Text = "casa";
+            return tela;
         }
 
         static int Opacos(Bitmap b)
@@ -106,16 +124,46 @@ namespace Testes
         [Fact]
         public void EdificioSalvoNaPastaQueOItemDoProjetoLeDeVolta()
         {
-            TelaMudancaBase tela = new TelaMudancaBase("proj");
-            tela.objetoCurrente = ObjetoUnidimensional.BuildObjeto3D(Png("a.png"), new MyVetor(30.0, 30, 30));
-            tela.objetoOriginal = tela.objetoCurrente.Clone();
-            tela.ctrlProps.Popula("preco", "100");
-            Campo<TextBox>(tela, "txtNomeEdificio").Text = "casa";
-            Clica(tela, "btnSave_Click");
+            Clica(TelaEdificio("preco", "100"), "btnSave_Click");
 
             ItemProjeto item = new ItemProjeto("proj", "casa", "buildings");
             Assert.Equal("casa.png", Path.GetFileName(item.fileNames[0]));
             Assert.Contains("preco", item.caracteristicasRPG.atributos);
+        }
+
+        [Fact]
+        public void DimsDoEdificioMudamAImagemSalva()
+        {
+            TelaMudancaBase tela = TelaEdificio("preco", "100");
+            Campo<NumericUpDown>(tela, "numbUDdimensaoX").Value = 91;
+            Clica(tela, "btnSave_Click");
+
+            MyVetor tamanho = new MyTransformacaoIsometrica().GetPonto2D(new MyVetor(91.0, 45, 45));
+            Assert.Equal(new Size((int)tamanho.X, (int)tamanho.Y), new Bitmap("proj/buildings/casa/casa.png").Size);
+            Assert.Contains("dimX:91", File.ReadAllLines("proj/buildings/casa/casa.txt"));
+        }
+
+        [Fact]
+        public void ItemReabertoDoPainelMostraSeusAtributosNaoOsDoTemplate()
+        {
+            Clica(TelaEdificio("vida", "500"), "btnSave_Click");
+            File.WriteAllText("templateEdificios.txt", "vida:800\n");
+            TelaPrincipal principal = new TelaPrincipal();
+            Campo<TextBox>(principal, "txtBxNewProject").Text = "proj";
+            Clica(principal, "btnAddProject_Click");
+
+            string[] mostradas = null;
+            EventHandler leEFecha = (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f is TelaMudancaBase t) { mostradas = Campo<TextBox>(t.ctrlProps, "txtBxTodasPropriedades").Lines; t.Close(); return; }
+            };
+            Application.Idle += leEFecha;
+            ctrItemsProjeto itens = Campo<ctrItemsProjeto>(principal, "ctrItemsProjeto1");
+            Clica(itens, "BtnItem_Click", Campo<FlowLayoutPanel>(itens, "pnlItems").Controls[0]);
+            Application.Idle -= leEFecha;
+
+            Assert.Equal(new[] { "vida:  500" }, mostradas);
         }
 
         [Fact]

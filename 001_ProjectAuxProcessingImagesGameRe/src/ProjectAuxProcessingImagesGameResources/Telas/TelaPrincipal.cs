@@ -82,9 +82,10 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                 opd.Filter = "PNG files|*.png";
                 if (opd.ShowDialog() == DialogResult.OK)
                 {
-                    this.fileNameImageCurr = opd.FileName;
-                    // A Bitmap built from a path keeps that file open while the Bitmap lives.
+                    // A Bitmap built from a path keeps that file open while the Bitmap lives. The
+                    // path is kept only once the file has loaded as an image.
                     this.imageCurr = new Bitmap(opd.FileName);
+                    this.fileNameImageCurr = opd.FileName;
                     this.Refresh();
                 }
             }
@@ -445,7 +446,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                         // dims is handed over uncloned here, unlike the base-change branches
                         // below.
                         TelaRecorte2 telaRecorte2 = new TelaRecorte2(itemCurrente.fileNames[0], this.pathNameDirectorySaveObjetos, itemCurrente.dims, itemCurrente.nomeProjeto);
-                        telaRecorte2.ctrlProperties.caracteristicas = itemCurrente.caracteristicasRPG;
+                        telaRecorte2.ctrlProperties.Popula(itemCurrente.caracteristicasRPG);
                         telaRecorte2.ShowDialog();
                     }
                 }
@@ -460,7 +461,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                         telaVeiculos.imageCurrente = itemCurrente.objeto[0].imageOut;
                         telaVeiculos.fileNameImageCurrente = itemCurrente.fileNames[0];
                         telaVeiculos.dims = itemCurrente.dims;
-                        telaVeiculos.propriedadesRPG.caracteristicas = itemCurrente.caracteristicasRPG;
+                        telaVeiculos.propriedadesRPG.Popula(itemCurrente.caracteristicasRPG);
                         telaVeiculos.ShowDialog();
                     }
                 }
@@ -475,7 +476,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                         telaMudancaBase.objetoOriginal = itemCurrente.objeto[0].Clone();
                         telaMudancaBase.dimensoesObjetoCurrente = itemCurrente.dims.Clone();
                         telaMudancaBase.imageCurrente = itemCurrente.objeto[0].imageOut;
-                        telaMudancaBase.ctrlProps.caracteristicas = itemCurrente.caracteristicasRPG;
+                        telaMudancaBase.ctrlProps.Popula(itemCurrente.caracteristicasRPG);
                         telaMudancaBase.ShowDialog();
                     }
                 }
@@ -488,7 +489,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                         telaMudancaBase.objetoOriginal = itemCurrente.objeto[0].Clone();
                         telaMudancaBase.dimensoesObjetoCurrente = itemCurrente.dims.Clone();
                         telaMudancaBase.imageCurrente = itemCurrente.objeto[0].imageOut;
-                        telaMudancaBase.ctrlProps.caracteristicas = itemCurrente.caracteristicasRPG;
+                        telaMudancaBase.ctrlProps.Popula(itemCurrente.caracteristicasRPG);
                         telaMudancaBase.ShowDialog();
                     }
                 }

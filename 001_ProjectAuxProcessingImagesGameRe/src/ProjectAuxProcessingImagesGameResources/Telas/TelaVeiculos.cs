@@ -34,8 +34,8 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
         Font fonte = null;
         SolidBrush brush = null;
         /// <summary>
-        /// Default 35x35x35 size, copied into the text boxes at startup. It is overwritten on each
-        /// load or save from the text box values.
+        /// Default 35x35x35 size, copied into the text boxes when the screen opens (a reopened item
+        /// sets its own first). It is overwritten on each load or save from the text box values.
         /// </summary>
         public MyVetor dims = new MyVetor(new double[3] { 35, 35, 35 });        
 
@@ -92,9 +92,12 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
             this.Paint += new PaintEventHandler(TelaVeiculos_Paint);
 
             //atribuindo valores iniciais do texBox
-            txtBxDimensaoX.Text = dims.X.ToString();
-            txtBxDimensaoY.Text = dims.Y.ToString();
-            txtBxDimensaoZ.Text = dims.Z.ToString();
+            this.Load += (s, e) =>
+            {
+                txtBxDimensaoX.Text = dims.X.ToString();
+                txtBxDimensaoY.Text = dims.Y.ToString();
+                txtBxDimensaoZ.Text = dims.Z.ToString();
+            };
 
             //preenchendo informacao de orientacao:
             lstBxOrientacao.Items.Clear();

@@ -12,6 +12,8 @@ namespace ProjectAuxProcessingImagesGameResources.main
 		/// </summary>
 		public static void Resize(ObjetoUnidimensional objeto, MyVetor novaDimensoes)
 		{
+			// A zero size is a dims field not filled yet (SAVE clears them to 0): the object keeps its size.
+			if (novaDimensoes.X == 0 || novaDimensoes.Y == 0 || novaDimensoes.Z == 0) return;
 			// Points are moved to the origin first so the scaling does not also shift the object.
 			ObjetoUnidimensional.SetMinVectors3D(objeto.pontos3d);//garantindo que o object permaneça na origem
 			MyVetor dimsAtuais = GetDimensoesAtuaisObjeto3D(objeto);
@@ -24,6 +26,8 @@ namespace ProjectAuxProcessingImagesGameResources.main
 				objeto.pontos3d[i].Y *= resizeY;
 				objeto.pontos3d[i].Z *= resizeZ;
 			}
+			// BuildImage scales the points to objeto.dimensoes, so the object takes the new size.
+			objeto.dimensoes = novaDimensoes.Clone();
 			objeto.BuildImage();
 		}
 		public static MyVetor GetDimensoesAtuaisObjeto3D(ObjetoUnidimensional objeto)

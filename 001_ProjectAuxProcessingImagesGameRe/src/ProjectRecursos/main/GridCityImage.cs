@@ -176,8 +176,8 @@ namespace ProjectRecursos.main
                 BuildGridGround((int)dimsTile.X, (int)dimsTile.Y, sizeCityX, sizeCityY); // draw 35x35 tiles plus border lines 
             }
 
-            // Paths are joined with a hard-coded backslash, so they only work on Windows. A throw
-            // in Save leaves the stream open.
+            // The grid goes to pathName/nameExportGridImage/, joined with "/". A throw in Save
+            // leaves the stream open.
             FileStream fileStream = new FileStream(pathName + "/"+nameExportGridImage+"/"+nameExportGridImage+".png", FileMode.Create,FileAccess.Write);
             bmpGrid.Save(fileStream, ImageFormat.Png);
             fileStream.Close(); fileStream.Dispose();

@@ -91,6 +91,15 @@ namespace ProjectAuxProcessingImagesGameResources.Telas.Controls_Custom
 			cmBxPropertiesModify.Items.Add(nomeProperty);
 
 		}
+		/// <summary>
+		/// Shows the pairs of a reopened item in place of those held, as RESET and then Popula for
+		/// each pair.
+		/// </summary>
+		public void Popula(AttributesRPG atributos)
+		{
+			btnReset_Click(this, EventArgs.Empty);
+			for (int i = 0; i < atributos.atributos.Count; i++) Popula(atributos.atributos[i], atributos.valores[i]);
+		}
 		private void btnAdd_Click(object sender, EventArgs e)
 		{
 			// Text is never null on a WinForms TextBox, so only the empty check can fire; spaces

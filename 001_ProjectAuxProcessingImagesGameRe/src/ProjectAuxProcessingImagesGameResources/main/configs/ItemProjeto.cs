@@ -1,4 +1,5 @@
 using classeObjeto3dTestes;
+using System;
 using ProjectAuxProcessingImagesGameResources.util;
 using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
 using System.Collections.Generic;
@@ -85,11 +86,12 @@ namespace ProjectAuxProcessingImagesGameResources.main.configs
                 Dictionary<string, string> atributos;
                 atributos = arquivoAtributos.READ();
                 caracteristicasRPG = new AttributesRPG();
-                // Every key in the text file becomes an RPG attribute, including dimX, dimY, dimZ,
-                // description and fileImage.
+                // Every key in the text file becomes an RPG attribute except the dims, description
+                // and image path, which each screen's save writes by itself.
                 foreach (string s1 in atributos.Keys)
                 {
-                    caracteristicasRPG.Add(s1, atributos[s1]);
+                    if (Array.IndexOf(new[] { "dimX", "dimY", "dimZ", "description", "descricao", "fileImage", "path name" }, s1) < 0)
+                        caracteristicasRPG.Add(s1, atributos[s1]);
                 }
 
                 // Throws if any of dimX, dimY or dimZ is missing or cannot be parsed under the

@@ -16,7 +16,7 @@ namespace ProjectAuxProcessingImagesGameResources.main.configs
         }
 
         /// <summary>
-        /// Makes sure pathProjeto\tema exists and returns it with a trailing backslash. nameEntity
+        /// Makes sure pathProjeto/tema exists and returns it with a trailing "/". nameEntity
         /// is not used. On failure the process waits for ENTER and then exits with code 1.
         /// </summary>
         public String SAVE(string tema, string nameEntity)
