@@ -84,6 +84,20 @@ namespace Testes
         }
 
         [Fact]
+        public void SaveDepoisLoadGuardaODonoEOCustoDosLocais()
+        {
+            NovoJogo();
+            Game.game.SAVE(save + "_player", save + "_planetas");
+
+            NovoJogo();
+            Game.game.LOAD(save + "_player", save + "_planetas");
+
+            var locais = Planeta.planetas[0].locais;
+            Assert.Equal(new[] { Game.game.CurrentPlayer.Name, "nenhum" }, locais.Select(k => k.Pertence));
+            Assert.Equal(100, locais[1].resourcesCost.Single(k => k.Name == "madeira").Quantity);
+        }
+
+        [Fact]
         public void MenuMostraOsTextosDeHistoriaEDeAbout()
         {
             string[] linhas = null;

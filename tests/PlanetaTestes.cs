@@ -68,6 +68,18 @@ namespace Testes
             return new MouseEventArgs(MouseButtons.Left, 2, (int)local.pos2D.X + 5, (int)local.pos2D.Y + 5, 0);
         }
 
+        /// <summary>The map palette's $ tool, with the mouse (pntMouse) over the site.</summary>
+        static Tool ComprarSobre(ViewMapaPlanetario mapa, LocalGameMapaPlanetario local)
+        {
+            CtrlPalhetaDeTools.pntMouse = new Point((int)local.pos2D.X + 5, (int)local.pos2D.Y + 5);
+            return mapa.Controls.OfType<CtrlPalhetaDeTools>().Single().tools.Single(k => k.Name == "comprar");
+        }
+
+        static void ParaOEspaco(ViewMapaPlanetario mapa)
+        {
+            Roda(() => Clica(mapa.Controls.OfType<Button>().Single(k => k.Text == "TO space"), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+        }
+
         [Fact]
         public void ColonizarMarteGastaUmaNaveEMarcaOPlanetaComSeusLocais()
         {
@@ -99,9 +111,8 @@ namespace Testes
         public void ComprarUmLocalNoMapaDebitaSeuCustoUmaVez()
         {
             ViewMapaPlanetario mapa = new ViewMapaPlanetario("mapas planetarios/terra.png");
-            Tool comprar = mapa.Controls.OfType<CtrlPalhetaDeTools>().Single().tools.Single(k => k.Name == "comprar");
             LocalGameMapaPlanetario floresta = Game.game.CurrentPlanet.locais[1];
-            CtrlPalhetaDeTools.pntMouse = new Point((int)floresta.pos2D.X + 5, (int)floresta.pos2D.Y + 5);
+            Tool comprar = ComprarSobre(mapa, floresta);
             UtilAmazonia.ResourceCredita("madeira", 50);
             double madeira = UtilAmazonia.GetResource("madeira");
 
@@ -111,6 +122,43 @@ namespace Testes
 
             Assert.Equal(madeira - 100, UtilAmazonia.GetResource("madeira"));
             Assert.Equal("você já tem: floresta do norte!", mapa.mensagens.Mensagens.Last());
+        }
+
+        [Fact]
+        public void ComprarACidadeNoMapaRespondeQueJaTemEATerraFicaComDoisLocais()
+        {
+            ViewMapaPlanetario mapa = new ViewMapaPlanetario("mapas planetarios/terra.png");
+            Tool comprar = ComprarSobre(mapa, Game.game.CurrentPlanet.locais[0]);
+
+            Roda(() => comprar.fncEnd2D(mapa));
+
+            Assert.Equal("você já tem: cidadePrincipal!", mapa.mensagens.Mensagens.Last());
+            Assert.Equal(new[] { "cidadePrincipal", "floresta do norte" }, Game.game.CurrentPlanet.locais.Select(k => k.Name));
+        }
+
+        [Fact]
+        public void ColonizarEscreveAConfirmacaoNaViewDoEspaco()
+        {
+            ParaOEspaco(new ViewMapaPlanetario("mapas planetarios/terra.png"));
+            ViewInterplanetario espaco = Game.game.viewInterplanetario;
+            espaco.PcBxContainer_MouseClick(espaco, new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+            // the frame after the click shows the confirmation, the next one leaves the loop
+            espaco.objetos.Add(new ObjetoGame { _Update = v => throw new Saida() });
+            try { espaco.Loop(); } catch (Saida) { espaco.EndDraw(); }
+
+            Assert.Equal(new[] { "você colonizou um planeta!" }, espaco.mensagens.Mensagens);
+        }
+
+        [Fact]
+        public void GoToPlanetVoltaDoEspacoAoMapaEDeleAoEspacoDeNovo()
+        {
+            ParaOEspaco(new ViewMapaPlanetario("mapas planetarios/terra.png"));
+            Roda(() => Clica(Game.game.viewInterplanetario.btnGoToPlanetMap, "OnClick", EventArgs.Empty));
+            ViewMapaPlanetario mapa = Application.OpenForms.OfType<ViewMapaPlanetario>().Last();
+            Assert.True(mapa.Visible);
+
+            ParaOEspaco(mapa);
+            Assert.True(Game.game.viewInterplanetario.Visible);
         }
 
         [Fact]

@@ -3,7 +3,10 @@ using ProjetoAmazonia.main;
 using ProjetoJogoIsometrico1.Game;
 using ProjetoJogoIsometrico1.Views;
 using RenderGDIFast.main;
+using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
 
 namespace ProjetoAmazonia.Views
 {
@@ -16,6 +19,21 @@ namespace ProjetoAmazonia.Views
         public ViewInterplanetario() : base()
         {
             Name = "interplanetario";
+            // o mesmo botao das views dos locais, de volta ao mapa do planeta
+            btnGoToPlanetMap = new Button() { BackColor = Color.CadetBlue, ForeColor = Color.White, Text = "GO TO planet", AutoSize = true, Font = new Font("arial", 18), Location = new Point(900, 250) };
+            btnGoToPlanetMap.Click += BtnGoToPlanetMap_Click;
+            Controls.Add(btnGoToPlanetMap);
+        }
+
+        private void BtnGoToPlanetMap_Click(object sender, EventArgs e)
+        {
+            Close();
+            // Uma view fechada nao se mostra de novo: o proximo TO space abre outra.
+            Game.game.viewInterplanetario = new ViewInterplanetario();
+
+            var viewPLANETMAP = new ViewMapaPlanetario(ConfigGame.telaPlanetaTerra);
+            viewPLANETMAP.Show();
+            viewPLANETMAP.Loop();
         }
 
         /// <summary>

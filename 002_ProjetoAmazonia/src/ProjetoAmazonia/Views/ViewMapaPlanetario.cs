@@ -55,6 +55,7 @@ namespace ProjetoAmazonia.Views
             Close();
             Game.game.viewInterplanetario.Initialize();
             new ColonizacaoPlaneta(Game.game.viewInterplanetario, Planeta.planetas);
+            Game.game.CurrentView3D = Game.game.viewInterplanetario;
             Game.game.viewInterplanetario.Show();
             Game.game.viewInterplanetario.Loop();
         }

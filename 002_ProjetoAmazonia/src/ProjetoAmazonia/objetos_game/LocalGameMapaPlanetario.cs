@@ -526,6 +526,8 @@ namespace ProjetoAmazonia.objetos_game
         {
             int count = 0;
             LocalGameMapaPlanetario retorno = new LocalGameMapaPlanetario();
+            List<string> nomeRecursosCompra = new List<string>();
+            List<double> quantidadeRecursosCompra = new List<double>();
 
             //os dados básicos (interior dele: grid, arvores, edificios, e id..)
             var line="";
@@ -558,6 +560,13 @@ namespace ProjetoAmazonia.objetos_game
                         case "posY":
                             retorno.pos2D.Y = double.Parse(subs[1]);
                             break;
+                        case "Pertence":
+                            retorno.Pertence = subs[1];
+                            break;
+                        case "custoCompra":
+                            nomeRecursosCompra.Add(subs[1]);
+                            quantidadeRecursosCompra.Add(double.Parse(subs[2]));
+                            break;
                         case "bonus":
                             string[] vectBon = line.Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
                             retorno.ADDBonus(vectBon[1], double.Parse(vectBon[2]));
@@ -580,6 +589,7 @@ namespace ProjetoAmazonia.objetos_game
 
                 }
             }
+            retorno.SetCustoCompra(nomeRecursosCompra, quantidadeRecursosCompra.ToArray());
 
             retorno.viewLocal = new View3D();
             index++;
@@ -637,8 +647,8 @@ namespace ProjetoAmazonia.objetos_game
         }
 
         /// <summary>
-        /// Writes the same base lines as SAVE, followed by the section markers that LOAD_toLines
-        /// looks for.
+        /// Writes the same base lines as SAVE, with the owner and the purchase cost, followed by
+        /// the section markers that LOAD_toLines looks for.
         /// </summary>
         public List<string> SAVE_in_LINES()
         {
@@ -648,6 +658,11 @@ namespace ProjetoAmazonia.objetos_game
             retorno.Add("FileNameImage:" + FileNameImage);
             retorno.Add("posX:" + pos2D.X);
             retorno.Add("posY:" + pos2D.Y);
+            retorno.Add("Pertence:" + Pertence);
+            foreach (var custo in resourcesCost)
+            {
+                retorno.Add("custoCompra:" + custo.Name + ":" + custo.Quantity);
+            }
 
             if (bonusLocal != null)
             {
@@ -767,19 +782,7 @@ namespace ProjetoAmazonia.objetos_game
         public bool ValidaConstrucao()
         {
             ModelPlayer currentPlayer = Game.game.CurrentPlayer;
-            // A place with no cost is always granted and added to the current planet's places.
-            // This happens before the ownership check, so a free place can be granted again.
-            if (resourcesCost == null || resourcesCost.Count == 0)
-            {
-                viewMapaPlanetario.mensagens.SendMessage("congratulações, você adquiriu: " + Name + "!");
-                Pertence = currentPlayer.Name;
-
-                //adiciona ao planeta:
-                Game.game.CurrentPlanet.locais.Add(this);
-
-                return true;
-            }
-            else if(Pertence == currentPlayer.Name)
+            if(Pertence == currentPlayer.Name)
             {
                 viewMapaPlanetario.mensagens.SendMessage("você já tem: " + Name + "!");
                 return false;

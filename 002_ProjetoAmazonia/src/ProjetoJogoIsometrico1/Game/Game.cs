@@ -82,6 +82,7 @@ namespace ProjetoJogoIsometrico1.Game
                 100);
             la.viewLocal = view1.view;
             la.Name = "cidadePrincipal";
+            la.Pertence = CurrentPlayer.Name;
             la.viewLocal.Name = "cidadePrincipal";
             // Carries the player's existing buildings into the starting city.
             if (CurrentPlayer.Buildings.Count > 0)
