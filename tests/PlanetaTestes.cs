@@ -162,10 +162,13 @@ namespace Testes
         }
 
         [Fact]
-        public void IrAoMapaEVoltarGuardaEdificiosEArvoresDaCidade()
+        public void IrAoMapaEVoltarGuardaEdificiosEArvoresEODiarioDaCidade()
         {
             ViewCidade cidade = new ViewCidade();
             cidade.Initiatize();
+            ctrlDiario diario = Game.game.CurrentPlayer.diarioLog;
+            diario.ADDItem("uma missão aceita", "resources/co2.png");
+            diario.Visible = true;
             var edificios = cidade.view.edificios.ToList();
             var arvores = cidade.view.arvores.ToList();
             Assert.NotEmpty(edificios);
@@ -181,6 +184,8 @@ namespace Testes
             Assert.Equal(edificios, Game.game.CurrentView3D.edificios);
             Assert.Equal(arvores, Game.game.CurrentView3D.arvores);
             Assert.Equal(madeira, UtilAmazonia.GetResource("madeira"));
+            Assert.False(diario.IsDisposed);
+            Assert.Same(Game.game.CurrentView3D, diario.Parent);
         }
 
         [Fact]
