@@ -244,6 +244,9 @@ namespace ProjetoAmazonia.game_items.edificios
                 player.Buildings[posBuilding] = edificio;
             }
 
+            // The recipe pictures are shared: the next opening of a farm hooks its own click.
+            foreach (CtrlImagemEquacaoDeProducao ctrlImagem in ctrlImagemEquacaoDeProducao)
+                ctrlImagem.pctBxImagemEquacao.MouseClick -= PctBxImagemEquacao_MouseClick;
             view.Controls.Remove(this);
             view.Show();
             view.Loop();
