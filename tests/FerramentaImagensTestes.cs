@@ -146,17 +146,26 @@ namespace Testes
         [Fact]
         public void ItemReabertoDoPainelMostraSeusAtributosNaoOsDoTemplate()
         {
-            Clica(TelaEdificio("vida", "500"), "btnSave_Click");
+            TelaMudancaBase salva = TelaEdificio("vida", "500");
+            Campo<NumericUpDown>(salva, "numbUDdimensaoX").Value = 91;
+            Clica(salva, "btnSave_Click");
             File.WriteAllText("templateEdificios.txt", "vida:800\n");
             TelaPrincipal principal = new TelaPrincipal();
             Campo<TextBox>(principal, "txtBxNewProject").Text = "proj";
             Clica(principal, "btnAddProject_Click");
 
             string[] mostradas = null;
+            decimal dimX = 0;
             EventHandler leEFecha = (s, e) =>
             {
                 foreach (Form f in Application.OpenForms)
-                    if (f is TelaMudancaBase t) { mostradas = Campo<TextBox>(t.ctrlProps, "txtBxTodasPropriedades").Lines; t.Close(); return; }
+                    if (f is TelaMudancaBase t)
+                    {
+                        mostradas = Campo<TextBox>(t.ctrlProps, "txtBxTodasPropriedades").Lines;
+                        dimX = Campo<NumericUpDown>(t, "numbUDdimensaoX").Value;
+                        t.Close();
+                        return;
+                    }
             };
             Application.Idle += leEFecha;
             ctrItemsProjeto itens = Campo<ctrItemsProjeto>(principal, "ctrItemsProjeto1");
@@ -164,6 +173,7 @@ namespace Testes
             Application.Idle -= leEFecha;
 
             Assert.Equal(new[] { "vida:  500" }, mostradas);
+            Assert.Equal(91, dimX);
         }
 
         [Fact]

@@ -58,6 +58,13 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
             this.MouseWheel += TelaMudancaBase_MouseWheel;
 
             dimensoesObjetoCurrente = new MyVetor(new double[] { (double)numbUDdimensaoX.Value, (double)numbUDDimensaoY.Value, (double)numDbDimensaoZ.Value });
+            // A reopened item sets its own dims before the screen opens: the fields show them.
+            this.Load += (s, e) =>
+            {
+                numbUDdimensaoX.Value = (decimal)dimensoesObjetoCurrente.X;
+                numbUDDimensaoY.Value = (decimal)dimensoesObjetoCurrente.Y;
+                numDbDimensaoZ.Value = (decimal)dimensoesObjetoCurrente.Z;
+            };
 
             baseOrtonormal = new BaseOrtonormal();
            
