@@ -43,11 +43,16 @@ namespace Testes
         [Fact]
         public void PalhetaAbreOMercadoQueVendeTodoRecursoComPrecoEVoltarOTiraDaView()
         {
+            view.Show();
             new CtrlPalhetaDeTools().FncMercadao_BEGIN(view);
             CtrlMercadao mercado = view.Controls.OfType<CtrlMercadao>().Single();
             // o jogador nao tem co2; a moeda e o que nao tem preco nao sao negociados
             var linhas = Todos(mercado).OfType<CtrlItemMercado>().ToList();
             Assert.DoesNotContain(linhas, k => k.nomeRecurso == credito || k.nomeRecurso == "arvores");
+            // as linhas passam da altura do painel: a ultima e alcancada rolando
+            Panel painel = (Panel)linhas.Last().Parent;
+            painel.ScrollControlIntoView(linhas.Last());
+            Assert.InRange(linhas.Last().Bottom, 0, painel.ClientSize.Height);
             Clica(linhas.Single(k => k.nomeRecurso == "co2"), "comprar");
             Assert.Equal(90, UtilAmazonia.GetResource(credito));
             Assert.Equal(1, UtilAmazonia.GetResource("co2"));

@@ -1,3 +1,5 @@
+using MyGameOfResources3_0.main.City;
+using ProjectRecursos.main;
 using ProjetoAmazonia.game_items;
 using ProjetoAmazonia.main;
 using ProjetoAmazonia.Utils;
@@ -5,6 +7,7 @@ using ProjetoAmazonia.Views;
 using ProjetoJogoIsometrico1.Game;
 using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -51,7 +54,11 @@ namespace Testes
             ModelPlayer jogador = Game.game.CurrentPlayer;
             UtilAmazonia.ResourceCredita("madeira", 7);
             jogador.Buildings.Add(Building.Edificios().Find(k => k.Name == "silo"));
-            jogador.arvores.Add(new Arvore("images tree/plantas tropicais/flatos.png", new MyVetor(20, 20, 20), jogador, new MyVetor(1, 2, 3)));
+            Arvore regada = new Arvore("images tree/plantas tropicais/flatos.png", new MyVetor(20, 20, 20), jogador, new MyVetor(1, 2, 3));
+            regada.taxaCrescimento = 2.5;
+            jogador.arvores.Add(regada);
+            // uma estrada como a pavimentacao a deixa na cidade
+            jogador.localCidadePrincipal.viewLocal.estradas.Add(new RoadImage(new Point(2, 3), new Point(7, 3), false, GridCityImage.instance()));
             // A city without trees: what follows its trees (its farm, the next site) must still load.
             jogador.localCidadePrincipal.viewLocal.arvores.Clear();
             var floresta = Planeta.planetas[0].locais[1].viewLocal.arvores;
@@ -67,6 +74,9 @@ namespace Testes
             Assert.Equal(new[] { "fazenda" }, locais[0].viewLocal.edificios.Select(k => k.Name));
             Assert.Empty(locais[0].viewLocal.arvores);
             Assert.Equal(floresta.Select(k => k.imagemArvore.x3d.ToString("N2")), locais[1].viewLocal.arvores.Select(k => k.imagemArvore.x3d.ToString("N2")));
+            // a view desenha as imagens com pixels na sua posicao 3D
+            MyVetor pavimentada = GridCityImage.instance().vectorsGrid[2, 3];
+            Assert.Contains(locais[0].viewLocal.images, k => k.arrayBytesRGB != null && k.x3d == pavimentada.X && k.z3d == pavimentada.Z);
 
             // What the menu's LOAD does next: a city view on the loaded lists, then its Initiatize.
             ViewCidade viewCidade = new ViewCidade();
@@ -80,6 +90,7 @@ namespace Testes
             Assert.Equal(madeira, UtilAmazonia.GetResource("madeira"));
             Assert.Equal(new[] { "fazenda", "silo" }, jogador.Buildings.Select(k => k.Name));
             Assert.Equal(new[] { "flatos" }, jogador.arvores.Select(k => k.especie));
+            Assert.Equal(regada.creditosCarbono, jogador.arvores[0].creditosCarbono, 2);
             Assert.Equal(new[] { "fazenda" }, viewCidade.view.edificios.Select(k => k.Name));
         }
 

@@ -128,6 +128,7 @@ namespace ProjetoAmazonia.Views
             string fileNameImage = "";
             string nome = "", especie="", nomeRecursoPreco="";
             double qtdRecursoPreco = 0;
+            double creditosCarbono = 0;
             MyVetor dims= new MyVetor(new double[] { 0, 0,0});
             MyVetor posicao= new MyVetor(new double[] { 0, 0,0});
            
@@ -178,7 +179,9 @@ namespace ProjetoAmazonia.Views
                     case "qtdRecursoPreco":
                         qtdRecursoPreco= double.Parse(values[1]);
                         break;
-                   
+                    case "creditosCarbono":
+                        creditosCarbono = double.Parse(values[1]);
+                        break;
                 }
                 indexStart++;
             }
@@ -192,6 +195,8 @@ namespace ProjetoAmazonia.Views
             // Name, price resource and price quantity read above are not passed on; the new tree
             // keeps the class defaults for them.
             Arvore newArvore= new Arvore(fileNameImage, dims, player, posicao);
+            // The growth rate (watering, rain) is not saved: it comes back from the saved credits.
+            newArvore.taxaCrescimento = creditosCarbono * ProjetoAmazonia.main.ConfigGame.alturaArvoreMedia / dims.Y;
             return newArvore;
         }
 

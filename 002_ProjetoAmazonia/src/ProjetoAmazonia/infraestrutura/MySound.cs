@@ -66,9 +66,6 @@ namespace ProjetoAmazonia.infraestrutura
             {
                 Initialize();
             }
-            MusicasDoJogo[nomeMusica].Play();
-            // PlayLooping restarts the track in a loop; a SoundPlayer plays one sound at a time,
-            // so it replaces the single play started just before.
             MusicasDoJogo[nomeMusica].PlayLooping();
         }
 

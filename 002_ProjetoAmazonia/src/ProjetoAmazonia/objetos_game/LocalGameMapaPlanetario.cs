@@ -96,7 +96,7 @@ namespace ProjetoAmazonia.objetos_game
 
         /// <summary>
         /// The road is stored in both the view's list and this place's list. Its bitmap is also
-        /// placed on screen at the 2D point of its 3D position, so viewLocal must already exist.
+        /// placed at its 3D position and drawn by the view, so viewLocal must already exist.
         /// </summary>
         public void ADDEstrada(int p_INICIO_X, int p_INICIO_Y, int p_FIM_X, int p_FIM_Y)
         {
@@ -107,6 +107,8 @@ namespace ProjetoAmazonia.objetos_game
 
             var posicao2D = isometrica.GetPonto2D(estrada1.posicao3DRoad);
             var estradaimg = new FastBitmapGDI(estrada1.imageRoadBitmap, posicao2D.X, posicao2D.Y);
+            estradaimg.SetPos3d(estrada1.posicao3DRoad);
+            estradaimg.AsANormalImage();
 
             viewLocal.images.Add(estradaimg);
         }

@@ -43,6 +43,8 @@ namespace ProjetoAmazonia.Views.Controls
                 WrapContents = false
             };
             this.Controls.AddRange(new Control[] { lblCreditos, btnVoltar, pnlItens });
+            // No Mono as linhas postas antes de o painel ter janela so ganham a barra de rolagem num novo layout.
+            pnlItens.HandleCreated += (s, e) => pnlItens.PerformLayout();
 
             // Todo recurso do jogo com preco esta a venda, mesmo o que o jogador ainda nao tem; a
             // moeda nao e negociada, nem o que nao tem preco (GetPriceResource da -1).

@@ -522,6 +522,7 @@ namespace ProjetoAmazonia.game_items.edificios
             // 
             // pnlMercadao
             // 
+            this.pnlMercadao.AutoScroll = true;
             this.pnlMercadao.Location = new Point(1001, 47);
             this.pnlMercadao.Name = "pnlMercadao";
             this.pnlMercadao.Size = new Size(468, 344);
