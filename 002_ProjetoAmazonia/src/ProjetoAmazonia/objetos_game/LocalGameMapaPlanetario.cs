@@ -108,9 +108,8 @@ namespace ProjetoAmazonia.objetos_game
             var posicao2D = isometrica.GetPonto2D(estrada1.posicao3DRoad);
             var estradaimg = new FastBitmapGDI(estrada1.imageRoadBitmap, posicao2D.X, posicao2D.Y);
             estradaimg.SetPos3d(estrada1.posicao3DRoad);
-            estradaimg.AsANormalImage();
 
-            viewLocal.images.Add(estradaimg);
+            ADDImage(estradaimg);
         }
 
         public void Activate(ViewMapaPlanetario viewMAPA)
