@@ -112,6 +112,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                     MessageBox.Show("A tela recorte proporciona a edição de imagens isometricas de plantas,\nque requer mudanças quanto a base das imagens de plantas");
                     Telas.TelaRecorte2 telaRecorte = new Telas.TelaRecorte2(this.fileNameImageCurr, this.pathNameDirectorySaveObjetos, new MyVetor(new[] { 35.0, 35.0, 35.0 }), this.projectCurr);
                     telaRecorte.ShowDialog();
+                    telaRecorte.Dispose();
                 }
                 else
                 {
@@ -131,6 +132,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                 MessageBox.Show("a tela ortormal proporciona a experimentação de bases ortornomais\nessencial para o nivelamento e padronização de todas imagens de objetos 3d\nincluindo plantas, edificios e veiculos");
                 Telas.TelaMudancaBase telaMudancaBases = new TelaMudancaBase(this.projectCurr);
                 telaMudancaBases.ShowDialog();
+                telaMudancaBases.Dispose();
             }
         }
 
@@ -145,6 +147,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                 MessageBox.Show("A tela veiculos permite salvar uma imagem isometrica\n para as 4 direções e dados de um veiculo\ninclusive setar manualmente a orientação direcional\ndo veiculo, essencial para o funcionamento correto das imagens");
                 Telas.TelaVeiculos telaVeiculos = new TelaVeiculos(this.projectCurr);
                 telaVeiculos.ShowDialog();
+                telaVeiculos.Dispose();
             }
         }
 
@@ -448,6 +451,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                         TelaRecorte2 telaRecorte2 = new TelaRecorte2(itemCurrente.fileNames[0], this.pathNameDirectorySaveObjetos, itemCurrente.dims, itemCurrente.nomeProjeto);
                         telaRecorte2.ctrlProperties.Popula(itemCurrente.caracteristicasRPG);
                         telaRecorte2.ShowDialog();
+                        telaRecorte2.Dispose();
                     }
                 }
                 else if (itemCurrente.tema == "veiculos")
@@ -463,6 +467,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                         telaVeiculos.dims = itemCurrente.dims;
                         telaVeiculos.propriedadesRPG.Popula(itemCurrente.caracteristicasRPG);
                         telaVeiculos.ShowDialog();
+                        telaVeiculos.Dispose();
                     }
                 }
                 else if(itemCurrente.tema == "buildings")
@@ -478,6 +483,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                         telaMudancaBase.imageCurrente = itemCurrente.objeto[0].imageOut;
                         telaMudancaBase.ctrlProps.Popula(itemCurrente.caracteristicasRPG);
                         telaMudancaBase.ShowDialog();
+                        telaMudancaBase.Dispose();
                     }
                 }
                 else
@@ -491,6 +497,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                         telaMudancaBase.imageCurrente = itemCurrente.objeto[0].imageOut;
                         telaMudancaBase.ctrlProps.Popula(itemCurrente.caracteristicasRPG);
                         telaMudancaBase.ShowDialog();
+                        telaMudancaBase.Dispose();
                     }
                 }
             }
