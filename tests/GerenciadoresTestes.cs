@@ -123,6 +123,18 @@ namespace Testes
         }
 
         [Fact]
+        public void InventarioDoPainelDaFazendaMostraAEnciclopediaSemTirarADaCidade()
+        {
+            CtrlInventario daCidade = new CtrlInventario(view);
+            view.Controls.Add(daCidade);
+            CtrlManagerFarm.equacaoDeProducaoList = null;
+            CtrlManagerFarm gerente = new CtrlManagerFarm(jogador.Buildings[0], jogador, view);
+            int recursos = Resource.ResourcesDefault().Count;
+            Assert.Equal(recursos, Acha<Panel>(gerente, "pnlInfoPediaRecursos").Controls.Count);
+            Assert.Equal(recursos, Acha<Panel>(daCidade, "pnlInfoPediaRecursos").Controls.Count);
+        }
+
+        [Fact]
         public void FazendaReabertaTemSuasReceitasEOQuitTiraOsTrabalhadoresUmaVez()
         {
             Building fazenda = jogador.Buildings[0];

@@ -18,10 +18,10 @@ namespace ProjetoAmazonia.Views.Controls
     public class CtrlInventario : UserControl
     {
         /// <summary>
-        /// This list is static and shared by every instance. Only the first instance whose
-        /// constructor finds it empty builds it and adds its entries to its own panel.
+        /// Each instance builds its own entries: a control has one parent, so an inventory still
+        /// shown keeps its entries when a newer one is built.
         /// </summary>
-        static List<CtrlViewTextoEImagens> controls;
+        List<CtrlViewTextoEImagens> controls;
         PictureBox pctBxContainerItems;
         int locX = 10;
         int locY = 10;
@@ -51,10 +51,7 @@ namespace ProjetoAmazonia.Views.Controls
             pnlScrollItens.AutoScroll = true;
             pnlInfoPediaRecursos.AutoScroll = true;
             pnlInfoPediaRecursos.BackColor = Color.FromArgb(20, Color.LightGreen);
-            if (CtrlInventario.controls == null || CtrlInventario.controls.Count == 0)
-            {
-                BuildInfopedia();
-            }
+            BuildInfopedia();
         }
 
         public CtrlInventario(ViewGDI view)
@@ -69,10 +66,7 @@ namespace ProjetoAmazonia.Views.Controls
             pnlScrollItens.AutoScroll = true;
             pnlInfoPediaRecursos.AutoScroll = true;
             pnlInfoPediaRecursos.BackColor = Color.FromArgb(20, Color.LightGreen);
-            if (CtrlInventario.controls == null || CtrlInventario.controls.Count == 0)
-            {
-                BuildInfopedia();
-            }
+            BuildInfopedia();
         }
         private void BuildInfopedia()
         {
