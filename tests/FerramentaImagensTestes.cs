@@ -1,10 +1,13 @@
 using classeObjeto3dTestes;
+using MyGameOfResources3_0.main.City;
 using MyGameOfResources3_0.main.City.objetos_city;
+using MyGameOfResources3_0.Util;
 using ProjectAuxProcessingImagesGameResources.main;
 using ProjectAuxProcessingImagesGameResources.main.configs;
 using ProjectAuxProcessingImagesGameResources.Telas;
 using ProjectAuxProcessingImagesGameResources.Telas.Controls_Custom;
 using ProjectAuxProcessingImagesGameResources.util;
+using ProjectRecursos.main;
 using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
 using System;
 using System.Drawing;
@@ -195,12 +198,13 @@ namespace Testes
             ctrlProperties c = new ctrlProperties();
             c.LoadTemplate("template.txt");
             c.Popula("vida", "5");
+            c.Popula("abre", "08:30");
             Clica(c, "btnSaveTemplate_Click");
 
             ctrlProperties lido = new ctrlProperties();
             lido.LoadTemplate("template.txt");
-            Assert.Equal(new[] { "preco", "vida" }, lido.caracteristicas.atributos);
-            Assert.Equal(new[] { "10", "5" }, lido.caracteristicas.valores);
+            Assert.Equal(new[] { "preco", "vida", "abre" }, lido.caracteristicas.atributos);
+            Assert.Equal(new[] { "10", "5", "08:30" }, lido.caracteristicas.valores);
         }
 
         [Fact]
@@ -234,7 +238,7 @@ namespace Testes
         }
 
         [Fact]
-        public void FastCutterCortaNosPixelsVisiveisSemFantasmaDaImagem()
+        public void FastCutterCortaNosPixelsVisiveisSemFantasmaEDevolveInteiraAImagemTransparente()
         {
             Bitmap b = new Bitmap(20, 20);
             using (Graphics g = Graphics.FromImage(b))
@@ -247,6 +251,95 @@ namespace Testes
             Assert.Equal(new Size(10, 10), c.Size);
             Assert.Equal(255, c.GetPixel(0, 0).A);
             Assert.Equal(0, c.GetPixel(5, 5).A);
+            Assert.Equal(new Size(20, 10), FastCutter.Cut(new Bitmap(20, 10)).Size);
+        }
+
+        [Fact]
+        public void AtributosSalvosComONomeDaImagemVoltamNoLoad()
+        {
+            AttributesRPG a = new AttributesRPG();
+            a.Add("preco", "50");
+            a.SAVE("carro.png");
+
+            Assert.Equal(new[] { "50" }, AttributesRPG.LOAD("carro.png").valores);
+        }
+
+        [Fact]
+        public void AnimacaoGiraCadaQuadroUmaParteDoAnguloTotal()
+        {
+            Bitmap primeiroDeDois = new AnimationObjeto3d(Png("a.png"), new MyVetor(30.0, 30, 30)).BuildAnimation(0, 0, 60, 2)[0];
+            Bitmap umDeTrinta = new AnimationObjeto3d(Png("a.png"), new MyVetor(30.0, 30, 30)).BuildAnimation(0, 0, 30, 1)[0];
+
+            Assert.Equal(Opacos(umDeTrinta), Opacos(primeiroDeDois));
+        }
+
+        // Uma imagem toda opaca: a face de baixo (Y 0) tem pontos em todo X e Z da caixa.
+        [Fact]
+        public void FaceDeBaixoDoObjetoVaiAteOFundoEmZ()
+        {
+            Bitmap b = new Bitmap(100, 100);
+            using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.SeaGreen);
+            b.Save("cheia.png", ImageFormat.Png);
+            ObjetoUnidimensional o = ObjetoUnidimensional.BuildObjeto3D("cheia.png", new MyVetor(20.0, 5, 40));
+
+            Assert.Contains(o.pontos3d, p => p.Y == 0 && p.X > 0 && p.Z > 20 && p.Z < 40);
+        }
+
+        // Na projecao do jogo, as faixas tem um vinte avos da estrada cada, com o asfalto entre elas, e a
+        // ultima acaba no fim.
+        [Fact]
+        public void EstradaDadaDoFimParaOComecoEAsFaixasAteOFim()
+        {
+            MyTransformacaoIsometrica.FactorIsometrico = 3;
+            RoadImage ida = new RoadImage(new Point(3, 2), new Point(8, 2), false, GridCityImage.instance());
+            RoadImage volta = new RoadImage(new Point(8, 2), new Point(3, 2), false, GridCityImage.instance());
+            Assert.Equal(ida.imageRoadBitmap.Size, volta.imageRoadBitmap.Size);
+            Assert.Equal(ida.posicao3DRoad.X, volta.posicao3DRoad.X);
+
+            Func<double, int> naFaixa = passos =>
+            {
+                PointF p = Util.GetPointFFrom3DVector(new MyVetor(10 + passos * 5 * 35 / 20.0, 0, 10));
+                return ida.imageRoadBitmap.GetPixel((int)p.X, (int)p.Y).ToArgb();
+            };
+            Assert.Equal(Color.Black.ToArgb(), naFaixa(2.5));
+            Assert.Equal(Color.Yellow.ToArgb(), naFaixa(19.5));
+        }
+
+        // O campo vazio ao digitar um angulo novo: a roda e o Enter avisam e nao mexem no objeto.
+        [Fact]
+        public void AnguloTotalVazioNaoMexeNoObjetoDaOrtonormal()
+        {
+            TelaMudancaBase tela = new TelaMudancaBase("proj");
+            tela.objetoCurrente = ObjetoUnidimensional.BuildObjeto3D(Png("a.png"), new MyVetor(30.0, 30, 30));
+            tela.objetoOriginal = tela.objetoCurrente.Clone();
+            ObjetoUnidimensional naTela = tela.objetoCurrente;
+            Campo<TextBox>(tela, "txtBxTotalAngleYZ").Text = "";
+            tela.Show();
+            Cursor.Position = Campo<Label>(tela, "lblRotacaoYZ_wheelMouse").PointToScreen(new Point(5, 5));
+            Controles.Dispara(tela, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120));
+            tela.GetType().GetMethod("txtBxTotalAngleYZ_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, new object[] { null, new KeyEventArgs(Keys.Return) });
+            tela.Dispose();
+
+            Assert.Same(naTela, tela.objetoCurrente);
+        }
+
+        [Fact]
+        public void VeiculoComDimensaoQueNaoENumeroAvisaNoSave()
+        {
+            TelaVeiculos tela = new TelaVeiculos("proj");
+            tela.fileNameImageCurrente = Png("a.png");
+            Campo<ListBox>(tela, "lstBxOrientacao").SelectedIndex = 0;
+            crtInput entrada = Campo<crtInput>(tela, "inputData");
+            Campo<TextBox>(entrada, "txtBxName").Text = "carro";
+            Campo<TextBox>(entrada, "txtBxDescription").Text = "um carro";
+            Clica(entrada, "btnOK_Click");
+            Campo<TextBox>(tela, "txtBxDimensaoX").Text = "4O";
+            Campo<TextBox>(tela, "txtBxDimensaoY").Text = "35";
+            Campo<TextBox>(tela, "txtBxDimensaoZ").Text = "35";
+            Clica(tela, "btnSaveVeiculo_Click");
+
+            Assert.True(File.Exists("proj/veiculos/carro/carro_oeste.png"));
+            Assert.Equal(35, tela.dims.X);
         }
     }
 }

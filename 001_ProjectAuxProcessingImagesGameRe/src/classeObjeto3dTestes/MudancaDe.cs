@@ -50,7 +50,7 @@ namespace classeObjeto3dTestes
             List<Bitmap> newFramesAnimated = new List<Bitmap>();
             for (int cont = 0; cont<qtdFrames; cont++)
             {
-                objeto.Rotate(angleTotalXY, angleTotalXZ, angleTotalYZ);
+                objeto.Rotate(incTotalAngleXY, incTotalAngleXZ, incTotalAngleYZ);
                 Bitmap imageOut = ObjetoUnidimensional.BuildImage2D(objeto.pontos3d, objeto.dimensoes, objeto);
                 newFramesAnimated.Add(imageOut);
             }

@@ -320,11 +320,11 @@ namespace classeObjeto3dTestes
             mapa2D_para3D =
                 new Dictionary<MyVetor, List<MyVetor>>();
 
-            // First face: points (i, 0, j) with i below dims.X and j below dims.Y, projected to
+            // First face: points (i, 0, j) with i below dims.X and j below dims.Z, projected to
             // find which sprite pixel they fall on.
             for (int i = 0; i < (int)x; i++)
             {
-                for (int j = 0; j < (int)y; j++)
+                for (int j = 0; j < (int)z; j++)
                 {
                     MyVetor aux = new MyVetor(new double[] { i, 0, j });
 

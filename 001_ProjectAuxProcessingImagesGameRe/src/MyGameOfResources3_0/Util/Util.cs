@@ -89,9 +89,10 @@ namespace MyGameOfResources3_0.Util
         public static Bitmap LOADimageSafe(string filenameImage)
         {
             FileStream file = new FileStream(filenameImage, System.IO.FileMode.Open, FileAccess.Read);
-            // A Bitmap built from a stream needs that stream for as long as the Bitmap lives;
-            // closing it right after can make later Save or draw calls fail.
-            Bitmap image = new Bitmap(file);
+            // A Bitmap built from a stream needs that stream for as long as the Bitmap lives, so a
+            // copy is returned and the one read from the stream is disposed before it is closed.
+            Bitmap image;
+            using (Bitmap lida = new Bitmap(file)) image = new Bitmap(lida);
             file.Close(); file.Dispose();
             return image;
         }

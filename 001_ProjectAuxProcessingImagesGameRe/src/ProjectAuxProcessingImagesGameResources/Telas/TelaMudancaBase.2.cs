@@ -67,12 +67,11 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                     baseOrtonormal.eixoY,
                     baseOrtonormal.eixoZ);
 
+                // Text that is not a number is refused before the object is touched.
+                if (!double.TryParse(txtBxTotalAngleYZ.Text, out double angleSoFar)) { MessageBox.Show("valor do angulo total, invalido"); return; }
                 // Starts again from the object with no changes. Nivela takes the object by ref and
                 // may replace it, so the new base is applied to a fresh copy each time.
                 objetoCurrente =objetoOriginal.Clone();
-                // Throws on text that is not a number. Nothing in this handler catches the
-                // exception.
-                double angleSoFar = double.Parse(txtBxTotalAngleYZ.Text);
                 angleSoFar += dir;
                 txtBxTotalAngleYZ.Text = angleSoFar.ToString();
                 mudBase.RotateYZ(dir);
@@ -99,8 +98,8 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                     baseOrtonormal.eixoY,
                     baseOrtonormal.eixoZ);
 
+                if (!double.TryParse(txtBxTotalAngleXZ.Text, out double angleSoFar)) { MessageBox.Show("valor do angulo total, invalido"); return; }
                 objetoCurrente = objetoOriginal.Clone();
-                double angleSoFar = double.Parse(txtBxTotalAngleXZ.Text);
                 angleSoFar += dir;
                 txtBxTotalAngleXZ.Text = angleSoFar.ToString();
                 mudBase.RotateXZ(dir);
@@ -126,8 +125,8 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                     baseOrtonormal.eixoY,
                     baseOrtonormal.eixoZ);
 
+                if (!double.TryParse(txtBxTotalAngleXY.Text, out double angleSoFar)) { MessageBox.Show("valor do angulo total, invalido"); return; }
                 objetoCurrente = objetoOriginal.Clone();
-                double angleSoFar = double.Parse(txtBxTotalAngleXY.Text);
                 angleSoFar += dir;
                 txtBxTotalAngleXY.Text = angleSoFar.ToString();
                 mudBase.RotateXY(dir);
@@ -492,10 +491,10 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                     return;
                 }
 
-                objetoCurrente = objetoOriginal.Clone();
                 // The typed total is applied as one rotation, not added to the existing one. Text
-                // that is not a number throws, and nothing here catches it.
-                double angulo = double.Parse(txtBxTotalAngleXZ.Text);
+                // that is not a number is refused before the object is touched.
+                if (!double.TryParse(txtBxTotalAngleXZ.Text, out double angulo)) { MessageBox.Show("valor do angulo total, invalido"); return; }
+                objetoCurrente = objetoOriginal.Clone();
                 mudBase.RotateXZ(angulo);
 
                 baseOrtonormal.eixoX = mudBase.eixoX.Clone();
@@ -526,8 +525,8 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                     return;
                 }
 
+                if (!double.TryParse(txtBxTotalAngleYZ.Text, out double angulo)) { MessageBox.Show("valor do angulo total, invalido"); return; }
                 objetoCurrente = objetoOriginal.Clone();
-                double angulo = double.Parse(txtBxTotalAngleYZ.Text);
                 mudBase.RotateYZ(angulo);
 
                 baseOrtonormal.eixoX = mudBase.eixoX.Clone();
@@ -558,8 +557,8 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                     return;
                 }
 
+                if (!double.TryParse(txtBxTotalAngleXY.Text, out double angulo)) { MessageBox.Show("valor do angulo total, invalido"); return; }
                 objetoCurrente = objetoOriginal.Clone();
-                double angulo = double.Parse(txtBxTotalAngleXY.Text);
                 mudBase.RotateXY(angulo);
 
                 baseOrtonormal.eixoX = mudBase.eixoX.Clone();

@@ -129,7 +129,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                     // The stream is closed right after the Bitmap is built from it. If the stream
                     // were disposed before the bitmap was ever used, drawing it later could fail,
                     // so the bitmap must keep working without its source stream.
-                    this.imageCurrente = new Bitmap(fs);
+                    using (Bitmap lida = new Bitmap(fs)) this.imageCurrente = new Bitmap(lida);
                     fs.Close();
                     fs.Dispose();
 
@@ -236,7 +236,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                     //derivado de threadinfo, carrego a imagem
                     FileStream fs = new FileStream(this.fileNameImageCurrente, FileMode.Open, FileAccess.Read);
 
-                    this.imageCurrente = new Bitmap(fs);
+                    using (Bitmap lida = new Bitmap(fs)) this.imageCurrente = new Bitmap(lida);
                     fs.Close();
                     fs.Dispose();
 
@@ -282,19 +282,19 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                 return;
             }
 
-            if (txtBxDimensaoX.Text == null || txtBxDimensaoX.Text == "")
+            if (!double.TryParse(txtBxDimensaoX.Text, out _))
             {
                 MessageBox.Show("por favor, entre com a dimensão X do veiculo, no componente UI correto");
                 return;
             }
 
-            if (txtBxDimensaoY.Text == null || txtBxDimensaoY.Text == "")
+            if (!double.TryParse(txtBxDimensaoY.Text, out _))
             {
                 MessageBox.Show("por favor, entre com a dimensão Y do veiculo, no componente UI correto");
                 return;
             }
 
-            if (txtBxDimensaoZ.Text == null || txtBxDimensaoZ.Text == "")
+            if (!double.TryParse(txtBxDimensaoZ.Text, out _))
             {
                 MessageBox.Show("por favor, entre com a dimensão Z do veiculo, no componente UI correto");
                 return;
@@ -331,11 +331,13 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
         /// <summary>
         /// A null NAME or DESCRIPTION cancels the save and leaves the input control on screen. The
         /// name used here is local, so the fields nameVeiculo and descricaoVeiculo are not set. A
-        /// later Save click will therefore prompt again.
+        /// later Save click will therefore prompt again. A dimension that is not a number cancels
+        /// it the same way.
         /// </summary>
         private void CallBackFunctionRetornoInput()
         {
-            if (inputData.NAME == null || inputData.DESCRIPTION == null)
+            if (inputData.NAME == null || inputData.DESCRIPTION == null
+                || !double.TryParse(txtBxDimensaoX.Text, out _) || !double.TryParse(txtBxDimensaoY.Text, out _) || !double.TryParse(txtBxDimensaoZ.Text, out _))
             {
                 MessageBox.Show("operacao cancelada, preencha todos campos");
                 return;

@@ -48,9 +48,12 @@ namespace ProjectAuxProcessingImagesGameResources.util
 
             fpc.End();
 
-            // The crop is inclusive of both corners, hence the +1; with no visible pixel p2 stays
-            // left of p1 and the size is zero or negative. It starts blank, so only the cropped
-            // area is drawn into it.
+            // With no visible pixel p2 stays left of or above p1: there is nothing to crop, so a
+            // copy of the whole image is returned, as for a one-pixel image.
+            if (p2.X < p1.X || p2.Y < p1.Y) return new Bitmap(image);
+
+            // The crop is inclusive of both corners, hence the +1. It starts blank, so only the
+            // cropped area is drawn into it.
             Bitmap bmpNovo=new Bitmap(p2.X - p1.X + 1, p2.Y - p1.Y + 1);
             Graphics gBmpNow=Graphics.FromImage(bmpNovo);
             gBmpNow.DrawImage(image, new Rectangle(0, 0, bmpNovo.Width, bmpNovo.Height), new Rectangle(p1.X, p1.Y, p2.X - p1.X + 1, p2.Y - p1.Y + 1),GraphicsUnit.Pixel);

@@ -171,14 +171,13 @@ namespace MyGameOfResources3_0.main.City
             {
                 extender = larguraEstrada; // faz o trecho de estrada ser de fato 20x20 sem a largura da estrada, caso as coordenadas sejao horizontal, desde que estradas das mordias(entre cruzamentos) da cidade fique 35x35
             }
-            MyVetor vetorTransicao = MyVetor.Sub(new MyVetor(new double[] { XTileEnd, 0, ZTileEnd + extender }), new MyVetor(new double[] { XTileBegin, 0, ZTileBegin }));
-            MyVetor pntTransition = isometrica.GetPonto2D(vetorTransicao);
-            // Provisional size from the unswapped coordinates; it is replaced at 476 anyway. A
-            // zero or negative size throws here first.
-            imageRoadBitmap = new Bitmap((int)pntTransition.X, (int)pntTransition.Y);
             // After these swaps Begin <= End, so every later difference is non-negative.
             if (XTileBegin > XTileEnd) Util.Util.swap(ref XTileBegin, ref XTileEnd);
             if (ZTileBegin > ZTileEnd) Util.Util.swap(ref ZTileBegin, ref ZTileEnd);
+            MyVetor vetorTransicao = MyVetor.Sub(new MyVetor(new double[] { XTileEnd, 0, ZTileEnd + extender }), new MyVetor(new double[] { XTileBegin, 0, ZTileBegin }));
+            MyVetor pntTransition = isometrica.GetPonto2D(vetorTransicao);
+            // Provisional size; it is replaced below anyway.
+            imageRoadBitmap = new Bitmap((int)pntTransition.X, (int)pntTransition.Y);
 
             MyVetor pntInicial = new MyVetor(new double[] { 0, 0, 0 }); // name convention means; 3DPointINITIAL is in ZERO; initial point always will be origin of coordinates system in 3D;
             // The road is drawn in local space with its corner at the origin, lengthened by the
@@ -205,13 +204,12 @@ namespace MyGameOfResources3_0.main.City
             double stepZ = (ZTileEnd - ZTileBegin) / 20;
             double newX = stepX;
             double newZ = stepZ;
-            // Point i lies at (2i+1) steps, so the points go past the road's end; points beyond
-            // the bitmap are clipped.
+            // Point i lies at i+1 steps, so the last one is at the road's end.
             for (int i = 0; i < 20; i++)
             {
                 list.Add(Util.Util.GetPointFFrom3DVector(new MyVetor(new double[] { newX + larguraEstrada/2, 0, newZ + larguraEstrada/2 })));
-                newX += 2 * stepX;
-                newZ += 2 * stepZ;
+                newX += stepX;
+                newZ += stepZ;
             }
             // Pairs 0-1, 2-3 and so on give ten dashes with gaps between them.
             for (int i = 0; i < 20; i += 2)

@@ -52,10 +52,9 @@ namespace ProjectAuxProcessingImagesGameResources.Telas.Controls_Custom
 					while(!sr.EndOfStream)
 					{
 						string line = sr.ReadLine();
-						// Only the text before the first colon and between the first and second is
-						// kept, so in "a:b:c" the "c" is dropped; lines without a colon are
-						// skipped.
-						string[] vetorpair = line.Split(':');
+						// Split at the first colon only, so in "a:b:c" the value is "b:c"; lines
+						// without a colon are skipped.
+						string[] vetorpair = line.Split(new char[] { ':' }, 2);
 						if(vetorpair.Length > 1)
 						{
 							caracteristicas.atributos.Add(vetorpair[0]);
@@ -216,7 +215,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas.Controls_Custom
 					while (!sr.EndOfStream)
 					{
 						string l_sInfo = sr.ReadLine();
-						string[] vetorpair = l_sInfo.Split(':');
+						string[] vetorpair = l_sInfo.Split(new char[] { ':' }, 2);
 						if (vetorpair.Length > 1)
 						{
 							// Lines are split the same way as in LoadTemplate.

@@ -31,9 +31,11 @@ namespace ProjectAuxProcessingImagesGameResources.main.configs
         public void SAVE(string pathProjectAndTemaAndNameCaracter)
         {
             // Appends ".txt" only when the path contains no ".txt" anywhere, not only at the end.
+            // ".png" is removed the same way LOAD does, so LOAD opens the file written here.
             if (pathProjectAndTemaAndNameCaracter.IndexOf(".txt") == -1)
             {
                 pathProjectAndTemaAndNameCaracter += ".txt";
+                pathProjectAndTemaAndNameCaracter = pathProjectAndTemaAndNameCaracter.Replace(".png", "");
             }
 
             FileStream fs = new FileStream(pathProjectAndTemaAndNameCaracter, FileMode.Create, FileAccess.Write);
