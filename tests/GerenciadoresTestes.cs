@@ -7,6 +7,7 @@ using ProjetoAmazonia.Views.Controls;
 using ProjetoJogoIsometrico1.Game;
 using ProjetoJogoIsometrico1.Views;
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -152,6 +153,49 @@ namespace Testes
             ViewDeTeste.Roda(() => Dispara(Acha<Button>(reaberta, "btnQuit"), "OnClick", EventArgs.Empty));
             Assert.Equal(3 - 1, UtilAmazonia.GetResource("pessoa"));
             Assert.Equal(2 - 1, UtilAmazonia.GetResource("worker bot"));
+        }
+
+        [Fact]
+        public void FazendaSemReceitasAbreEOCliqueNumaImagemEscolheSuaReceita()
+        {
+            Building fazenda = jogador.Buildings[0];
+            fazenda.EquacoesDeProducao.Clear();
+            CtrlManagerFarm gerente = new CtrlManagerFarm(fazenda, jogador, view);
+            Dispara(CtrlManagerFarm.ctrlImagemEquacaoDeProducao[2].pctBxImagemEquacao, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+            Assert.Equal(fazenda.EquacoesDeProducao[2].Producing.Name, Acha<Label>(gerente, "lblInfoAlimentoSelecionado").Text);
+        }
+
+        [Fact]
+        public void ImagemDaReceitaAlargaComOBonusDePesquisa()
+        {
+            Building fazenda = jogador.Buildings[0];
+            int semBonus = new CtrlImagemEquacaoDeProducao(fazenda, 0).pctBxImagemEquacao.Width;
+            jogador.bonusUpgrades.Add(new BonusGeneric(fazenda.EquacoesDeProducao[0].Producing.Name, 2));
+            Assert.True(new CtrlImagemEquacaoDeProducao(fazenda, 0).pctBxImagemEquacao.Width > semBonus);
+        }
+
+        [Fact]
+        public void CampoCustaSoSeAceitoMostraSeuLucroESaiDaViewAoSerRemovido()
+        {
+            CtrlManagerFarm.equacaoDeProducaoList = null;
+            CtrlManagerFarm gerente = new CtrlManagerFarm(jogador.Buildings[0], jogador, view);
+            ComboBox receitas = Acha<ComboBox>(gerente, "cmbBoxEquacoesDeProducao");
+            receitas.SelectedIndex = receitas.Items.IndexOf("alimento aipo");
+            // um campo custa 11 madeira e 11 pedra
+            UtilAmazonia.ResourceDebita("madeira", UtilAmazonia.GetResource("madeira") - 11);
+            UtilAmazonia.ResourceDebita("pedra", UtilAmazonia.GetResource("pedra") - 11);
+            int imagens = view.images.Count;
+            Dispara(Acha<Button>(gerente, "btnAddPlantation"), "OnClick", EventArgs.Empty);
+            Assert.Single(gerente.plantacoes);
+            Assert.Equal(0, UtilAmazonia.GetResource("madeira"));
+
+            // 3 pessoas no campo de aipo: lucro 90, seis moedas, alem dos 150 pixels do sumario
+            Acha<NumericUpDown>(gerente, "nmUpDwnHumanWorkers").Value = 3;
+            Bitmap sumario = (Bitmap)Acha<Panel>(gerente, "pnlViewPlantationsFarm").Controls.OfType<SumarioPlantacao>().Single().pcBxContainer.Image;
+            Assert.Contains(Enumerable.Range(150, Math.Max(0, sumario.Width - 150)), x => sumario.GetPixel(x, 25).A > 0);
+
+            Dispara(Acha<Button>(gerente, "btnRemovePlantation"), "OnClick", EventArgs.Empty);
+            Assert.Equal(imagens, view.images.Count);
         }
     }
 }

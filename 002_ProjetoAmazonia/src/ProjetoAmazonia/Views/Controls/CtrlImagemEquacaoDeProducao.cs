@@ -207,16 +207,17 @@ namespace ProjetoAmazonia.Views.Controls
             for (int i = 0; i < equacao.Consuming.Count; i++)
             {
                 // Each consumed unit takes 15.75 px per worker, with each bot counted as
-                // fatorProdutividadeBots workers. For example, quantity 2 with 2 humans and no
-                // bots gives 2 × 2 × 15.75 = 63 px.
-                size = size + equacao.Consuming[i].Quantity * (edificio.workHumanForce + Building.fatorProdutividadeBots * edificio.workerBots) * prctgOffsetImagens * sizeImagesConsome.Width;
+                // fatorProdutividadeBots workers, times the player's research bonus for the
+                // resource, as drawn. For example, quantity 2 with 2 humans, no bots and no bonus
+                // gives 2 × 2 × 15.75 = 63 px.
+                size = size + equacao.Consuming[i].Quantity * (edificio.workHumanForce + Building.fatorProdutividadeBots * edificio.workerBots) * ProjetoJogoIsometrico1.Game.Game.game.CurrentPlayer.BonusUpgradeDePesquisas(equacao.Consuming[i].Name) * prctgOffsetImagens * sizeImagesConsome.Width;
             }
             //soma os espacamentos no x 
             size = size + (equacao.Consuming.Count - 1) * (sizeImagesConsome.Width + sizeImagesConsome.Width / 1.5f);
             //soma espaco do simbolo de igual
             size = size + sizeImagesConsome.Width + sizeImagesConsome.Width / 1.5f;
             //soma o que produz
-            size = size + equacao.Producing.Quantity * (edificio.workHumanForce + Building.fatorProdutividadeBots * edificio.workerBots) * prctgOffsetImagens * sizeImagesConsome.Width;
+            size = size + equacao.Producing.Quantity * (edificio.workHumanForce + Building.fatorProdutividadeBots * edificio.workerBots) * ProjetoJogoIsometrico1.Game.Game.game.CurrentPlayer.BonusUpgradeDePesquisas(equacao.Producing.Name) * prctgOffsetImagens * sizeImagesConsome.Width;
             // One extra icon width is added because the last overlapping icon is drawn at its full
             // 45 px.
             size = size + sizeImagesConsome.Width;

@@ -84,9 +84,9 @@ namespace ProjetoAmazonia.game_items.edificios
             view = view__;
             player = player__;
 
-            this.showBonus = new CtrlShowBonusBuilding(edificio.EquacoesDeProducao[0], this, 0, this.pnlViewPlantationsFarm.Location.Y + this.pnlViewPlantationsFarm.Height + 5);
             if (edificio.EquacoesDeProducao != null && edificio.EquacoesDeProducao.Count > 0)
             {
+                this.showBonus = new CtrlShowBonusBuilding(edificio.EquacoesDeProducao[0], this, 0, this.pnlViewPlantationsFarm.Location.Y + this.pnlViewPlantationsFarm.Height + 5);
                 this.sumario = new SumarioEdificio(0, 0, edificio.EquacoesDeProducao[0]);
                 sumario.Location = new Point(this.pnlGerenciadorTrabalho.Location.X, this.pnlGerenciadorTrabalho.Location.Y + this.pnlGerenciadorTrabalho.Size.Height + 50);
                 this.Controls.Add(sumario);
@@ -166,10 +166,9 @@ namespace ProjetoAmazonia.game_items.edificios
         private void PctBxImagemEquacao_MouseClick(object sender, MouseEventArgs e)
         {
             Point posMouse = new Point(e.X, e.Y);
-            // The row is found from the click's Y plus the panel's scroll offset, divided by one
-            // control's height. With height 60, scroll 100 and Y 30: 130 / 60 = row 2. The 3 pixel
-            // gap is left out here, unlike the scroll handler.
-            indexEquacaoSelected = (posMouse.Y + this.pnlEquacoesDeProducao.VerticalScroll.Value) / ctrlImagemEquacaoDeProducao[0].Size.Height;
+            // The row is the recipe whose picture was clicked; the click's Y is relative to that
+            // picture.
+            indexEquacaoSelected = ctrlImagemEquacaoDeProducao.FindIndex(k => k.pctBxImagemEquacao == sender);
             // Clicks past the last row are ignored.
             if (indexEquacaoSelected < ctrlImagemEquacaoDeProducao.Count)
             {
@@ -291,6 +290,7 @@ namespace ProjetoAmazonia.game_items.edificios
                 // lists. plantacoes is shortened last, since its count gives the index for the
                 // other removals.
                 this.view.edificios.Remove(plantacoes[plantacoes.Count - 1]);
+                this.view.images.Remove(plantacoes[plantacoes.Count - 1].image);
                 player.Buildings.Remove(plantacoes[plantacoes.Count - 1]);
                 this.pnlViewPlantationsFarm.Controls.RemoveAt(this.plantacoes.Count - 1);
                 // Undoes the height + 3 step that AddPlantation added for this summary.
@@ -364,9 +364,6 @@ namespace ProjetoAmazonia.game_items.edificios
                     this.view.mensagens.SendMessage(string.Format("você não tem pedra suficiente para a construção! é preciso x{0} pedra.", custoPedra));
                     return;
                 }
-                // The debit happens before ValidaConstrucao runs, so the rejection branch below is
-                // reached after wood and stone were already taken.
-                UtilAmazonia.ResourceDebita("madeira", custoMadeira);UtilAmazonia.ResourceDebita("pedra", custoPedra);
                 // The position is cloned so the field does not share the vector also passed to the
                 // image below.
                 plantacaoAlimentoProductor.position = posicaoNovaPlantacao.Clone();
@@ -375,12 +372,15 @@ namespace ProjetoAmazonia.game_items.edificios
                 plantacaoAlimentoProductor.posYTile = pntTile.Y;
                 if (Resource.ValidaConstrucao(Game.game.CurrentPlayer, plantacaoAlimentoProductor))
                 {
+                    // Wood and stone are taken only once the field is accepted.
+                    UtilAmazonia.ResourceDebita("madeira", custoMadeira);UtilAmazonia.ResourceDebita("pedra", custoPedra);
                     this.plantacoes.Add(plantacaoAlimentoProductor);
                     view.edificios.Add(plantacaoAlimentoProductor);
                     player.Buildings.Add(plantacaoAlimentoProductor);
                     // The field is drawn by the view as its own image placed at the field's 3D
                     // position.
                     FastBitmapGDI imagePlantationItem = new FastBitmapGDI(plantacaoAlimentoProductor.image.image, 0, 0);
+                    plantacaoAlimentoProductor.image = imagePlantationItem;
                     imagePlantationItem.AsANormalImage();
                     imagePlantationItem.SetPos3d(posicaoNovaPlantacao);
                     this.view.images.Add(imagePlantationItem);

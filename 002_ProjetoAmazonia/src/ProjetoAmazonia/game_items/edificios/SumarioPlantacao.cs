@@ -59,6 +59,10 @@ namespace ProjetoAmazonia.game_items.edificios
             {
                 maxDistStrings = sizeStrQtdAlimentos.Width + 5;
             }
+            // The background takes the longer icon row, which may pass the control's 150 pixels;
+            // the panel below scrolls over it.
+            int maxIcones = (int)System.Math.Max(qtdLucro / fatorResumoLucro, qtdAlimentos / fatorResumoAlimento);
+            fundoSumario = new FastBitmapGDI(new Bitmap(System.Math.Max(this.Size.Width, (int)maxDistStrings + maxIcones * (int)(prctgCompactacao * (szImagens.Width + 2)) + szImagens.Width), this.Size.Height), 0, 0);
 
             fundoSumario.Begin();
             componenteDinheiro.Begin();
