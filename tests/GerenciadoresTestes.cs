@@ -7,6 +7,7 @@ using ProjetoAmazonia.Views.Controls;
 using ProjetoJogoIsometrico1.Game;
 using ProjetoJogoIsometrico1.Views;
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -153,6 +154,26 @@ namespace Testes
             ViewDeTeste.Roda(() => Dispara(Acha<Button>(reaberta, "btnQuit"), "OnClick", EventArgs.Empty));
             Assert.Equal(3 - 1, UtilAmazonia.GetResource("pessoa"));
             Assert.Equal(2 - 1, UtilAmazonia.GetResource("worker bot"));
+        }
+
+        [Fact]
+        public void PesquisaComVariasRecompensasDaTodasEOsPontosUmaVez()
+        {
+            jogador.Buildings.Add(Building.Edificios().Find(k => k.Name == "centro de pesquisa industrial"));
+            Pesquisa.countCentrosPesquisa = 0;
+            Pesquisa.pesquisasEmAndamento.Clear();
+            BonusProdutction madeiraEPedra = new BonusProdutction(), h2o = new BonusProdutction();
+            madeiraEPedra.bonusProducao.Add("recurso madeira", 5);
+            madeiraEPedra.bonusProducao.Add("recurso pedra", 7);
+            h2o.bonusProducao.Add("recurso h2o", 1);
+            Pesquisa pesquisa = new Pesquisa("p", "d", 0, new List<BonusGeneric>(), madeiraEPedra, h2o) { pontosDeVitoria = 10 };
+            Pesquisa.pesquisasEmAndamento.Add(pesquisa);
+            double madeira = UtilAmazonia.GetResource("madeira"), pedra = UtilAmazonia.GetResource("pedra");
+
+            GerenciadorPesquisas.Update(view);
+            Assert.Equal(madeira + 5, UtilAmazonia.GetResource("madeira"));
+            Assert.Equal(pedra + 7, UtilAmazonia.GetResource("pedra"));
+            Assert.Equal(10, jogador.PontosDeVitoria);
         }
 
         [Fact]

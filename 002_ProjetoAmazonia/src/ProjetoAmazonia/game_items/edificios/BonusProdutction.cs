@@ -38,8 +38,7 @@ namespace ProjetoAmazonia.game_items.edificios
                 double value = item.Value;
 
 
-                // This branch returns right after crediting the resource, so entries later in the
-                // dictionary are not applied in the same call.
+                // This branch goes on to the next entry right after crediting the resource.
                 if (key.Contains("recurso"))
                 {
                     // Removes the marker word from the key; for example, "recurso madeira" becomes
@@ -48,7 +47,7 @@ namespace ProjetoAmazonia.game_items.edificios
                     UtilAmazonia.ResourceCredita(recurso.Trim(' '), value);
 
                     descricaoBonus = $"{recurso} x{value}";
-                    return;
+                    continue;
                 }
                 else
                 {

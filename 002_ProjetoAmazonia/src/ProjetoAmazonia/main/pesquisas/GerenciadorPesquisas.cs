@@ -33,10 +33,10 @@ namespace ProjetoAmazonia.main.pesquisas
                     for (int j = 0; j < Pesquisa.pesquisasEmAndamento[i].rewards.Count; j++)
                     {
                         BonusProdutction.AplicateBonus(Pesquisa.pesquisasEmAndamento[i].rewards[j]);
-                        //atualiza pontos de vitoria
-                        Game.game.CurrentPlayer.PontosDeVitoria += Pesquisa.pesquisasEmAndamento[i].pontosDeVitoria;
                         view.mensagens.SendMessage(BonusProdutction.descricaoBonus);
                     }
+                    //atualiza pontos de vitoria
+                    Game.game.CurrentPlayer.PontosDeVitoria += Pesquisa.pesquisasEmAndamento[i].pontosDeVitoria;
 
                     for (int j = 0; j < Pesquisa.pesquisasEmAndamento[i].bonusUpgrades.Count; j++)
                     {

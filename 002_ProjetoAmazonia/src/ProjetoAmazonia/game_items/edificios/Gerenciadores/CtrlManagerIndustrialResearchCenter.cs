@@ -84,14 +84,14 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
             view.Controls.Add (this);
             view.Controls.SetChildIndex(this, 0);
             
-            // The bitmap is copied into a new resized Bitmap before it is shown; a Bitmap made
-            // from a stream needs that stream open while in use.
+            // The bitmap is copied into a new resized Bitmap before the stream is closed; a Bitmap
+            // made from a stream needs that stream open while in use.
             FileStream pdFile = new FileStream("edificios/centro de pesquisa povos aquaticos.png", FileMode.Open, FileAccess.Read);
             Bitmap bmpImagemEdificio = new Bitmap(pdFile);
+            pctBxImagemEdificio.Image = new Bitmap(bmpImagemEdificio, pctBxImagemEdificio.Width, pctBxImagemEdificio.Height);
 
             pdFile.Close();
             pdFile.Dispose();
-            pctBxImagemEdificio.Image = new Bitmap(bmpImagemEdificio, pctBxImagemEdificio.Width, pctBxImagemEdificio.Height);
             InserePesquisas();
 
             pctBxAreaDesenhoPesquisasSendoFeitas.MouseDoubleClick += PctBxAreaDesenhoPesquisasSendoFeitas_DoubleMouseClick;
