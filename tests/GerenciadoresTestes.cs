@@ -1,3 +1,4 @@
+using MyGameOfResources3_0.main.City;
 using ProjetoAmazonia.game_items;
 using ProjetoAmazonia.game_items.edificios;
 using ProjetoAmazonia.game_items.edificios.Gerenciadores;
@@ -6,6 +7,7 @@ using ProjetoAmazonia.Utils;
 using ProjetoAmazonia.Views.Controls;
 using ProjetoJogoIsometrico1.Game;
 using ProjetoJogoIsometrico1.Views;
+using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -217,6 +219,29 @@ namespace Testes
 
             Dispara(Acha<Button>(gerente, "btnRemovePlantation"), "OnClick", EventArgs.Empty);
             Assert.Equal(imagens, view.images.Count);
+        }
+
+        [Fact]
+        public void EstradaComecaNoPontoMaisPertoESemPedraNaoFazNada()
+        {
+            MyTransformacaoIsometrica.FactorIsometrico = 3;
+            MyTransformacaoIsometrica.configTransformacao = MyTransformacaoIsometrica.Configuracao.paraDeitadaLaizq;
+            UtilAmazonia.BuildGrid(view, new MyVetor(20, 200, 20), 15, 15);
+            CtrlManagerPavimentadorDeEstrada estrada = new CtrlManagerPavimentadorDeEstrada(view);
+            // a estrada de (9,9) a (12,9) custa 3 pedras
+            UtilAmazonia.ResourceDebita("pedra", UtilAmazonia.GetResource("pedra") - 3);
+
+            // na tela, (400,100) cai no ponto (300,0,300) do grid, mais perto do (9,9); (525,105) no (12,9)
+            estrada.MouseMove(null, new MouseEventArgs(MouseButtons.Left, 2, 400, 100, 0));
+            estrada.MouseDoubleClick(null, new MouseEventArgs(MouseButtons.Left, 2, 400, 100, 0));
+            estrada.MouseMove(null, new MouseEventArgs(MouseButtons.Left, 2, 525, 105, 0));
+            estrada.MouseDoubleClick(null, new MouseEventArgs(MouseButtons.Left, 2, 525, 105, 0));
+            estrada.MouseDoubleClick(null, new MouseEventArgs(MouseButtons.Left, 2, 525, 105, 0));
+
+            RoadImage feita = Assert.Single(view.estradas);
+            Assert.Equal(new Point(9, 9), feita.pntInicio);
+            Assert.Equal(new Point(12, 9), feita.pntFim);
+            Assert.Equal(0, UtilAmazonia.GetResource("pedra"));
         }
     }
 }

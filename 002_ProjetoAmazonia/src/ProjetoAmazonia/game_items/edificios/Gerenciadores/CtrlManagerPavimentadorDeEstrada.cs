@@ -62,7 +62,9 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
                 }
                 if (isComecoEstrada == true)
                 {
-                    BUILD_ROAD(true);                    
+                    // A build refused for lack of stone has already ended paving.
+                    if (!BUILD_ROAD(true))
+                        return;
                     // The current preview slot becomes a built road and stays in the list; a fresh
                     // placeholder is appended for the next segment.
                     this.view.images[this.indexImageControl].name = "estrada";
@@ -108,8 +110,9 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
         /// <summary>
         /// Runs on every mouse move while dragging as well as on the double-click, so the stone
         /// check happens during the preview too; the stone is debited only on the double-click.
+        /// Returns false when the stone is short and nothing was built.
         /// </summary>
-        private void BUILD_ROAD(bool debita)
+        private bool BUILD_ROAD(bool debita)
         {
             indexImageControl = view.images.IndexOf(imageControlEstrada);
             int INI_X, INI_Y;
@@ -146,7 +149,7 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
                 // Short of stone, the preview image is removed and paving stops, the same as a
                 // right-click.
                 view.images.Remove(this.imageControlEstrada);
-                return;
+                return false;
             }
             else if (debita)
             {
@@ -173,7 +176,7 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
             this.view.images[this.indexImageControl] = imageConstrucaoRoad;
             imageControlEstrada = imageConstrucaoRoad;
             this.view.Refresh();
-
+            return true;
         }
 
         public void MouseMove(object sender, MouseEventArgs e)
@@ -223,10 +226,9 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
         }
         
         /// <summary>
-        /// Snaps the cursor to a grid tile and stores its indices as the start, or, once started,
-        /// as the end. The comparison is against the last stored candidate, not the cursor, so the
-        /// chosen tile depends on scan order. After the start is fixed, only tiles sharing its
-        /// column or row qualify, which keeps the road on one axis.
+        /// Snaps the cursor to the nearest grid tile and stores its indices as the start, or, once
+        /// started, as the end. After the start is fixed, only tiles sharing its column or row
+        /// qualify, which keeps the road on one axis.
         /// </summary>
         private void FindVectorsRoad(GridCityImage grid,MyVetor vector3d)
         {
@@ -238,8 +240,8 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
             {
                 for (int x = 0; x < grid.sizeCityX; x++)
                 {
-                    if (MyVetor.Sub(grid.vectorsGrid[x, y], vectorAux).Module() <
-                            MyVetor.Sub(vector3d, vectorAux).Module())
+                    if (MyVetor.Sub(grid.vectorsGrid[x, y], vector3d).Module() <
+                            MyVetor.Sub(vectorAux, vector3d).Module())
                     {
                         if (!isComecoEstrada)
                         {
