@@ -1,3 +1,4 @@
+using MyGameOfResources3_0.main.City;
 using ProjetoAmazonia.game_items;
 using ProjetoAmazonia.game_items.edificios;
 using ProjetoAmazonia.game_items.edificios.Gerenciadores;
@@ -6,7 +7,10 @@ using ProjetoAmazonia.Utils;
 using ProjetoAmazonia.Views.Controls;
 using ProjetoJogoIsometrico1.Game;
 using ProjetoJogoIsometrico1.Views;
+using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -152,6 +156,92 @@ namespace Testes
             ViewDeTeste.Roda(() => Dispara(Acha<Button>(reaberta, "btnQuit"), "OnClick", EventArgs.Empty));
             Assert.Equal(3 - 1, UtilAmazonia.GetResource("pessoa"));
             Assert.Equal(2 - 1, UtilAmazonia.GetResource("worker bot"));
+        }
+
+        [Fact]
+        public void PesquisaComVariasRecompensasDaTodasEOsPontosUmaVez()
+        {
+            jogador.Buildings.Add(Building.Edificios().Find(k => k.Name == "centro de pesquisa industrial"));
+            Pesquisa.countCentrosPesquisa = 0;
+            Pesquisa.pesquisasEmAndamento.Clear();
+            BonusProdutction madeiraEPedra = new BonusProdutction(), h2o = new BonusProdutction();
+            madeiraEPedra.bonusProducao.Add("recurso madeira", 5);
+            madeiraEPedra.bonusProducao.Add("recurso pedra", 7);
+            h2o.bonusProducao.Add("recurso h2o", 1);
+            Pesquisa pesquisa = new Pesquisa("p", "d", 0, new List<BonusGeneric>(), madeiraEPedra, h2o) { pontosDeVitoria = 10 };
+            Pesquisa.pesquisasEmAndamento.Add(pesquisa);
+            double madeira = UtilAmazonia.GetResource("madeira"), pedra = UtilAmazonia.GetResource("pedra");
+
+            GerenciadorPesquisas.Update(view);
+            Assert.Equal(madeira + 5, UtilAmazonia.GetResource("madeira"));
+            Assert.Equal(pedra + 7, UtilAmazonia.GetResource("pedra"));
+            Assert.Equal(10, jogador.PontosDeVitoria);
+        }
+
+        [Fact]
+        public void FazendaSemReceitasAbreEOCliqueNumaImagemEscolheSuaReceita()
+        {
+            Building fazenda = jogador.Buildings[0];
+            fazenda.EquacoesDeProducao.Clear();
+            CtrlManagerFarm gerente = new CtrlManagerFarm(fazenda, jogador, view);
+            Dispara(CtrlManagerFarm.ctrlImagemEquacaoDeProducao[2].pctBxImagemEquacao, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+            Assert.Equal(fazenda.EquacoesDeProducao[2].Producing.Name, Acha<Label>(gerente, "lblInfoAlimentoSelecionado").Text);
+        }
+
+        [Fact]
+        public void ImagemDaReceitaAlargaComOBonusDePesquisa()
+        {
+            Building fazenda = jogador.Buildings[0];
+            int semBonus = new CtrlImagemEquacaoDeProducao(fazenda, 0).pctBxImagemEquacao.Width;
+            jogador.bonusUpgrades.Add(new BonusGeneric(fazenda.EquacoesDeProducao[0].Producing.Name, 2));
+            Assert.True(new CtrlImagemEquacaoDeProducao(fazenda, 0).pctBxImagemEquacao.Width > semBonus);
+        }
+
+        [Fact]
+        public void CampoCustaSoSeAceitoMostraSeuLucroESaiDaViewAoSerRemovido()
+        {
+            CtrlManagerFarm.equacaoDeProducaoList = null;
+            CtrlManagerFarm gerente = new CtrlManagerFarm(jogador.Buildings[0], jogador, view);
+            ComboBox receitas = Acha<ComboBox>(gerente, "cmbBoxEquacoesDeProducao");
+            receitas.SelectedIndex = receitas.Items.IndexOf("alimento aipo");
+            // um campo custa 11 madeira e 11 pedra
+            UtilAmazonia.ResourceDebita("madeira", UtilAmazonia.GetResource("madeira") - 11);
+            UtilAmazonia.ResourceDebita("pedra", UtilAmazonia.GetResource("pedra") - 11);
+            int imagens = view.images.Count;
+            Dispara(Acha<Button>(gerente, "btnAddPlantation"), "OnClick", EventArgs.Empty);
+            Assert.Single(gerente.plantacoes);
+            Assert.Equal(0, UtilAmazonia.GetResource("madeira"));
+
+            // 3 pessoas no campo de aipo: lucro 90, seis moedas, alem dos 150 pixels do sumario
+            Acha<NumericUpDown>(gerente, "nmUpDwnHumanWorkers").Value = 3;
+            Bitmap sumario = (Bitmap)Acha<Panel>(gerente, "pnlViewPlantationsFarm").Controls.OfType<SumarioPlantacao>().Single().pcBxContainer.Image;
+            Assert.Contains(Enumerable.Range(150, Math.Max(0, sumario.Width - 150)), x => sumario.GetPixel(x, 25).A > 0);
+
+            Dispara(Acha<Button>(gerente, "btnRemovePlantation"), "OnClick", EventArgs.Empty);
+            Assert.Equal(imagens, view.images.Count);
+        }
+
+        [Fact]
+        public void EstradaComecaNoPontoMaisPertoESemPedraNaoFazNada()
+        {
+            MyTransformacaoIsometrica.FactorIsometrico = 3;
+            MyTransformacaoIsometrica.configTransformacao = MyTransformacaoIsometrica.Configuracao.paraDeitadaLaizq;
+            UtilAmazonia.BuildGrid(view, new MyVetor(20, 200, 20), 15, 15);
+            CtrlManagerPavimentadorDeEstrada estrada = new CtrlManagerPavimentadorDeEstrada(view);
+            // a estrada de (9,9) a (12,9) custa 3 pedras
+            UtilAmazonia.ResourceDebita("pedra", UtilAmazonia.GetResource("pedra") - 3);
+
+            // na tela, (400,100) cai no ponto (300,0,300) do grid, mais perto do (9,9); (525,105) no (12,9)
+            estrada.MouseMove(null, new MouseEventArgs(MouseButtons.Left, 2, 400, 100, 0));
+            estrada.MouseDoubleClick(null, new MouseEventArgs(MouseButtons.Left, 2, 400, 100, 0));
+            estrada.MouseMove(null, new MouseEventArgs(MouseButtons.Left, 2, 525, 105, 0));
+            estrada.MouseDoubleClick(null, new MouseEventArgs(MouseButtons.Left, 2, 525, 105, 0));
+            estrada.MouseDoubleClick(null, new MouseEventArgs(MouseButtons.Left, 2, 525, 105, 0));
+
+            RoadImage feita = Assert.Single(view.estradas);
+            Assert.Equal(new Point(9, 9), feita.pntInicio);
+            Assert.Equal(new Point(12, 9), feita.pntFim);
+            Assert.Equal(0, UtilAmazonia.GetResource("pedra"));
         }
     }
 }
