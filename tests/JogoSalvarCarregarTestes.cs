@@ -2,6 +2,7 @@ using MyGameOfResources3_0.main.City;
 using ProjectRecursos.main;
 using ProjetoAmazonia.game_items;
 using ProjetoAmazonia.main;
+using ProjetoAmazonia.objetos_game;
 using ProjetoAmazonia.Utils;
 using ProjetoAmazonia.Views;
 using ProjetoJogoIsometrico1.Game;
@@ -36,6 +37,8 @@ namespace Testes
             Directory.SetCurrentDirectory(dirAnterior);
             File.Delete(save + "_player");
             File.Delete(save + "_planetas");
+            File.Delete(save + "_jogador");
+            if (Directory.Exists(save)) Directory.Delete(save, true);
         }
 
         static void NovoJogo()
@@ -95,7 +98,7 @@ namespace Testes
         }
 
         [Fact]
-        public void SaveDepoisLoadGuardaODonoEOCustoDosLocais()
+        public void SaveDepoisLoadGuardaODonoOCustoEOBonusDosLocais()
         {
             NovoJogo();
             Game.game.SAVE(save + "_player", save + "_planetas");
@@ -106,6 +109,70 @@ namespace Testes
             var locais = Planeta.planetas[0].locais;
             Assert.Equal(new[] { Game.game.CurrentPlayer.Name, "nenhum" }, locais.Select(k => k.Pertence));
             Assert.Equal(100, locais[1].resourcesCost.Single(k => k.Name == "madeira").Quantity);
+            Assert.Equal(10, locais[1].bonusLocal.bonusProducao["madeira"]);
+            // o proximo SAVE reescreve o arquivo de planetas lido (noutro arquivo de jogador: o ModelPlayer.LOAD deixa o seu aberto)
+            Game.game.SAVE(save + "_jogador", save + "_planetas");
+        }
+
+        [Fact]
+        public void SaveDepoisLoadGuardaMarteColonizadoComSeuLocal()
+        {
+            NovoJogo();
+            Planeta.planetas[1].isAlreadyColonized = true;
+            Game.game.SAVE(save + "_player", save + "_planetas");
+
+            NovoJogo();
+            Game.game.LOAD(save + "_player", save + "_planetas");
+
+            Assert.True(Planeta.planetas[1].isAlreadyColonized);
+            Assert.Equal(new[] { "vale marineris" }, Planeta.planetas[1].locais.Select(k => k.Name));
+        }
+
+        [Fact]
+        public void UmPlanetaSemLocaisVoltaDasLinhasComSuaPosicaoESalvaDeNovo()
+        {
+            NovoJogo();
+            int index = 0;
+            Planeta marte = Planeta.LOAD_InLine(Planeta.planetas[1].SAVE_InLine(), ref index);
+            Assert.Equal(new[] { 100.0, 150, 0 }, new[] { marte.position.X, marte.position.Y, marte.position.Z });
+
+            // o planeta lido nao tem imagem, so o nome dela
+            index = 0;
+            marte = Planeta.LOAD_InLine(marte.SAVE_InLine(), ref index);
+            Assert.Equal("mapas planetarios/marte.png", marte.fileNameImagemPlaneta);
+            Assert.Equal(new[] { 100.0, 150, 0 }, new[] { marte.position.X, marte.position.Y, marte.position.Z });
+        }
+
+        [Fact]
+        public void SaveDepoisLoadGuardaANaveComDoisPontosNoCaminhoDaImagem()
+        {
+            NovoJogo();
+            Directory.CreateDirectory(save + "/C:naves");
+            File.Copy("starships/Atios/front/0001.png", save + "/C:naves/0001.png");
+            string imagem = Path.GetFullPath(save + "/C:naves/0001.png");
+            Game.game.CurrentPlayer.ships.Clear();
+            Game.game.CurrentPlayer.ships.Add(new StarShip(imagem, "starships/Atios/back/0001.png", new MyVetor(0, 0, 0), 2, 100, Game.game.viewInterplanetario));
+            Game.game.SAVE(save + "_player", save + "_planetas");
+
+            NovoJogo();
+            Game.game.LOAD(save + "_player", save + "_planetas");
+
+            Assert.Contains("fileNameDownLeft:" + imagem, Game.game.CurrentPlayer.ships.Single().SAVE_inLines());
+        }
+
+        [Fact]
+        public void UmLocalSalvoDuasVezesNaMesmaPastaVoltaComSuasArvoresEEstradas()
+        {
+            NovoJogo();
+            LocalGameMapaPlanetario floresta = Planeta.planetas[0].locais[1];
+            floresta.ADDEstrada(2, 3, 7, 3);
+            floresta.SAVE("floresta", save);
+            floresta.SAVE("floresta", save);
+
+            LocalGameMapaPlanetario lido = LocalGameMapaPlanetario.LOAD("floresta", save);
+
+            Assert.Equal(floresta.viewLocal.arvores.Count, lido.viewLocal.arvores.Count);
+            Assert.Equal(new[] { "2,3 7,3" }, lido.viewLocal.estradas.Select(k => $"{k.pntInicio.X},{k.pntInicio.Y} {k.pntFim.X},{k.pntFim.Y}"));
         }
 
         [Fact]

@@ -135,8 +135,8 @@ public class StarShip
     }
 
     /// <summary>
-    /// Every value is split on ':' when loaded, so a file path containing ':' (such as a drive
-    /// letter) would be cut short when read back. Position is saved as three ':'-separated parts.
+    /// When loaded, a file name is all that follows its key, so a path with a drive letter comes
+    /// back whole; the other values are split on ':'. Position is saved as three ':'-separated parts.
     /// </summary>
     public List<string> SAVE_inLines()
     {
@@ -170,10 +170,10 @@ public class StarShip
                     starship.range = double.Parse(parts[1]);
                     break;
                 case "fileNameDownLeft":
-                    starship._fileNameDownLeft = parts[1];
+                    starship._fileNameDownLeft = lines[i].Substring(parts[0].Length + 1);
                     break;
                 case "fileNameDownRight":
-                    starship._fileNameDownRight = parts[1];
+                    starship._fileNameDownRight = lines[i].Substring(parts[0].Length + 1);
                     break;
                 case "position":
                     starship.position.X = double.Parse(parts[1]);

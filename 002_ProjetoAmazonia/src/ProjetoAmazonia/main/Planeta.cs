@@ -97,8 +97,8 @@ namespace ProjetoAmazonia.main
         }
 
         /// <summary>
-        /// Writes the planet as a flat list of lines: name, image file (only when an image exists),
-        /// number of maps, each map's lines, then X, Y and Z.
+        /// Writes the planet as a flat list of lines: name, image file (the loaded name when there is
+        /// no image), number of maps, each map's lines, then X, Y and Z.
         /// </summary>
         public List<string> SAVE_InLine()
         {
@@ -109,6 +109,10 @@ namespace ProjetoAmazonia.main
             if(planetaImagem != null)
             {
                 reader.Add(planetaImagem.fileNameImagem);
+            }
+            else
+            {
+                reader.Add(fileNameImagemPlaneta);
             }
 
             // LOAD_InLine reads this count to know how many map blocks follow.
@@ -128,8 +132,7 @@ namespace ProjetoAmazonia.main
             reader.Add(position.X.ToString());
             reader.Add(position.Y.ToString());
             reader.Add(position.Z.ToString());
-            // Unlike the check at the top, this dereferences planetaImagem without a null test.
-            if (planetaImagem.fileNameImagem != null)
+            if (planetaImagem != null && planetaImagem.fileNameImagem != null)
             {
                 reader.Add(planetaImagem.fileNameImagem);
             }
@@ -171,9 +174,6 @@ namespace ProjetoAmazonia.main
                 if (index > reader.Count)
                     return p;
             }
-
-            // Skips one line between the maps and the coordinates.
-            index++;
 
             // A coordinate that does not parse becomes 0 instead of failing the load.
             if (!double.TryParse(reader[index++], out double x))

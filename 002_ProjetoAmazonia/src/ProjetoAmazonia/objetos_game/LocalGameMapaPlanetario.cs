@@ -361,7 +361,7 @@ namespace ProjetoAmazonia.objetos_game
                             // at index 2. Empty pieces are dropped, so doubled colons do not shift
                             // these indexes.
                             string[] vectBon = line.Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                            retorno.ADDBonus(vectBon[1], double.Parse(vectBon[2]));
+                            retorno.ADDBonus(vectBon[1].Trim(), double.Parse(vectBon[2]));
                             break;
                         case "estrada":
                             string[] vectorEstrada = line.Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
@@ -392,9 +392,9 @@ namespace ProjetoAmazonia.objetos_game
                 {
                     string pathFullFile = files[i].FullName;
 
-                    // Trees and buildings are told apart only by the "_arvore_" and "_edificio_"
-                    // tags that SAVE puts into their file names. Files with neither tag are
-                    // skipped.
+                    // Trees, buildings and roads are told apart only by the "_arvore_",
+                    // "_edificio_" and "_estrada_" tags that SAVE puts into their file names.
+                    // Files with none of them are skipped.
                     if (pathFullFile.Contains("_arvore_"))
                     {
                         Arvore novaArvore = Arvore.LOAD(pathFullFile);
@@ -405,6 +405,14 @@ namespace ProjetoAmazonia.objetos_game
                     {
                         Building novoEdificio = Building.LOAD(pathFullFile , "");
                         retorno.ADDEdificio(novoEdificio);
+                    }
+
+                    if (pathFullFile.Contains("_estrada_"))
+                    {
+                        // After the "nome: estrada" line: inicioX, inicioY, fimX and fimY.
+                        string[] linhasEstrada = File.ReadAllLines(pathFullFile);
+                        retorno.ADDEstrada(int.Parse(linhasEstrada[1].Split(':')[1]), int.Parse(linhasEstrada[2].Split(':')[1]),
+                                           int.Parse(linhasEstrada[3].Split(':')[1]), int.Parse(linhasEstrada[4].Split(':')[1]));
                     }
                 }
             }
@@ -422,6 +430,11 @@ namespace ProjetoAmazonia.objetos_game
             if (!Directory.Exists(fullPath))
             {
                 Directory.CreateDirectory(fullPath);
+            }
+            // The object files of an earlier save go, so LOAD does not read them beside the new ones.
+            foreach (string arquivoAntigo in Directory.GetFiles(fullPath, nameLocal + "_*"))
+            {
+                File.Delete(arquivoAntigo);
             }
 
             // FileMode.Create empties an existing data file, so each save replaces the earlier
@@ -499,13 +512,12 @@ namespace ProjetoAmazonia.objetos_game
                         FileStream fileSTREAM = new FileStream(fileNameEstrada, FileMode.Create, FileAccess.Write);
                         StreamWriter writerSTREAM = new StreamWriter(fileSTREAM);
 
-                        // Write adds no line breaks, so the road fields end up on a single line,
-                        // one right after another.
-                        writerSTREAM.Write("nome: estrada");
-                        writerSTREAM.Write("inicioX:" + x0.ToString());
-                        writerSTREAM.Write("inicioY:" + y0.ToString());
-                        writerSTREAM.Write("fimX:" + x1.ToString());
-                        writerSTREAM.Write("fimY:" + y1.ToString());
+                        // One field per line, as LOAD reads them back.
+                        writerSTREAM.WriteLine("nome: estrada");
+                        writerSTREAM.WriteLine("inicioX:" + x0.ToString());
+                        writerSTREAM.WriteLine("inicioY:" + y0.ToString());
+                        writerSTREAM.WriteLine("fimX:" + x1.ToString());
+                        writerSTREAM.WriteLine("fimY:" + y1.ToString());
 
                         writerSTREAM.Close();
                         fileSTREAM.Close();
@@ -570,7 +582,7 @@ namespace ProjetoAmazonia.objetos_game
                             break;
                         case "bonus":
                             string[] vectBon = line.Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                            retorno.ADDBonus(vectBon[1], double.Parse(vectBon[2]));
+                            retorno.ADDBonus(vectBon[1].Trim(), double.Parse(vectBon[2]));
                             break;
                         case "estrada":
                             break;
@@ -629,6 +641,10 @@ namespace ProjetoAmazonia.objetos_game
             {
                 var novoEdificio = Building.LOAD_inLines(reader, ref index);
                 retorno.ADDEdificio(novoEdificio);
+                index++;
+            }
+            if(index < reader.Count && reader[index] == "endEdificios")
+            {
                 index++;
             }
 

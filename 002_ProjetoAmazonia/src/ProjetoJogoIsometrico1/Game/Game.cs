@@ -137,6 +137,8 @@ namespace ProjetoJogoIsometrico1.Game
                     lines.Add(line);
                 }
             }
+            sr.Close();
+            fs.Close();
             List<string> linesUmPlaneta = new List<string>();
             for (int i = 0; i < lines.Count; i++)
             {
@@ -153,11 +155,17 @@ namespace ProjetoJogoIsometrico1.Game
                     int start = 0;
                     int index = -1;
                     Planeta planeta = Planeta.LOAD_InLine(linesUmPlaneta, ref start);
-                    // Planets are matched by name. For a known planet only its locations are
-                    // replaced and its other fields are kept; unknown planets are appended.
+                    // Planets are matched by name. For a known planet its locations are replaced
+                    // and its other fields are kept, but for the colonised mark; unknown planets
+                    // are appended.
                     index = Planeta.planetas.FindIndex((k) => k.name == planeta.name);
                     if (index >= 0)
                     {
+                        // A planet gets its sites by being colonised, so one saved with sites was.
+                        if (planeta.locais.Count > 0)
+                        {
+                            Planeta.planetas[index].isAlreadyColonized = true;
+                        }
                         Planeta.planetas[index].locais.Clear();
                         Planeta.planetas[index].locais.AddRange(planeta.locais);
                     }
