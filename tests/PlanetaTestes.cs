@@ -125,6 +125,22 @@ namespace Testes
         }
 
         [Fact]
+        public void ComprarUmLocalDeOutroJogadorNaoTomaODonoNemDebita()
+        {
+            ViewMapaPlanetario mapa = new ViewMapaPlanetario("mapas planetarios/terra.png");
+            LocalGameMapaPlanetario floresta = Game.game.CurrentPlanet.locais[1];
+            floresta.Pertence = "outro jogador";
+            Tool comprar = ComprarSobre(mapa, floresta);
+            UtilAmazonia.ResourceCredita("madeira", 50);
+            double madeira = UtilAmazonia.GetResource("madeira");
+
+            Roda(() => comprar.fncEnd2D(mapa));
+
+            Assert.Equal("outro jogador", floresta.Pertence);
+            Assert.Equal(madeira, UtilAmazonia.GetResource("madeira"));
+        }
+
+        [Fact]
         public void ComprarACidadeNoMapaRespondeQueJaTemEATerraFicaComDoisLocais()
         {
             ViewMapaPlanetario mapa = new ViewMapaPlanetario("mapas planetarios/terra.png");
@@ -134,6 +150,54 @@ namespace Testes
 
             Assert.Equal("você já tem: cidadePrincipal!", mapa.mensagens.Mensagens.Last());
             Assert.Equal(new[] { "cidadePrincipal", "floresta do norte" }, Game.game.CurrentPlanet.locais.Select(k => k.Name));
+        }
+
+        [Fact]
+        public void ARotaDeColonizacaoVaiAoPlanetaMaisPertoDoMouse()
+        {
+            ViewInterplanetario view = Game.game.viewInterplanetario;
+            // o mouse em (600, 400) aponta (200, 0, 1200); Venus fica a 212 dele, Marte a 1213
+            view.posXMouse = 600;
+            view.posYMouse = 400;
+            Planeta.planetas.Add(new Planeta("Venus", "mapas planetarios/marte.png", new MyVetor(350, 0, 1350)));
+            view.Initialize();
+            ColonizacaoPlaneta rota = new ColonizacaoPlaneta(view, Planeta.planetas);
+
+            rota.Update(view);
+            rota.___MouseClick(view, new MouseEventArgs(MouseButtons.Left, 1, 600, 400, 0));
+
+            Assert.StartsWith("colonização para: Venus ", view.mensagens.Mensagens.Last());
+        }
+
+        [Fact]
+        public void UmaRotaSemPlanetaPorColonizarSaiDaViewDoEspaco()
+        {
+            ViewInterplanetario view = Game.game.viewInterplanetario;
+            view.Initialize();
+            ColonizacaoPlaneta rota = new ColonizacaoPlaneta(view, Planeta.planetas);
+            // Marte colonizado enquanto a rota esta aberta, como o faz a de outra nave
+            Planeta.planetas[1].isAlreadyColonized = true;
+
+            rota.Update(view);
+
+            Assert.DoesNotContain(rota.image, view.images);
+            Assert.DoesNotContain(rota, view.objetos);
+        }
+
+        [Fact]
+        public void OEditorDaAoLocalOsBonusDoScriptACadaCreateLocal()
+        {
+            string script = Path.GetTempFileName(), saida = Path.GetTempFileName();
+            File.WriteAllLines(script, new[] { "posicao;10;10", "CriarBonus;recurso madeira;10" });
+            EditorJogo editor = new EditorJogo();
+            editor.CreateLocal("mata", "edificios/editado fbx/small fortress.png", script, 15, 15, 35, 35, saida);
+            editor.CreateLocal("mata", "edificios/editado fbx/small fortress.png", script, 15, 15, 35, 35, saida);
+            int index = 0;
+            LocalGameMapaPlanetario local = LocalGameMapaPlanetario.LOAD_toLines(File.ReadAllLines(saida).ToList(), ref index);
+            File.Delete(script);
+            File.Delete(saida);
+
+            Assert.Equal(10, local.bonusLocal.bonusProducao["madeira"]);
         }
 
         [Fact]
@@ -212,6 +276,8 @@ namespace Testes
             string script = Path.GetTempFileName();
             File.WriteAllLines(script, new[] { "nomeLocal;mata", "imagemLocal;small fortress.png", "posicao;10;10", "CriarFloresta;1" });
             LocalGameMapaPlanetario local = EditorJogo.LOAD(script);
+            // o script lido pode ser escrito de novo
+            File.WriteAllLines(script, new string[0]);
             File.Delete(script);
 
             Assert.Equal((local.viewLocal.grid.sizeCityX - 1) * (local.viewLocal.grid.sizeCityY - 1), local.viewLocal.arvores.Count);

@@ -77,7 +77,7 @@ namespace ProjetoAmazonia.main
                 string[] parts = line.Split(';');
                 // Every line goes through LeituraItems, so a line with a bad number throws a
                 // FormatException out of CreateLocal and the streams opened above are not closed.
-                LeituraItems(ref name, arvores, edificios, names_tiposArvores, local, parts, bonus,estradas, nomeRecursosCompra, quantidadeRecursosCompra);
+                LeituraItems(ref name, arvores, edificios, names_tiposArvores, local, parts, local.bonusLocal,estradas, nomeRecursosCompra, quantidadeRecursosCompra);
             }
 
             local.Name = name;
@@ -151,6 +151,8 @@ namespace ProjetoAmazonia.main
                     // keys.
                     LeituraItems(ref name, arvores, edificios, names_tiposArvores, local, parts, bonus, estradas, nomeRecursosCompra, quantidadeRecursosCompra);
                 }
+                reader.Close();
+                file.Close();
                 
                 local.Name = name;
 

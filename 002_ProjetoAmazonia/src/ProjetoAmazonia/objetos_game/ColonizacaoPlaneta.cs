@@ -130,7 +130,7 @@ namespace ProjetoAmazonia.objetos_game
                 if (!planetas[i].isAlreadyColonized)
                 {
                     MyVetor posCadaPlaneta = planetas[i].position;
-                    if (MyVetor.Sub(posCadaPlaneta, posMouse).Module() < posApontadaMouse.Module())
+                    if (MyVetor.Sub(posCadaPlaneta, posMouse).Module() < MyVetor.Sub(posApontadaMouse, posMouse).Module())
                     {
                         posApontadaMouse = posCadaPlaneta.Clone();
                         indexPlanetaMaisProximo = i;
@@ -138,14 +138,13 @@ namespace ProjetoAmazonia.objetos_game
                     }
                 }
             }
-            // Cancelling here does not return, so the line is still drawn using the last stored
-            // index.
             if (!isAlGo)
             {
                 view.mensagens.SendMessage("nao há nenhum planeta a colonizar! operacao cancelada.");
                 view.objetos.Remove(this);
                 view.handlerClick.Remove(new ViewGDI._MouseClick(___MouseClick));
                 view.images.Remove(image);
+                return;
             }
             // End and Begin bracket the GDI+ drawing on the bitmap; the Graphics and Pen are not
             // disposed here.

@@ -804,6 +804,11 @@ namespace ProjetoAmazonia.objetos_game
                 viewMapaPlanetario.mensagens.SendMessage("você já tem: " + Name + "!");
                 return false;
             }
+            if(Pertence != "nenhum")
+            {
+                viewMapaPlanetario.mensagens.SendMessage(Name + " já pertence a: " + Pertence + "!");
+                return false;
+            }
 
             var resources = currentPlayer.Inventario;
 
