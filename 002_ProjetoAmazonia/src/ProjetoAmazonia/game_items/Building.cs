@@ -8,6 +8,7 @@ using RenderGDIFast.main;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using classeObjeto3dTestes;
@@ -133,7 +134,7 @@ namespace ProjetoAmazonia.game_items
             writer.WriteLine($"Costs: {Costs.Count}");
             for (int i = 0; i < Costs.Count; i++)
             {
-                writer.WriteLine($"{Costs[i].Name},{Costs[i].Quantity}");
+                Resource.SAVE(writer, Costs[i]);
             }
 
             // Each equation is written as its product, a "Consuming: n" line, then n resources.
@@ -150,7 +151,7 @@ namespace ProjetoAmazonia.game_items
             }
 
 
-            writer.WriteLine($"pos: {this.position.X},{this.position.Y},{this.position.Z}");
+            writer.WriteLine(FormattableString.Invariant($"pos: {this.position.X},{this.position.Y},{this.position.Z}"));
             writer.WriteLine($"posTileX:{posXTile}");
             writer.WriteLine($"posTileY:{posYTile}");
 
@@ -185,7 +186,7 @@ namespace ProjetoAmazonia.game_items
                 lines.AddRange(res);
             }
 
-            lines.Add($"pos: {this.position.X},{this.position.Y},{this.position.Z}");
+            lines.Add(FormattableString.Invariant($"pos: {this.position.X},{this.position.Y},{this.position.Z}"));
             lines.Add($"posTileX:{posXTile}");
             lines.Add($"posTileY:{posYTile}");
 
@@ -252,22 +253,21 @@ namespace ProjetoAmazonia.game_items
                 string xyz = reader[indexStart++].Split(':')[1].Trim();
                 string[] xyzs = xyz.Split(',');
                 double x, y, z;
-                x = double.Parse(xyzs[0].Trim());
-                y = double.Parse(xyzs[1].Trim());
-                z = double.Parse(xyzs[2].Trim());
+                x = double.Parse(xyzs[0].Trim(), CultureInfo.InvariantCulture);
+                y = double.Parse(xyzs[1].Trim(), CultureInfo.InvariantCulture);
+                z = double.Parse(xyzs[2].Trim(), CultureInfo.InvariantCulture);
                 pos = new MyVetor(new double[] { x, y, z });
                 building.position = pos.Clone();
 
                 building.image.SetPos3d(pos);
-            }
-            // The tile lines are read unconditionally, so they must still follow the costs and
-            // equations even in lists without a position line. indexStart is left pointing at the
-            // posTileY line, not past it.
-            string[] posXs = reader[indexStart++].Split(':');
-            string[] posYs = reader[indexStart].Split(':');
+                // The tile lines follow the position line. indexStart is left pointing at the
+                // posTileY line, not past it.
+                string[] posXs = reader[indexStart++].Split(':');
+                string[] posYs = reader[indexStart].Split(':');
 
-            building.posXTile = int.Parse(posXs[1].Trim());
-            building.posYTile = int.Parse(posYs[1].Trim());
+                building.posXTile = int.Parse(posXs[1].Trim());
+                building.posYTile = int.Parse(posYs[1].Trim());
+            }
 
             return building;
         }
@@ -314,9 +314,9 @@ namespace ProjetoAmazonia.game_items
             string xyz = reader.ReadLine().Split(':')[1].Trim();
             string[] xyzs = xyz.Split(',');
             double x, y, z;
-            x = double.Parse(xyzs[0].Trim());
-            y = double.Parse(xyzs[1].Trim());
-            z = double.Parse(xyzs[2].Trim());
+            x = double.Parse(xyzs[0].Trim(), CultureInfo.InvariantCulture);
+            y = double.Parse(xyzs[1].Trim(), CultureInfo.InvariantCulture);
+            z = double.Parse(xyzs[2].Trim(), CultureInfo.InvariantCulture);
 
             MyVetor pos = new MyVetor(new double[] { x, y, z });
 

@@ -3,6 +3,7 @@ namespace ProjetoAmazonia.game_items;
 using ProjetoAmazonia.objetos_game;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 /// <summary>
@@ -58,13 +59,13 @@ public class EquacaoDeProducao
                     // Quantity on the object it returns, so several consume lines with the same
                     // name each add their own entry.
                     Resource resource1 = Resource.ResourcesDefault().Find(k => k.Name == partesQtd[0]);
-                    resource1.Quantity = double.Parse(partesQtd[1]);
+                    resource1.Quantity = double.Parse(partesQtd[1], CultureInfo.InvariantCulture);
                     result.Consuming.Add(resource1);
                     break;
                 case "produz":
                     // If the file has more than one "produz" line, the last one wins.
                     result.Producing = Resource.ResourcesDefault().Find(k => k.Name == partesQtd[0]);
-                    result.Producing.Quantity = double.Parse(partesQtd[1]);
+                    result.Producing.Quantity = double.Parse(partesQtd[1], CultureInfo.InvariantCulture);
                     break; 
             }
         }
@@ -81,8 +82,8 @@ public class EquacaoDeProducao
 
     /// <summary>
     /// Writes the format LOAD reads: all "consume" lines first, then at most one "produz" line.
-    /// Quantity uses the current culture's ToString, and LOAD parses with the current culture too,
-    /// so both must run under the same culture.
+    /// Quantity is written and parsed in the invariant culture, so a fraction keeps its '.' and
+    /// never meets the ',' that follows the name.
     /// </summary>
     public void SAVE(string fileName)
     {
@@ -95,13 +96,13 @@ public class EquacaoDeProducao
         {
             for (var i = 0; i < Consuming.Count; i++)
             {
-                writer.WriteLine("consume:" + Consuming[i].Name + "," + Consuming[i].Quantity.ToString());
+                writer.WriteLine("consume:" + Consuming[i].Name + "," + Consuming[i].Quantity.ToString(CultureInfo.InvariantCulture));
             }
         }
 
         if (this.Producing != null)
         {
-            writer.WriteLine("produz:" + Producing.Name + "," + Producing.Quantity.ToString());
+            writer.WriteLine("produz:" + Producing.Name + "," + Producing.Quantity.ToString(CultureInfo.InvariantCulture));
         }
 
         writer.Close();
@@ -132,12 +133,12 @@ public class EquacaoDeProducao
             {
                 case "consume":
                     Resource resource1 = Resource.ResourcesDefault().Find(k => k.Name == partesQtd[0]);
-                    resource1.Quantity = double.Parse(partesQtd[1]);
+                    resource1.Quantity = double.Parse(partesQtd[1], CultureInfo.InvariantCulture);
                     result.Consuming.Add(resource1);
                     break;
                 case "produz":
                     result.Producing = Resource.ResourcesDefault().Find(k => k.Name == partesQtd[0]);
-                    result.Producing.Quantity = double.Parse(partesQtd[1]);
+                    result.Producing.Quantity = double.Parse(partesQtd[1], CultureInfo.InvariantCulture);
                     break;
             }
             indexStart++;
@@ -164,13 +165,13 @@ public class EquacaoDeProducao
         {
             for (var i = 0; i < Consuming.Count; i++)
             {
-                result.Add("consume:" + Consuming[i].Name + "," + Consuming[i].Quantity.ToString());
+                result.Add("consume:" + Consuming[i].Name + "," + Consuming[i].Quantity.ToString(CultureInfo.InvariantCulture));
             }
         }
 
         if (this.Producing != null)
         {
-            result.Add("produz:" + Producing.Name + "," + Producing.Quantity.ToString());
+            result.Add("produz:" + Producing.Name + "," + Producing.Quantity.ToString(CultureInfo.InvariantCulture));
         }
 
         result.Add("endEquation");

@@ -259,7 +259,7 @@ public class ModelPlayer
         System.IO.FileStream f = new System.IO.FileStream(fileNameData,
             System.IO.FileMode.Open,
             System.IO.FileAccess.Read);
-        System.IO.StreamReader reader = new System.IO.StreamReader(f);
+        using System.IO.StreamReader reader = new System.IO.StreamReader(f);
         int readOnLine = 0;
         List<string> lines = new List<string>();
 

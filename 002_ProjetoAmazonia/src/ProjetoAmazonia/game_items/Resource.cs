@@ -221,7 +221,6 @@ namespace ProjetoAmazonia.game_items
             string name = reader.ReadLine();
             string description = reader.ReadLine();
             string type = reader.ReadLine();
-            reader.ReadLine();
             string id = reader.ReadLine();
             string qntdd = reader.ReadLine();
             List<string> caracteristicas = new List<string>();
@@ -254,18 +253,17 @@ namespace ProjetoAmazonia.game_items
             try
             {
                 FileStream file = new FileStream("res/" + nome + ".rec", FileMode.Open, FileAccess.Read);
-                StreamReader reader = new StreamReader(file);
+                using StreamReader reader = new StreamReader(file);
 
                 string name = reader.ReadLine();
                 string description = reader.ReadLine();
                 string type = reader.ReadLine();
-                reader.ReadLine();
                 string id = reader.ReadLine();
                 string qntd = reader.ReadLine();
+                reader.ReadLine();
                 List<string> caracteristicas = new List<string>();
 
-                // Every line left in the file becomes a trait, including the count line SAVE
-                // writes.
+                // Every line after the count line SAVE writes becomes a trait.
                 while (!reader.EndOfStream)
                 {
                     var line = reader.ReadLine();
