@@ -119,7 +119,8 @@ namespace Testes
         [Fact]
         public void ArvoresDeTamanhoMedioContaSoAsAltasEPagaCreditos()
         {
-            Aceita(() => new Missao20ArvoresDeTamanhoMedio(view, 2));
+            UmaMissao missao = Aceita(() => new Missao20ArvoresDeTamanhoMedio(view, 2));
+            Assert.Contains("cultive até 2 árvores", missao.Description);
             ModelPlayer p = Game.game.CurrentPlayer;
             foreach (double altura in new[] { 30, 10 })
                 p.arvores.Add(new Arvore("images tree/plantas tropicais/flatos.png", new MyVetor(10, altura, 10), p, new MyVetor(0, 0, 0)));
@@ -129,6 +130,51 @@ namespace Testes
             p.arvores[1].dims = new MyVetor(10, 25, 10);
             spaw.Update();
             Assert.Equal(500, UtilAmazonia.GetResource("crédito de carbono"));
+        }
+
+        [Fact]
+        public void NovaMissaoSoVemTresMinutosEMeioDepoisDaUltima()
+        {
+            for (int i = 0; i < 10; i++)
+                Roda(spaw.GenerateMissions);
+            Assert.InRange(view.Controls.OfType<Modal>().Count(), 0, 1);
+        }
+
+        [Fact]
+        public void MissaoSalvaVoltaComSeuPrazoEPagaSoSeCumpridaNoPrazo()
+        {
+            string pasta = Path.Combine(Path.GetTempPath(), "amazonia_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(pasta);
+            Directory.SetCurrentDirectory(pasta);
+            try
+            {
+                new Resource("h2o", "alimento essencial", "alimento").SAVE();
+                MissaoProduzirRecursos salva = new MissaoProduzirRecursos { recurso = new Resource("h2o", "", ""), qtdRecurso = 300, reward = "h2o", qtdRecompensa = 50 };
+                salva.dataInicio = UmaMissao.GetTimeTotal();
+                salva.dataTermino = salva.dataInicio + 60000;
+                salva.SAVE(pasta, "missao");
+                MissaoProduzirRecursos lida = MissaoProduzirRecursos.LOAD(pasta, "missao");
+                Assert.Equal(salva.dataTermino, lida.dataTermino);
+                new UmaMissao("base", "", 15).SAVE(pasta, "base");
+                UmaMissao.LOAD(pasta, "base");
+                // os arquivos lidos podem ser salvos de novo
+                salva.SAVE(pasta, "missao");
+                new UmaMissao("base", "", 15).SAVE(pasta, "base");
+
+                lida.view = view;
+                UtilAmazonia.ResourceCredita("h2o", 301);
+                lida.dataTermino = UmaMissao.GetTimeTotal() - 1;
+                lida.TerminoMissao(view);
+                Assert.Equal(301, UtilAmazonia.GetResource("h2o"));
+                lida.dataTermino = UmaMissao.GetTimeTotal() + 60000;
+                lida.TerminoMissao(view);
+                Assert.Equal(351, UtilAmazonia.GetResource("h2o"));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(ColecaoDados.pastaDados);
+                Directory.Delete(pasta, true);
+            }
         }
 
         [Fact]

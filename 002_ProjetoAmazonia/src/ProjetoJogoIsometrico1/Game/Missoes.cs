@@ -125,7 +125,7 @@ namespace ProjetoJogoIsometrico1.Game
                 Ws.WriteLine("descricao:" + this.Description);
                 Ws.WriteLine("dataInicio:" + this.dataInicio.ToString());
                 Ws.WriteLine("dataTermino:" + this.dataTermino.ToString());
-                // Stored as dataTermino minus dataInicio; LOAD subtracts this from dataTermino.
+                // Stored as dataTermino minus dataInicio; LOAD adds this to dataInicio.
                 Ws.WriteLine("tempoDecorrido:" + (this.dataTermino - this.dataInicio).ToString());
                 Ws.WriteLine("recurso:" + this.recurso.Name);
                 Ws.WriteLine("qtdRecurso:" + this.qtdRecurso.ToString());
@@ -150,7 +150,7 @@ namespace ProjetoJogoIsometrico1.Game
                     throw new Exception("arquivo: " + fileName + " não existe!");
                 }
                 FileStream fs = new FileStream(path + "/" + fileName, FileMode.Open, FileAccess.Read);
-                StreamReader sr = new StreamReader(fs);
+                using StreamReader sr = new StreamReader(fs);
                 long tempDecorrido=0;
                 while (!sr.EndOfStream)
                 {
@@ -196,9 +196,9 @@ namespace ProjetoJogoIsometrico1.Game
                     }
 
                 }
-                // For example, dataInicio 1000 and dataTermino 901000 give a tempoDecorrido of
-                // 900000, so the loaded dataTermino becomes 1000.
-                resultado.dataTermino -=tempDecorrido;
+                // For example, dataInicio 1000 and a tempoDecorrido of 900000 give the saved
+                // dataTermino 901000 back.
+                resultado.dataTermino = resultado.dataInicio + tempDecorrido;
                 return resultado;
             }
            
@@ -220,9 +220,9 @@ namespace ProjetoJogoIsometrico1.Game
 
             public override void TerminoMissao(View3D view)
             {
-                // VerifyEnd is also true after a timeout, so this branch pays the reward even when
-                // time ran out.
-                if (this.VerifyEnd())
+                // VerifyEnd is also true after a timeout, so a mission whose time ran out is not
+                // paid.
+                if (!TerminouMissao() && this.VerifyEnd())
                 {
                     // An unknown reward name is treated as a programming error and throws.
                     Resource resourceReward = Resource.LOAD(reward);

@@ -72,7 +72,7 @@ namespace ProjetoJogoIsometrico1.Game
         public static UmaMissao LOAD(string path, string fileName)
         {
             System.IO.FileStream fs = new System.IO.FileStream(path + "/" + fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-            System.IO.StreamReader Ws = new System.IO.StreamReader(fs);
+            using System.IO.StreamReader Ws = new System.IO.StreamReader(fs);
             UmaMissao result = new UmaMissao();
             while (!Ws.EndOfStream)
             {

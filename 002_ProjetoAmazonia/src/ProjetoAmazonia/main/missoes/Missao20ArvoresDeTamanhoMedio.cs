@@ -44,12 +44,11 @@ namespace ProjetoAmazonia.main.missoes
 
             this.dataInicio = GetTimeTotal();
             this.dataTermino = GetTimeTotal() + (this.tempoDeMissaoEmMinutos * 60 * 1000);
-            // The text always says 20 trees and 500 credits, whatever quantity is passed in.
             List<string> messageToPlayer = new List<string>()
             {
-                "você tem que agir, cultive até 20 árvores"," de porte medio, e guanhará 500 créditos de carbono."
+                $"você tem que agir, cultive até {quantidadeDeArvores} árvores"," de porte medio, e guanhará 500 créditos de carbono."
             };
-            this.Description = "você tem que agir, cultive até 20 árvores de porte medio";
+            this.Description = $"você tem que agir, cultive até {quantidadeDeArvores} árvores de porte medio";
 
             modal = new Modal();
             modal.ADDTitle("crescendo com a floresta");

@@ -73,9 +73,9 @@ namespace ProjetoAmazonia.main.missoes
         {
 
             dataAtual = UmaMissao.GetTimeTotal();
-            // dataJogo is set to the current time on every pass, so this test holds whenever time
-            // has not gone backwards and a mission is generated on each call.
-            if (dataAtual + (3 * 60 * 1000) + (30 * 1000) > dataJogo)
+            // dataJogo is the time of the last generation, so a new mission comes at most every
+            // three and a half minutes.
+            if (dataAtual > dataJogo + (3 * 60 * 1000) + (30 * 1000))
             {
                 dataJogo = dataAtual;
                 // Five cases; case 3 creates nothing, so about one in five calls adds no mission.
