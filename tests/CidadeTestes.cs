@@ -10,6 +10,7 @@ using ProjetoJogoIsometrico1.Game;
 using ProjetoJogoIsometrico1.Views;
 using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
 using ProjectAuxProcessingImagesGameResources.game_itens;
+using classeObjeto3dTestes;
 using RenderGDIFast.main;
 using System;
 using System.Collections.Generic;
@@ -79,14 +80,21 @@ namespace Testes
         [Fact]
         public void ConstruirDebitaOCustoUmaVezComUmEdificioNovoEMantemOInventarioEOCatalogo()
         {
+            // sem edificio escolhido a obra e cancelada e os paineis dos edificios continuam abrindo
+            new Construcao(view);
+            Assert.True(view.isCallManagersBuildings);
+
             view.Controls.Add(new CtrlInventario(view));
             Building modelo = Building.Edificios()[0];
             FastBitmapGDI sprite = modelo.image;
             view.Controls.Add(new CtrlBuilder(view));
             Assert.Same(sprite, modelo.image);
             CtrlBuilder.indexBuildingSelected = 0;
+            System.Diagnostics.Stopwatch relogio = System.Diagnostics.Stopwatch.StartNew();
             Construcao obra = new Construcao(view);
             Roda(obra);
+            // a obra leva os seus 9 s: 10 passos de 100 ms por segundo
+            Assert.True(relogio.Elapsed.TotalSeconds >= 9, relogio.Elapsed.ToString());
 
             Assert.Equal(500 - modelo.Costs[0].Quantity, UtilAmazonia.GetResource("madeira"));
             Assert.Equal(500 - modelo.Costs[1].Quantity, UtilAmazonia.GetResource("pedra"));
@@ -104,6 +112,18 @@ namespace Testes
             CtrlPalhetaDeTools.toolCurrent = new Tool("plantar", "", new Bitmap(5, 5), null, null);
             int missao = Missoes.MissaoPlantarMaisDe20Arvores.plantasPlantadas;
             Plantar plantar = new Plantar(view, ConfigGame.factorPlantar);
+            // um segundo depois da primeira arvore: ela cresce 15 em 3 s e ainda aparece aos poucos
+            System.Diagnostics.Stopwatch relogio = null;
+            while (relogio == null || relogio.Elapsed.TotalSeconds < 1)
+            {
+                plantar._Update(view);
+                if (relogio == null && view.arvores.Count > 0) relogio = System.Diagnostics.Stopwatch.StartNew();
+                Thread.Sleep(5);
+            }
+            FastBitmapGDI primeira = view.arvores[0].imagemArvore;
+            Assert.InRange((primeira.dims.Y - 15) / relogio.Elapsed.TotalSeconds, 3, 6.5);
+            byte[] rgba = primeira.arrayBytesRGB;
+            Assert.InRange(Enumerable.Range(0, rgba.Length / 4).Where(i => rgba[4 * i] > 5 || rgba[4 * i + 1] > 5 || rgba[4 * i + 2] > 5).Max(i => rgba[4 * i + 3]), 1, 254);
             Roda(plantar);
 
             int plantadas = view.arvores.Count;
@@ -135,6 +155,17 @@ namespace Testes
             Assert.Equal(498, UtilAmazonia.GetResource("pedra"));
             Assert.Equal(2, UtilAmazonia.GetResource("arvores"));
             Assert.Equal(view.arvores.Take(2), jogador.arvores);
+
+            // com pedra para uma so, a compra para na segunda e fica com a primeira
+            Arvore paga = PoeArvore(new MyVetor(200, -20, 200), true);
+            Arvore semPedra = PoeArvore(new MyVetor(220, -20, 200), true);
+            UtilAmazonia.ResourceDebita("pedra", 497);
+            Roda(new Comprar(view));
+            Assert.Equal(0, UtilAmazonia.GetResource("pedra"));
+            Assert.Equal(3, UtilAmazonia.GetResource("arvores"));
+            Assert.Equal(jogador.Name, paga.imagemArvore.pertence);
+            Assert.NotEqual(jogador.Name, semPedra.imagemArvore.pertence);
+            Assert.Equal(3, jogador.arvores.Count);
         }
 
         [Fact]
@@ -143,6 +174,7 @@ namespace Testes
             Arvore longe = PoeArvore(new MyVetor(600, -20, 600), true);
             Arvore perto = PoeArvore(new MyVetor(210, -20, 210), true);
             Regamento regar = new Regamento(view, null, new Size(20, 20), view.cursor);
+            FastBitmapGDI primeiroQuadro = regar.image;
             Roda(regar);
 
             Assert.True(perto.taxaCrescimento > 1);
@@ -157,6 +189,9 @@ namespace Testes
             Assert.Contains(perto.imagemArvore, view.images);
             byte[] pixels = perto.imagemArvore.arrayBytesRGB;
             Assert.Equal(255, Enumerable.Range(0, pixels.Length / 4).Max(i => pixels[4 * i + 3]));
+
+            // regar de novo comeca nos seus proprios quadros, nao repete os da vez anterior
+            Assert.NotSame(primeiroQuadro, new Regamento(view, null, new Size(20, 20), view.cursor).image);
         }
 
         [Fact]
@@ -199,6 +234,57 @@ namespace Testes
             Assert.DoesNotContain(perto.imagemArvore, view.images);
             Assert.Contains(longe.imagemArvore, view.images);
             Assert.Equal("1 arvores foram demolidas.", view.mensagens.Mensagens.Last());
+        }
+
+        [Fact]
+        public void ArvoreSalvaECarregaPrecoEPosicaoSemRenomearOJogador()
+        {
+            Arvore arvore = PoeArvore(new MyVetor(210, -20, 210), true);
+            arvore.NomeRecursoPreco = "madeira";
+            arvore.qtdRecursoPreco = 3;
+            arvore.Resize(new MyVetor(20, 30, 20));
+            int linha = 0;
+            Arvore lida = Arvore.LOAD_inLines(arvore.SAVE_inLines(), ref linha);
+            Assert.Equal("madeira", lida.NomeRecursoPreco);
+            Assert.Equal(3, lida.qtdRecursoPreco);
+            Assert.Equal(new[] { 210d, -20, 210, 30 }, new[] { lida.imagemArvore.x3d, lida.imagemArvore.y3d, lida.imagemArvore.z3d, lida.imagemArvore.dims.Y });
+
+            // uma arvore do banco de carbono, salva no seu arquivo, volta sem dono
+            string arquivo = Path.GetTempFileName();
+            new Arvore(arvoreImg, "", new MyVetor(20, 20, 20), new MyVetor(1, 2, 3), 1).SAVE(arquivo);
+            string nome = jogador.Name;
+            Arvore doBanco = Arvore.LOAD(arquivo);
+            File.Delete(arquivo);
+            Assert.Equal("ninguem", doBanco.pertence);
+            Assert.Equal(nome, jogador.Name);
+        }
+
+        [Fact]
+        public void BosqueFicaDentroDoGridForaDaOrigem()
+        {
+            UtilAmazonia.BuildGrid(view, new MyVetor(700, 200, 700), 15, 15);
+            MyVetor inicio = view.grid.posicao3DGrid, fim = MyVetor.Add(inicio, view.grid.vectorsGrid[14, 14]);
+            List<string> especies = new List<string> { arvoreImg };
+            List<Arvore> bosque = UtilAmazonia.BuildUmBosque(1, especies, view);
+            bosque.AddRange(UtilAmazonia.BuildUmBosque(1, especies, view, new Point(14, 14)));
+            Assert.All(bosque, a => Assert.InRange(a.pos3D.X, inicio.X, fim.X));
+            Assert.All(bosque, a => Assert.InRange(a.pos3D.Z, inicio.Z, fim.Z));
+        }
+
+        [Fact]
+        public void MaiorEMenorPontoOpacoDeUmObjeto()
+        {
+            Bitmap bmp = new Bitmap(12, 12);
+            for (int x = 0; x < 12; x++)
+                for (int y = 0; y < 12; y++)
+                    bmp.SetPixel(x, y, Color.FromArgb(x + y < 6 || x + y > 16 ? 60 : 255, Color.Green));
+            ObjetoUnidimensional objeto = new ObjetoUnidimensional(bmp, new MyVetor(30, 30, 30));
+            List<MyVetor> opacos = objeto.pontos3d.Where(k => k.cor.A >= 128).ToList();
+            MyVetor maior = UtilVetores.CalcMaiorVetorNaoTransparente(objeto);
+            Assert.Equal(new[] { opacos.Max(k => k.X), opacos.Max(k => k.Y), opacos.Max(k => k.Z) }, new[] { maior.X, maior.Y, maior.Z });
+            MyVetor menor = UtilVetores.CalcMenorVetorNaoTransparente(objeto);
+            Assert.Contains(menor, opacos);
+            Assert.Equal(opacos.Min(k => k.Z), menor.Z);
         }
 
         static MouseEventArgs Mouse(int x, int y)

@@ -422,8 +422,8 @@ namespace ProjetoAmazonia.Utils
             int qteTilesX = view.grid.sizeCityX;
             int qteTilesY = view.grid.sizeCityY;
 
-            MyVetor firstTilePosition = view.grid.vectorsGrid[0, 0];
-            MyVetor lastTilePosition = view.grid.vectorsGrid[qteTilesX - 1, qteTilesY - 1];
+            MyVetor firstTilePosition = MyVetor.Add(view.grid.posicao3DGrid, view.grid.vectorsGrid[0, 0]);
+            MyVetor lastTilePosition = MyVetor.Add(view.grid.posicao3DGrid, view.grid.vectorsGrid[qteTilesX - 1, qteTilesY - 1]);
             Random random = new Random();
 
             // The upper bound of Random.Next is exclusive, so both indices are always valid grid
@@ -452,8 +452,8 @@ namespace ProjetoAmazonia.Utils
                 posArvore.Y -= dimsImagem.Y;
 
                 // Positions past the grid edges are pulled back inside: one tile in from the first
-                // tile, two tiles in from the last. Clamping compares against grid-local tile
-                // vectors, while px and pz already include the grid origin.
+                // tile, two tiles in from the last. The tiles are taken in world space, as px and
+                // pz are, by adding the grid origin.
                 if (posArvore.X < firstTilePosition.X)
                     posArvore.X = firstTilePosition.X + view.grid.dimsTile.X;
                 if (posArvore.Z < firstTilePosition.Z)
@@ -491,8 +491,8 @@ namespace ProjetoAmazonia.Utils
             int qteTilesX = view.grid.sizeCityX;
             int qteTilesY = view.grid.sizeCityY;
 
-            MyVetor firstTilePosition = view.grid.vectorsGrid[0, 0];
-            MyVetor lastTilePosition = view.grid.vectorsGrid[qteTilesX - 1, qteTilesY - 1];
+            MyVetor firstTilePosition = MyVetor.Add(view.grid.posicao3DGrid, view.grid.vectorsGrid[0, 0]);
+            MyVetor lastTilePosition = MyVetor.Add(view.grid.posicao3DGrid, view.grid.vectorsGrid[qteTilesX - 1, qteTilesY - 1]);
             Random random = new Random();
 
             double yFixo = view.grid.vectorsGrid[0, 0].Y;
@@ -976,7 +976,7 @@ namespace ProjetoAmazonia.Utils
             private void RemovePixelsTransparentes(string fileNameImage)
             {
                 FileStream fs = new FileStream(fileNameImage, FileMode.Open, FileAccess.Read);
-                Bitmap aux = new Bitmap(fs);
+                Bitmap aux = new Bitmap(new Bitmap(fs));
                 fs.Close();
 
                 for (int l = 0; l < aux.Height; l++)

@@ -96,31 +96,22 @@ namespace ProjetoAmazonia.Utils
       //retorna o maior ponto 3d
       public static MyVetor CalcMaiorVetorNaoTransparente(ObjetoUnidimensional objeto)
       {
-         // Starts from the first point whatever its alpha, so a transparent first point can still
-         // be the result; an empty pontos3d throws here.
-         double xMax = objeto.pontos3d[0].X;
-         double yMax = objeto.pontos3d[0].Y;
-         double zMax = objeto.pontos3d[0].Z;
+         // Only opaque points count, so the start is below any of them.
+         double xMax = double.MinValue;
+         double yMax = double.MinValue;
+         double zMax = double.MinValue;
          for (int i = 0; i < objeto.pontos3d.Count; i++)
          {
             // Alpha of 128 or more counts as opaque.
             if (objeto.pontos3d[i].cor.A >= 128)
             {
-               // A point replaces the current maximum only when X, Y and Z are all strictly larger
-               // at once, so the result is not the per-axis maximum: with a start of (0,0,0), the
-               // points (5,1,1) and (3,3,3) give (5,1,1), because (3,3,3) is not larger in X.
+               // Each axis keeps its own maximum: the points (5,1,1) and (3,3,3) give (5,3,3).
                if (objeto.pontos3d[i].X > xMax)
-               {
-                  if (objeto.pontos3d[i].Y > yMax)
-                  {
-                     if (objeto.pontos3d[i].Z > zMax)
-                     {
-                        xMax = objeto.pontos3d[i].X;
-                        yMax = objeto.pontos3d[i].Y;
-                        zMax = objeto.pontos3d[i].Z;
-                     }
-                  }
-               }
+                  xMax = objeto.pontos3d[i].X;
+               if (objeto.pontos3d[i].Y > yMax)
+                  yMax = objeto.pontos3d[i].Y;
+               if (objeto.pontos3d[i].Z > zMax)
+                  zMax = objeto.pontos3d[i].Z;
             }
          }
 
@@ -128,15 +119,15 @@ namespace ProjetoAmazonia.Utils
       }
 
       /// <summary>
-      /// Sorts a copy with ComparerMyVectors and takes the first entry, which is the largest Z, not
-      /// the smallest; alpha is never checked and an empty list throws.
+      /// Sorts a copy of the opaque points (alpha of 128 or more) with ComparerMyVectors and takes
+      /// the last entry, the smallest Z; an object with no opaque point throws.
       /// </summary>
       public static MyVetor CalcMenorVetorNaoTransparente(ObjetoUnidimensional objeto)
       {
          ComparerMyVectors comparerMyVectors = new ComparerMyVectors();
-         List<MyVetor> lst = objeto.pontos3d.ToList();
+         List<MyVetor> lst = objeto.pontos3d.Where(k => k.cor.A >= 128).ToList();
          lst.Sort(comparerMyVectors);
-         return lst[0];
+         return lst[lst.Count - 1];
       }
 
       /// <summary>

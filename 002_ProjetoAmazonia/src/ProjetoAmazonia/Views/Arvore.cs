@@ -192,9 +192,10 @@ namespace ProjetoAmazonia.Views
             {
                 player = UtilAmazonia.ObtemPlayerCorrect(pertence);
             }
-            // Name, price resource and price quantity read above are not passed on; the new tree
-            // keeps the class defaults for them.
             Arvore newArvore= new Arvore(fileNameImage, dims, player, posicao);
+            newArvore.Name = nome;
+            newArvore.NomeRecursoPreco = nomeRecursoPreco;
+            newArvore.qtdRecursoPreco = qtdRecursoPreco;
             // The growth rate (watering, rain) is not saved: it comes back from the saved credits.
             newArvore.taxaCrescimento = creditosCarbono * ProjetoAmazonia.main.ConfigGame.alturaArvoreMedia / dims.Y;
             return newArvore;
@@ -299,9 +300,7 @@ namespace ProjetoAmazonia.Views
                 }
             }
             reader.Close(); sr.Close();
-            // This renames the current player object to the saved owner, changing the live
-            // player's name.
-            ModelPlayer player = Game.game.CurrentPlayer; player.Name = pertence;
+            ModelPlayer player = UtilAmazonia.ObtemPlayerCorrect(pertence);
             Arvore arvore= new Arvore(fileNameImage, dims, player, posicao);
             arvore.Name = nome;
             arvore.pertence = pertence;
@@ -318,7 +317,14 @@ namespace ProjetoAmazonia.Views
         /// <param name="newDims"></param>
         public void Resize(MyVetor newDims)
         {
+            FastBitmapGDI anterior = imagemArvore;
             imagemArvore = UtilAmazonia.GetImage(fileNameImage, newDims);
+            imagemArvore.name = anterior.name;
+            imagemArvore.SetPos3d(anterior.GetPos3D());
+            imagemArvore.dims = newDims.Clone();
+            imagemArvore.fileNameImagem = anterior.fileNameImagem;
+            imagemArvore.tipo = anterior.tipo;
+            imagemArvore.pertence = anterior.pertence;
             dims = newDims.Clone();
         }
         public override string ToString()

@@ -196,10 +196,13 @@ namespace ProjetoAmazonia.objetos_game
                         else
                         {
                             // Running short partway through keeps the trees already bought in
-                            // earlier iterations but skips the final credit and the inventory
-                            // refresh.
+                            // earlier iterations, with their images, credit and inventory refresh.
                             if (Game.game.CurrentPlayer.Inventario[indexEqivalente].Quantity < view.arvores[indicesArvoresCompradas[i]].qtdRecursoPreco)
                             {
+                                for (int j = 0; j < i; j++)
+                                    view.arvores[indicesArvoresCompradas[j]].imagemArvore.pertence = Game.game.CurrentPlayer.Name;
+                                UtilAmazonia.ResourceCredita("arvores", contadorArvoresCompradas);
+                                UtilAmazonia.AtualizaCtrlInventario(view);
                                 CtrlPalhetaDeTools.RemoveTool(view, typeof(ctrlPickupItem));
                                 view.mensagens.SendMessage("voce comprou:  " + contadorArvoresCompradas.ToString()+ " arvores.");
                                 view.mensagens.SendMessage("recursos insuficientes para a compra. Voce precisa de 1 pedra para concluir a compra. ação paralisada.");

@@ -56,6 +56,7 @@ namespace ProjetoAmazonia.objetos_game
             if (indiceEdificio < 0)
             {
                 view.mensagens.SendMessage("selecione primeiro o edificio que deseja construir. operação cancelada, até selecionar o ediicio");
+                view.isCallManagersBuildings = true;
                 return;
             }
             Building modelo = Building.Edificios()[indiceEdificio];
@@ -86,7 +87,7 @@ namespace ProjetoAmazonia.objetos_game
             Bitmap initialImage = new Bitmap(@"tools images/toolConstruir.PNG");
             this.initialImage = new Bitmap(initialImage, new Size(80, 80));
             //---------------
-            timer = new TimeReaction(250/fps);
+            timer = new TimeReaction(1000/fps);
             _Update = new ViewGDI.CallBackFunctionView3D(UpdateConstrucao);
             // 90 degrees and 255 alpha each spread over 9 s at 10 fps, so each tick adds one
             // ninetieth of the total.

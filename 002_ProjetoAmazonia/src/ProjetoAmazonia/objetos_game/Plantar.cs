@@ -67,7 +67,7 @@ namespace ProjetoAmazonia.objetos_game
 			// Alpha step per effect tick so the fade reaches 255 over the whole effect time.
 			IncAlphaEffets = UtilAmazonia.EstimativaPixelsTempo(255, totalTimeEffectsInSeconds, fpsEffects);
 
-			timerEffects = new TimeReaction(fpsEffects);
+			timerEffects = new TimeReaction(1000 / fpsEffects);
 
 			// Height gained per effect tick, spread so a tree grows about 15 units over the whole
 			// effect time.
@@ -105,8 +105,6 @@ namespace ProjetoAmazonia.objetos_game
 					{
 						if (view.arvores[indicesArvore[i]].imagemArvore != null)
 						{
-							view.arvores[indicesArvore[i]].imagemArvore.SetAlpha((byte)AlphaEffets);
-
 							MyVetor dimsAtual = view.arvores[indicesArvore[i]].imagemArvore.dims.Clone();
 							MyVetor dimsNEW = new MyVetor(new double[]
 							{
@@ -117,6 +115,7 @@ namespace ProjetoAmazonia.objetos_game
 							int indiceImagem = view.images.IndexOf(view.arvores[indicesArvore[i]].imagemArvore);
 							CrescimentoUmaArvore(dimsNEW, dimsAtual, view, indiceImagem);
 							view.arvores[indicesArvore[i]].imagemArvore = view.images[indiceImagem];
+							view.arvores[indicesArvore[i]].imagemArvore.SetAlpha((byte)AlphaEffets);
 						}
 					}
 				}

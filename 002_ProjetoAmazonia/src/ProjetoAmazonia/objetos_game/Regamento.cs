@@ -17,10 +17,9 @@ namespace ProjetoAmazonia.objetos_game
 	internal class Regamento : ObjetoGame
 	{
 		/// <summary>
-		/// Static list, so every new instance appends 10 more frames, and the animation starts at
-		/// index 0 of the shared list.
+		/// The 10 frames of this watering's animation, shown from index 0.
 		/// </summary>
-		public static List<FastBitmapGDI> framesRegar = new List<FastBitmapGDI>();
+		public List<FastBitmapGDI> framesRegar = new List<FastBitmapGDI>();
 
 		public MyVetor localRegar;
 
