@@ -1,15 +1,51 @@
 using parser.ProgramacaoOrentadaAObjetos;
+using ProjectAuxProcessingImagesGameResources.game_itens;
+using ProjectAuxProcessingImagesGameResources.images;
+using ProjetoAmazonia.game_items;
+using ProjetoAmazonia.game_items.edificios;
+using ProjetoAmazonia.Utils;
+using ProjetoAmazonia.Views.Controls;
+using ProjetoJogoIsometrico1.Game;
+using ProjetoJogoIsometrico1.infraestrutura;
+using ProjetoJogoIsometrico1.Views;
 using ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas;
+using RenderGDIFast.main;
+using System;
 using System.Drawing;
+using System.IO;
+using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
+using static Testes.Controles;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Testes
 {
-    public class NucleoTestes
+    [Collection("dados")]
+    public class NucleoTestes : IDisposable
     {
+        readonly string dirAnterior = Directory.GetCurrentDirectory();
+
+        public NucleoTestes()
+        {
+            Directory.SetCurrentDirectory(ColecaoDados.pastaDados);
+            MyTransformacaoIsometrica.FactorIsometrico = 3;
+            MyTransformacaoIsometrica.configTransformacao = MyTransformacaoIsometrica.Configuracao.paraDeitadaLaizq;
+        }
+
+        public void Dispose()
+        {
+            CtrlPalhetaDeTools.toolCurrent = null;
+            Directory.SetCurrentDirectory(dirAnterior);
+        }
+
+        static MouseEventArgs Mouse(int x, int y)
+        {
+            return new MouseEventArgs(MouseButtons.Left, 2, x, y, 0);
+        }
+
         [Fact]
         public void RotateAddESubGuardamACorDoPrimeiroOperando()
         {
@@ -49,6 +85,60 @@ namespace Testes
             Thread.Sleep(150);
             Assert.True(t.IsTimeToAct());
             Assert.False(t.IsTimeToAct());
+        }
+
+        [Fact]
+        public void CliquesEMovimentoNaImagemDeUmaViewGDIRodamSeusHandlers()
+        {
+            ViewGDI view = new ViewGDI();
+            int cliques = 0, duplos = 0, movimentos = 0;
+            view.handlerClick.Add((s, e) => cliques++);
+            view.handlerDoubleClick.Add((s, e) => duplos++);
+            view.handlersMove.Add((s, e) => movimentos++);
+            Dispara(view.pcBxContainer, "OnMouseEnter", EventArgs.Empty);
+            Dispara(view.pcBxContainer, "OnMouseClick", Mouse(5, 5));
+            Dispara(view.pcBxContainer, "OnMouseDoubleClick", Mouse(5, 5));
+            Dispara(view.pcBxContainer, "OnMouseMove", Mouse(6, 6));
+            Assert.Equal(new[] { 1, 1, 1 }, new[] { cliques, duplos, movimentos });
+            Assert.True(view.isInsideBuffer);
+            view.Dispose();
+        }
+
+        [Fact]
+        public void DuploCliqueNaFazendaAbreSoOPainelDelaEVoltaAoLoopQueJaRoda()
+        {
+            Game.isDebug = false;
+            Game.game = new Game();
+            Game.game.CurrentPlayer.Initialize();
+            Building fazenda = Game.game.CurrentPlayer.Buildings[0];
+            fazenda.image.SetPos3d(new MyVetor(40, 0, 40));
+            View3D view = new ViewDeTeste();
+            view.edificios.Add(fazenda);
+            // um Loop aberto pelo clique sai no seu primeiro quadro
+            view.objetos.Add(new ObjetoGame { _Update = v => throw new Saida() });
+            MyVetor p = new MyTransformacaoIsometrica().GetPonto2D(fazenda.image.GetPos3D());
+            CtrlManagerFarm.equacaoDeProducaoList = null;
+
+            Dispara(view.pcBxContainer, "OnMouseDoubleClick", Mouse((int)p.X + 5, (int)p.Y + 5));
+            Assert.Single(view.Controls.OfType<CtrlManagerFarm>());
+            Assert.Empty(view.Controls.OfType<CtrlManagerBuilding>());
+            view.Dispose();
+        }
+
+        [Fact]
+        public void LoopDaViewTerminaQuandoSuaJanelaFecha()
+        {
+            ViewGDI[] views = { new ViewGDI(), new View3D() };
+            foreach (ViewGDI view in views)
+            {
+                int quadros = 0;
+                view.Show();
+                // fecha a janela no primeiro quadro; um segundo quadro sai do Loop
+                view.objetos.Add(new ObjetoGame { _Update = v => { if (quadros++ > 0) throw new Saida(); view.Close(); } });
+            }
+            views[0].Loop();
+            ((View3D)views[1]).Loop();
+            Assert.All(views, v => Assert.True(v.IsDisposed));
         }
     }
 }

@@ -45,8 +45,8 @@ namespace ProjectAuxProcessingImagesGameResources.images
         }
 
         /// <summary>
-        /// The PcBxContainer_* methods run these lists, but the constructor never subscribes them
-        /// to the picture box.
+        /// The PcBxContainer_* methods, which the constructor subscribes to the picture box, run
+        /// these lists.
         /// </summary>
         public List<_MouseMove> handlersMove = new List<_MouseMove>();
 
@@ -91,6 +91,11 @@ namespace ProjectAuxProcessingImagesGameResources.images
             { Size = new Size(width, height), Location = new Point(0, 0) };
 
             this.Controls.Add(pcBxContainer);
+            pcBxContainer.MouseEnter += PcBxContainer_MouseEnter;
+            pcBxContainer.MouseLeave += PcBxContainer_MouseLeave;
+            pcBxContainer.MouseClick += PcBxContainer_MouseClick;
+            pcBxContainer.MouseDoubleClick += PcBxContainer_MouseDoubleClick;
+            pcBxContainer.MouseMove += PcBxContainer_MouseMove;
             // Tracks the mouse over the form only; movement over the picture box that covers it
             // does not fire this.
             this.MouseMove += ViewGDI_MouseMove;
@@ -172,7 +177,8 @@ namespace ProjectAuxProcessingImagesGameResources.images
             while (!timer.IsTimeToAct())
             { }
 
-            // Pumps window messages by hand, since Loop never returns to the message loop.
+            // Pumps window messages by hand, since Loop does not return to the message loop while
+            // the window is open.
             Application.DoEvents();
 
             Buffer.Begin(); // bloqueando a array de bytes da memoria ram
@@ -189,8 +195,8 @@ namespace ProjectAuxProcessingImagesGameResources.images
         }
         public void Loop()
         {
-            // Never returns; the caller's thread stays here for as long as the window is open.
-            while (true)
+            // Returns once the window is closed; the caller's thread stays here until then.
+            while (!IsDisposed)
             {
                 this.BeginDraw();
 

@@ -41,12 +41,7 @@ namespace ProjetoJogoIsometrico1.Views {
             Location = ConfigGame.locationView3D;
             Size = new Size(1000, 700);
             pcBxContainer.Location = new Point(50, 50);
-            pcBxContainer.MouseEnter += PcBxContainer_MouseEnter;
-            pcBxContainer.MouseLeave += PcBxContainer_MouseLeave;
             pcBxContainer.MouseMove += View3D_MouseMove;
-            pcBxContainer.MouseClick += PcBxContainer_MouseClick;
-            pcBxContainer.MouseDoubleClick += PcBxContainer_MouseDoubleClick;
-            pcBxContainer.MouseMove += PcBxContainer_MouseMove;
             cursor = new CursorTile(80, 80, Color.Yellow, 3);
             handlerDoubleClick.Add(HandlerEdificioDoubleClick);
 
@@ -54,7 +49,7 @@ namespace ProjetoJogoIsometrico1.Views {
 
         /// <summary>
         /// Hit-tests each building's projected image rectangle against the click. A click over
-        /// several overlapping buildings opens a panel for each one.
+        /// several overlapping buildings opens a panel for the first one only.
         /// </summary>
         void HandlerEdificioDoubleClick(object sender, MouseEventArgs e) {
             Point point = e.Location;
@@ -70,8 +65,7 @@ namespace ProjetoJogoIsometrico1.Views {
                      edificios[i].image.image.Width, edificios[i].image.image.Height);
                     if (rec.Contains(point)) {
 
-                        // A farm name gets the farm panel. It also falls into the else branch
-                        // below, which adds a generic building panel on top.
+                        // A farm name gets the farm panel only.
                         if (edificios[i].Name.Contains("fazenda")) {
                             mensagens.SendMessage("aguarde alguns segundos até estar tudo pronto para o gerenciamento desta fazenda...");
                             mensagens.Refresh();
@@ -79,22 +73,22 @@ namespace ProjetoJogoIsometrico1.Views {
                             ctr.Location = new Point(50, 50);
                             Controls.Add(ctr);
                             Controls.SetChildIndex(ctr, 0);
-                            // Loop never returns, so this handler never returns once a panel is
-                            // opened.
-                            Loop();
+                            // The view's Loop that dispatched this click keeps drawing with the
+                            // panel on top.
+                            return;
                         }
                         if (edificios[i].Name.Contains("centro de pesquisa industrial")) {
                             CtrlManagerIndustrialResearchCenter ctr = new CtrlManagerIndustrialResearchCenter(this);
                             ctr.Location = new Point(50, 50);
                             Controls.Add(ctr);
                             Controls.SetChildIndex(ctr, 0);
-                            Loop();
+                            return;
                         } else {
                             CtrlManagerBuilding ctr = new CtrlManagerBuilding(edificios[i], Game.Game.game.CurrentPlayer, this);
                             ctr.Location = new Point(50, 50);
                             Controls.Add(ctr);
                             Controls.SetChildIndex(ctr, 0);
-                            Loop();
+                            return;
                         }
 
 
@@ -149,11 +143,11 @@ namespace ProjetoJogoIsometrico1.Views {
             return cloneViw3d;
         }
         /// <summary>
-        /// Blocking render loop with no exit condition. The caller's thread stays here for good.
+        /// Blocking render loop. The caller's thread stays here until the window is closed.
         /// </summary>
         public void Loop() {
             this.Refresh();
-            while (true) {
+            while (!IsDisposed) {
 
 
                 BeginDraw();
