@@ -46,6 +46,23 @@ namespace Testes
             return new MouseEventArgs(MouseButtons.Left, 2, x, y, 0);
         }
 
+        static FastBitmapGDI Vermelha(int largura, int altura)
+        {
+            Bitmap bmp = new Bitmap(largura, altura);
+            Graphics.FromImage(bmp).Clear(Color.Red);
+            FastBitmapGDI imagem = new FastBitmapGDI(bmp);
+            imagem.Begin();
+            return imagem;
+        }
+
+        static FastBitmapGDI Buffer(int largura, int altura)
+        {
+            FastBitmapGDI buffer = new FastBitmapGDI(new Bitmap(largura, altura));
+            buffer.Begin();
+            buffer.Clear(Color.Black);
+            return buffer;
+        }
+
         [Fact]
         public void RotateAddESubGuardamACorDoPrimeiroOperando()
         {
@@ -139,6 +156,51 @@ namespace Testes
             views[0].Loop();
             ((View3D)views[1]).Loop();
             Assert.All(views, v => Assert.True(v.IsDisposed));
+        }
+
+        [Fact]
+        public void ImagemMovidaComACameraForaDaOrigemFicaNoPontoRelativoACamera()
+        {
+            FastBitmapGDI buffer = Buffer(40, 40);
+            FastBitmapGDI sprite = Vermelha(4, 2);
+            Camera3D camera = new Camera3D(10, 0, 10);
+            sprite.Draw(buffer, camera);
+            sprite.SetPos3d(new MyVetor(12, 3, 16));
+            buffer.Clear(Color.Black);
+            sprite.Draw(buffer, camera);
+            // (2, 3, 6) a partir da camera e o ponto (4, 5) da tela
+            Assert.Equal(Color.Red.ToArgb(), buffer.GetPixelFast(4, 5).ToArgb());
+            // a camera que anda so em z leva a imagem para (2, 3, 3), o ponto (3, 4)
+            camera.z += 3;
+            buffer.Clear(Color.Black);
+            sprite.Draw(buffer, camera);
+            Assert.Equal(Color.Red.ToArgb(), buffer.GetPixelFast(3, 4).ToArgb());
+        }
+
+        [Fact]
+        public void ImagemQuePassaDaBordaDireitaNaoReapareceNaLinhaSeguinte()
+        {
+            FastBitmapGDI buffer = Buffer(6, 8);
+            FastBitmapGDI sprite = Vermelha(4, 2);
+            sprite.xPos = 4;
+            sprite.yPos = 5;
+            sprite.SetPos3d(new MyVetor(2, 3, 6));
+            sprite.Draw(buffer);
+            Assert.Equal(Color.Red.ToArgb(), buffer.GetPixelFast(5, 5).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), buffer.GetPixelFast(0, 6).ToArgb());
+            buffer.Clear(Color.Black);
+            sprite.Draw(buffer, new Camera3D(0, 0, 0));
+            Assert.Equal(Color.Red.ToArgb(), buffer.GetPixelFast(5, 5).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), buffer.GetPixelFast(0, 6).ToArgb());
+        }
+
+        [Fact]
+        public void TextoVazioEDepoisTrocadoGuardaOTextoNovoAoMudarAFonte()
+        {
+            FastTextGDI texto = new FastTextGDI("", 0, 0, 17, Color.Yellow);
+            texto.ChangeText("um texto");
+            texto.ChangeSizeFont(20);
+            Assert.Equal(new FastTextGDI("um texto", 0, 0, 20, Color.Yellow).textGDI.image.Width, texto.textGDI.image.Width);
         }
     }
 }

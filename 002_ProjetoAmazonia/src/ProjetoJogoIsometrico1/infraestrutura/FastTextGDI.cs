@@ -31,8 +31,8 @@ namespace ProjetoJogoIsometrico1.infraestrutura {
             SizeF stringSizeF = measure_g.MeasureString(texto, fonte);
             // The bitmap is sized to the measured string, for example 17 px bold "hello" gives a
             // bitmap of that width and height, so nothing is clipped or padded beyond what GDI
-            // reports.
-            Bitmap mold = new Bitmap((int)stringSizeF.Width, (int)stringSizeF.Height);
+            // reports; an empty string still gets one pixel, since a bitmap cannot be empty.
+            Bitmap mold = new Bitmap(System.Math.Max(1, (int)stringSizeF.Width), System.Math.Max(1, (int)stringSizeF.Height));
             Graphics g = Graphics.FromImage(mold);
             //ambiente de desenho
             g.DrawString(texto, fonte, brush, 0, 0);
@@ -58,6 +58,7 @@ namespace ProjetoJogoIsometrico1.infraestrutura {
 
             textGDI.image.Dispose();
             textGDI.arrayBytesRGB = null;
+            textInfo = newText;
             FastTextGDI txt = new FastTextGDI(newText, xPos, yPos, sizeTextInPixels, corText);
             textGDI = txt.textGDI;
         }

@@ -97,7 +97,7 @@ namespace RenderGDIFast.main
             set
             {
                 this.x3 = value;
-                this.pos3DPara2d = isometrica.GetPonto2D(new MyVetor(x3, y3, z3));
+                this.pos3DPara2d = isometrica.GetPonto2D(MyVetor.Sub(new MyVetor(x3, y3, z3), coordsCamera));
             }
         }
         public double y3d
@@ -106,7 +106,7 @@ namespace RenderGDIFast.main
             set
             {
                 this.y3 = value;
-                this.pos3DPara2d = isometrica.GetPonto2D(new MyVetor(x3, y3, z3));
+                this.pos3DPara2d = isometrica.GetPonto2D(MyVetor.Sub(new MyVetor(x3, y3, z3), coordsCamera));
             }
 
         }
@@ -117,7 +117,7 @@ namespace RenderGDIFast.main
             set
             {
                 this.z3 = value;
-                this.pos3DPara2d = isometrica.GetPonto2D(new MyVetor(x3, y3, z3));
+                this.pos3DPara2d = isometrica.GetPonto2D(MyVetor.Sub(new MyVetor(x3, y3, z3), coordsCamera));
             }
         }
 
@@ -132,8 +132,8 @@ namespace RenderGDIFast.main
         public string tipo = "";
 
         /// <summary>
-        /// Last camera position seen by the camera Draw; pos3DPara2d is recomputed only when its X
-        /// or Y differs from this.
+        /// Last camera position seen by the camera Draw; pos3DPara2d is the 3D position minus this,
+        /// projected, and is recomputed when the camera differs from this.
         /// </summary>
         private MyVetor coordsCamera = new MyVetor(0, 0, 0);
         private MyVetor pos3DPara2d = new MyVetor(0, 0, 0);
@@ -216,7 +216,7 @@ namespace RenderGDIFast.main
             this.x3 = v.X;
             this.y3 = v.Y;
             this.z3 = v.Z;
-            this.pos3DPara2d = isometrica.GetPonto2D(v);
+            this.pos3DPara2d = isometrica.GetPonto2D(MyVetor.Sub(v, coordsCamera));
         }
 
         public MyVetor GetPos3D()
@@ -345,7 +345,9 @@ namespace RenderGDIFast.main
                         return; ///nao precisa mais continuarrrr
                     }
                     //caracteristicas de processor de imagem
-                    if (this.arrayBytesRGB[pos + 3] < AlphaTransparent)
+                    // Columns past the right edge are skipped like transparent pixels, so they do
+                    // not wrap into the next row.
+                    if (this.arrayBytesRGB[pos + 3] < AlphaTransparent || (int)this.xPos + w >= buffer.width)
                     {
                         pos += 4;
                         currentIndex += 4;
@@ -395,7 +397,7 @@ namespace RenderGDIFast.main
                     }
 
                     //caracteristicas de processor de imagem
-                    if (imageToDraw.arrayBytesRGB[posID + 3] < AlphaTransparent)
+                    if (imageToDraw.arrayBytesRGB[posID + 3] < AlphaTransparent || (int)x + w >= buffer.width)
                     {
                         posID += 4;
                         currentIndex += 4;
@@ -442,7 +444,7 @@ namespace RenderGDIFast.main
                     }
 
                     //caracteristicas de processor de imagem
-                    if (imageToDraw.arrayBytesRGB[posID + 3] < AlphaTransparent)
+                    if (imageToDraw.arrayBytesRGB[posID + 3] < AlphaTransparent || (int)imageToDraw.xPos + j >= buffer.width)
                     {
                         posID += 4;
                         currentIndex += 4;
@@ -470,7 +472,7 @@ namespace RenderGDIFast.main
         {
             /// posicao atual da imagem na array principal
 
-            if (camera.GetCoords3D().X != coordsCamera.X || camera.GetCoords3D().Y != coordsCamera.Y)
+            if (camera.GetCoords3D().X != coordsCamera.X || camera.GetCoords3D().Y != coordsCamera.Y || camera.GetCoords3D().Z != coordsCamera.Z)
             {
                 coordsCamera = camera.GetCoords3D().Clone();
                 this.pos3DPara2d = isometrica.GetPonto2D(MyVetor.Sub(this.GetPos3D(), coordsCamera));
@@ -502,7 +504,9 @@ namespace RenderGDIFast.main
                     }
 
                     //caracteristicas de processor de imagem
-                    if (this.arrayBytesRGB[posID + 3] < AlphaTransparent)
+                    // Columns left or right of the buffer are skipped, so they do not wrap into
+                    // another row.
+                    if (this.arrayBytesRGB[posID + 3] < AlphaTransparent || (int)pos3DPara2d.X + w < 0 || (int)pos3DPara2d.X + w >= buffer.width)
                     {
                         posID += 4;
                         currentIndex += 4;
