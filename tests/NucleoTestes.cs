@@ -202,5 +202,21 @@ namespace Testes
             texto.ChangeSizeFont(20);
             Assert.Equal(new FastTextGDI("um texto", 0, 0, 20, Color.Yellow).textGDI.image.Width, texto.textGDI.image.Width);
         }
+
+        [Fact]
+        public void CursorDeFerramenta3DSoltoNaoSegueMaisOMouseSobreAView()
+        {
+            Game.game = new Game();
+            View3D view = new ViewDeTeste();
+            UtilAmazonia.BuildGrid(view, new MyVetor(20, 200, 20), 15, 15);
+            ctrlPickupItem cursor = new ctrlPickupItem(new FastBitmapGDI(new Bitmap(8, 8)), view);
+            CtrlPalhetaDeTools.toolCurrent = new Tool("regador", "", new Bitmap(5, 5), v => { }, v => throw new Saida());
+            ViewDeTeste.Roda(() => Dispara(cursor, "OnMouseDoubleClick", Mouse(100, 50)));
+
+            ctrlPickupItem.imageTool.SetPos3d(new MyVetor(1, 2, 3));
+            Dispara(view, "OnMouseMove", Mouse(120, 60));
+            Assert.Equal(new MyVetor(1, 2, 3), ctrlPickupItem.imageTool.GetPos3D());
+            view.Dispose();
+        }
     }
 }

@@ -55,7 +55,7 @@ namespace ProjetoAmazonia.Views.Controls
             this.Location = new Point(50, 50);
             this.MouseDoubleClick += CtrlPickupItem_2D_Click;
             // This handler is on the form, while the palette adds PickUpMove_2D_ on the picture
-            // box; only the picture box handler is taken off again on click.
+            // box; the click takes both off again.
             view2D.MouseMove += CtrlPickupItem_MouseMove;
             view2D.Controls.Add(this);
             view2D.Controls.SetChildIndex(this, 0);
@@ -109,6 +109,7 @@ namespace ProjetoAmazonia.Views.Controls
             {
                 view2D.pcBxContainer.MouseMove -= PickUpMove_2D_;
                 view2D.pcBxContainer.MouseClick -= CtrlPickupItem_2D_Click;
+                view2D.MouseMove -= CtrlPickupItem_MouseMove;
 
                 view2D.images.Remove(imageTool);
 
@@ -156,6 +157,7 @@ namespace ProjetoAmazonia.Views.Controls
 
                 view3D.pcBxContainer.MouseMove -= PickUpMove_3D_;
                 view3D.pcBxContainer.MouseClick -= CtrlPickupItem_ONEClick;
+                view3D.MouseMove -= PickUpMove_3D_;
 
 
 
