@@ -253,6 +253,27 @@ namespace Testes
         }
 
         [Fact]
+        public void FecharACidadeAbertaDoMapaNaoAbreAViewSimplesDoLocal()
+        {
+            ViewCidade cidade = new ViewCidade();
+            cidade.Initiatize();
+            Roda(() => Clica(cidade.view.btnGoToPlanetMap, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+            ViewMapaPlanetario mapa = Game.game.CurrentMapaPlanetario;
+            LocalGameMapaPlanetario local = mapa.locais.Single(k => k.Name == "cidadePrincipal");
+
+            // o primeiro quadro fecha a cidade; um segundo so vem se outra view abriu depois dela
+            Timer timer = new Timer { Interval = 250 };
+            timer.Tick += (s, e) => { if (Game.game.CurrentView3D.IsDisposed) throw new Saida(); Game.game.CurrentView3D.Close(); };
+            timer.Start();
+            try { local.View_MouseDoubleClick(mapa.pcBxContainer, Sobre(local)); }
+            catch (Exception e) when (e is Saida || e.InnerException is Saida) { }
+            finally { timer.Dispose(); }
+
+            Assert.True(Game.game.CurrentView3D.IsDisposed);
+            Assert.False(local.viewLocal.Visible);
+        }
+
+        [Fact]
         public void UmLocalAbreSuaViewComSuasArvoresEAbreDeNovoDepoisDoGoToPlanet()
         {
             ViewMapaPlanetario mapa = new ViewMapaPlanetario("mapas planetarios/terra.png");

@@ -260,14 +260,14 @@ namespace ProjetoAmazonia.objetos_game
                             estradas.Add(viewLocal.estradas[i]);
                         }
                     }
+
+                    // The button and tool palette are placed at fixed pixel positions (x 900), so the
+                    // view is assumed to be wide enough to show them. The city view has its own.
+                    InitializeGUI();
+
+                    viewLocal.Show();
+                    viewLocal.Loop();
                 }
-
-                // The button and tool palette are placed at fixed pixel positions (x 900), so the
-                // view is assumed to be wide enough to show them.
-                InitializeGUI();
-
-                viewLocal.Show();
-                viewLocal.Loop();
             }
         }
 
