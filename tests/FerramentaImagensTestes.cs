@@ -235,6 +235,9 @@ namespace Testes
 
             Assert.NotEqual(1, x, 3);
             Assert.Equal(x, Campo<BaseOrtonormal>(tela, "baseOrtonormal").eixoX.X, 9);
+            // Os grupos de LOAD e das bases cabem inteiros no seu pai.
+            foreach (string g in new[] { "grpBxArquivos", "grpbxBaseOrtonormal" })
+                Assert.True(Campo<GroupBox>(tela, g).Parent.ClientRectangle.Contains(Campo<GroupBox>(tela, g).Bounds), g);
         }
 
         [Fact]
