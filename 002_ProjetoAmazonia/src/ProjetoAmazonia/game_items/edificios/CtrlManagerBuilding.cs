@@ -96,11 +96,9 @@ namespace ProjetoAmazonia.game_items.edificios
                 equacoes.Add(new CtrlImagemEquacaoDeProducao(edificio, e));
             // The bots owned become the spinner's maximum; none owned locks the spinner at zero.
             countWorkersBot = (int)(player.Inventario.Find(k => k.Name == "worker bot")?.Quantity ?? 0);
-            // The stored value for "pessoa" is a list position, with -1 clamped to 0. Nothing
-            // else shown reads it, and the operarios spinner keeps its designer range.
-            countOperariosHumanos = player.Inventario.FindIndex(k => k.Name == "pessoa");
-            if (countOperariosHumanos == -1)
-                countOperariosHumanos = 0;
+            // The people owned are counted the same way; the operarios spinner keeps its designer
+            // range.
+            countOperariosHumanos = (int)(player.Inventario.Find(k => k.Name == "pessoa")?.Quantity ?? 0);
             nmUpDownWorkersBot.Maximum = countWorkersBot;
             nmUpDownWorkersBot.Minimum = 0;
             // This indexes equacoes before the Count check below, so a building with no production
