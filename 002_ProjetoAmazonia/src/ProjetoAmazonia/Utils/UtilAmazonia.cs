@@ -975,9 +975,7 @@ namespace ProjetoAmazonia.Utils
             /// </summary>
             private void RemovePixelsTransparentes(string fileNameImage)
             {
-                FileStream fs = new FileStream(fileNameImage, FileMode.Open, FileAccess.Read);
-                Bitmap aux = new Bitmap(new Bitmap(fs));
-                fs.Close();
+                Bitmap aux = MyGameOfResources3_0.Util.Util.LOADimageSafe(fileNameImage);
 
                 for (int l = 0; l < aux.Height; l++)
                     for (int c = 0; c < aux.Width; c++)
