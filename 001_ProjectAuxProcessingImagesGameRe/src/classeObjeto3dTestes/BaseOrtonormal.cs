@@ -1,10 +1,10 @@
 namespace classeObjeto3dTestes
 {
     /// <summary>
-    /// Os tres eixos de uma base, guardados por MudancaDeBaseOrtonorrnal.GeraBase; nova, e a base
+    /// Os tres eixos de uma base, guardados por MudancaDeBaseOrtonormal.GeraBase; nova, e a base
     /// canonica.
     /// </summary>
-    public class BaseOrtonormal : MudancaDeBaseOrtonorrnal
+    public class BaseOrtonormal : MudancaDeBaseOrtonormal
     {
     }
 }

@@ -61,18 +61,18 @@ namespace classeObjeto3dTestes
     /// Keeps three axes, starting from the standard basis. They can be turned plane by plane and
     /// saved to, or loaded from, a text settings file.
     /// </summary>
-    public class MudancaDeBaseOrtonorrnal
+    public class MudancaDeBaseOrtonormal
     {
         public MyVetor eixoX;
         public MyVetor eixoY;
         public MyVetor eixoZ;
-        public MudancaDeBaseOrtonorrnal()
+        public MudancaDeBaseOrtonormal()
         {
             eixoX = new MyVetor(new double[] { 1, 0, 0 });
             eixoY = new MyVetor(new double[] { 0, 1, 0 });
             eixoZ = new MyVetor(new double[] { 0, 0, 1 });
         }
-        public MudancaDeBaseOrtonorrnal(MyVetor eixoX, MyVetor eixoY, MyVetor eixoZ)
+        public MudancaDeBaseOrtonormal(MyVetor eixoX, MyVetor eixoY, MyVetor eixoZ)
         {
             this.eixoX = eixoX;
             this.eixoY = eixoY;
@@ -112,7 +112,7 @@ namespace classeObjeto3dTestes
             eixoZ = eixoZ.Rotate( 0, 0, incAnglePlanoYZDegrees);
         }
 
-        public static void SaveBaseOrtonormal(MudancaDeBaseOrtonorrnal mudancaDeBase, string fileNameBaseOrtonormal, string diretorioDoArquivo)
+        public static void SaveBaseOrtonormal(MudancaDeBaseOrtonormal mudancaDeBase, string fileNameBaseOrtonormal, string diretorioDoArquivo)
         {
             // Each axis is written as "x;y;z", the form GetCoords reads back. ';' avoids a clash
             // with a comma decimal separator.
@@ -157,7 +157,7 @@ namespace classeObjeto3dTestes
                 MyVetor eixoX = GetCoords(str_eixoX);
                 MyVetor eixoY = GetCoords(str_eixoY);
                 MyVetor eixoZ = GetCoords(str_eixoZ);
-                MudancaDeBaseOrtonorrnal mudancaDeBase = new MudancaDeBaseOrtonorrnal(eixoX,eixoY,eixoZ);
+                MudancaDeBaseOrtonormal mudancaDeBase = new MudancaDeBaseOrtonormal(eixoX,eixoY,eixoZ);
                 NivelamentoObjeto3D.Nivela(ref objeto,mudancaDeBase);
             }
             catch (Exception e)
@@ -209,19 +209,19 @@ namespace classeObjeto3dTestes
                 MyVetor eixoX = new MyVetor(new double[] { 1, 0, 0 });
                 MyVetor eixoY = new MyVetor(new double[] { 0, 1, 0 });
                 MyVetor eixoZ = new MyVetor(new double[] { 0, 0, 1 });
-                MudancaDeBaseOrtonorrnal mudancaDeBase = new MudancaDeBaseOrtonorrnal(eixoX,eixoY,eixoZ);
+                MudancaDeBaseOrtonormal mudancaDeBase = new MudancaDeBaseOrtonormal(eixoX,eixoY,eixoZ);
                 // A 1 degree turn in the XZ plane gives a saved base that differs from the
                 // identity.
                 mudancaDeBase.RotateXZ(1);
                 // Writes into the working directory, where MudaBaseOrtonormal expects the file.
-                MudancaDeBaseOrtonorrnal.SaveBaseOrtonormal(mudancaDeBase, "baseOrtonormal1.txt", System.IO.Directory.GetCurrentDirectory());
+                MudancaDeBaseOrtonormal.SaveBaseOrtonormal(mudancaDeBase, "baseOrtonormal1.txt", System.IO.Directory.GetCurrentDirectory());
             }
             private void CenarioAplicacaoBaseOrtonormalArquivoDeTexto()
             {
                 objetoIn = ObjetoUnidimensional.BuildObjeto3D("imagesItens/buildingAlien14.png", new MyVetor(new double[] { 60, 60, 60 }));
                 string fileNameBaseOrtonormal = "baseOrtonormal.txt";
                 string diretorioDoArquivo = System.IO.Directory.GetCurrentDirectory();
-                MudancaDeBaseOrtonorrnal.MudaBaseOrtonormal(ref objetoIn, fileNameBaseOrtonormal, diretorioDoArquivo);
+                MudancaDeBaseOrtonormal.MudaBaseOrtonormal(ref objetoIn, fileNameBaseOrtonormal, diretorioDoArquivo);
                 Form Wnd = new Form() { Size = new System.Drawing.Size(800, 600), Location = new System.Drawing.Point(0, 0) };
                 Wnd.Paint += Wnd_Paint;
                 Wnd.ShowDialog();
@@ -236,7 +236,7 @@ namespace classeObjeto3dTestes
                 eixoU = eixoU.Rotate(-45, 0, 0);
                 // Axes are passed as X=W, Y=V, Z=U, so the base's Z axis is U after its -45 degree
                 // XZ turn.
-                MudancaDeBaseOrtonorrnal mudancaDeBase = new MudancaDeBaseOrtonorrnal(eixoW,eixoV,eixoU);
+                MudancaDeBaseOrtonormal mudancaDeBase = new MudancaDeBaseOrtonormal(eixoW,eixoV,eixoU);
                 imageIN = NivelamentoObjeto3D.Nivela(ref objetoIn, mudancaDeBase);
                 Form Wnd = new Form() { Size = new System.Drawing.Size(800, 600), Location = new System.Drawing.Point(0, 0) };
                 Wnd.Paint += Wnd_Paint;

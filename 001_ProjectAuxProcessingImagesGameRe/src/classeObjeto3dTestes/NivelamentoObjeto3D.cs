@@ -135,7 +135,7 @@ namespace classeObjeto3dTestes {
         }
 
         public static Bitmap Nivela(ref ObjetoUnidimensional objeto,
-                                    MudancaDeBaseOrtonorrnal baseOrtornormal) 
+                                    MudancaDeBaseOrtonormal baseOrtornormal) 
         {
             for (int i = 0; i < objeto.pontos3d.Count; i++) {
                 double x = objeto.pontos3d[i].X;

@@ -62,7 +62,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                     return;
                 }
 
-                MudancaDeBaseOrtonorrnal mudBase = new MudancaDeBaseOrtonorrnal(
+                MudancaDeBaseOrtonormal mudBase = new MudancaDeBaseOrtonormal(
                     baseOrtonormal.eixoX,
                     baseOrtonormal.eixoY,
                     baseOrtonormal.eixoZ);
@@ -93,7 +93,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                     return;
                 }
 
-                MudancaDeBaseOrtonorrnal mudBase = new MudancaDeBaseOrtonorrnal(
+                MudancaDeBaseOrtonormal mudBase = new MudancaDeBaseOrtonormal(
                     baseOrtonormal.eixoX,
                     baseOrtonormal.eixoY,
                     baseOrtonormal.eixoZ);
@@ -120,7 +120,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                     return;
                 }
 
-                MudancaDeBaseOrtonorrnal mudBase = new MudancaDeBaseOrtonorrnal(
+                MudancaDeBaseOrtonormal mudBase = new MudancaDeBaseOrtonormal(
                     baseOrtonormal.eixoX,
                     baseOrtonormal.eixoY,
                     baseOrtonormal.eixoZ);
@@ -333,7 +333,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                 objetoCurrente = objetoOriginal.Clone();
                 // The base read from the file is applied in a single step, unlike the wheel, which
                 // applies it one rotation at a time.
-                MudancaDeBaseOrtonorrnal mudBase = new MudancaDeBaseOrtonorrnal(
+                MudancaDeBaseOrtonormal mudBase = new MudancaDeBaseOrtonormal(
                     baseOrtonormal.eixoX,
                     baseOrtonormal.eixoY,
                     baseOrtonormal.eixoZ);
@@ -480,7 +480,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
 
             if (e.KeyCode == Keys.Return)
             {
-                MudancaDeBaseOrtonorrnal mudBase = new MudancaDeBaseOrtonorrnal(
+                MudancaDeBaseOrtonormal mudBase = new MudancaDeBaseOrtonormal(
                     new MyVetor(new double[] { 1, 0, 0 }),
                     baseOrtonormal.eixoY,
                     new MyVetor(new double[] { 0, 0, 1 }));
@@ -514,7 +514,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
             {
                 // Here X is kept and Y and Z reset to the standard basis before the typed total is
                 // applied.
-                MudancaDeBaseOrtonorrnal mudBase = new MudancaDeBaseOrtonorrnal(
+                MudancaDeBaseOrtonormal mudBase = new MudancaDeBaseOrtonormal(
                     baseOrtonormal.eixoX,
                     new MyVetor(new double[] {0, 1, 0 }),
                     new MyVetor(new double[] { 0, 0, 1 }));
@@ -546,7 +546,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
             {
                 // Here Z is kept and X and Y reset to the standard basis before the typed total is
                 // applied.
-                MudancaDeBaseOrtonorrnal mudBase = new MudancaDeBaseOrtonorrnal(
+                MudancaDeBaseOrtonormal mudBase = new MudancaDeBaseOrtonormal(
                     new MyVetor(new double[] { 1, 0, 0 }),
                     new MyVetor(new double[] { 0, 1, 0 }),
                     baseOrtonormal.eixoZ);

@@ -28,7 +28,7 @@ namespace ProjectAuxProcessingImagesGameResources.main
 			pathDirectory = pathName;
 			descricaoEdificio = description;
 			BaseOrtonormal baseOrtonormal = new BaseOrtonormal();
-			MudancaDeBaseOrtonorrnal m_padrao = new MudancaDeBaseOrtonorrnal(baseOrtonormal.eixoX, baseOrtonormal.eixoY, baseOrtonormal.eixoZ);
+			MudancaDeBaseOrtonormal m_padrao = new MudancaDeBaseOrtonormal(baseOrtonormal.eixoX, baseOrtonormal.eixoY, baseOrtonormal.eixoZ);
 			// The view is turned -20 degrees in the XY plane before levelling.
 			m_padrao.RotateXY(-20);
 			NivelamentoObjeto3D nivelador = new NivelamentoObjeto3D();

@@ -129,7 +129,7 @@ namespace ProjectAuxProcessingImagesGameResources.main
             this.fileNameImage = fileNameImage;
 
             BaseOrtonormal bT = new BaseOrtonormal();
-            MudancaDeBaseOrtonorrnal cambioBase = new MudancaDeBaseOrtonorrnal(bT.eixoX, bT.eixoY, bT.eixoZ);
+            MudancaDeBaseOrtonormal cambioBase = new MudancaDeBaseOrtonormal(bT.eixoX, bT.eixoY, bT.eixoZ);
             cambioBase.RotateXY(-10);
             cambioBase.RotateYZ(-5);
           

@@ -32,7 +32,7 @@ namespace ProjectAuxProcessingImagesGameResources.testes
         private void CenarioObjeto3DNivelamento()
         {
             // The test object runs its scenario from its constructor, so creating it is enough.
-            new classeObjeto3dTestes.MudancaDeBaseOrtonorrnal.Testes();
+            new classeObjeto3dTestes.MudancaDeBaseOrtonormal.Testes();
         }
 
         private void CenarioControlItemsProjeto()

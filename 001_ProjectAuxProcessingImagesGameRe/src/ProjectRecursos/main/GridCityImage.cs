@@ -60,7 +60,7 @@ namespace ProjectRecursos.main
         - Utility helpers: Util.LOADimageSafe, Util.GetPointFFrom3DVector, Util.PosicionaUmEdificioNoGrid (MyGameOfResources3_0.Util.Util).
         - Classes from ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas: MyVetor, MyTransformacaoIsometrica.
         - Graphics: System.Drawing, System.Drawing.Graphics, SolidBrush, Pen, Bitmap, Point, PointF.
-        - Object/test support: classeObjeto3dTestes.ObjetoUnidimensional and MudancaDeBaseOrtonorrnal used by Testes.
+        - Object/test support: classeObjeto3dTestes.ObjetoUnidimensional and MudancaDeBaseOrtonormal used by Testes.
 
         Usage hints:
         - Access singleton: GridCityImage.instance().
@@ -296,7 +296,7 @@ namespace ProjectRecursos.main
                 imageGrid = MyGameOfResources3_0.Util.Util.LOADimageSafe("imagesObjeto/grid/grid.png");
                 // Moves the shared singleton origin, which every later building placement uses.
                 GridCityImage.instance().posicao3DGrid = new MyVetor(new double[] { 50, 50, 50 });
-                classeObjeto3dTestes.MudancaDeBaseOrtonorrnal mudanca = new classeObjeto3dTestes.MudancaDeBaseOrtonorrnal();
+                classeObjeto3dTestes.MudancaDeBaseOrtonormal mudanca = new classeObjeto3dTestes.MudancaDeBaseOrtonormal();
                 mudanca.RotateXZ(45);
                 MyVetor dims1 = new MyVetor(new double[] { 70, 70, 70 }); MyVetor dims2 = new MyVetor(new double[] { 70, 70, 70 });
                 objeto1 = new classeObjeto3dTestes.ObjetoUnidimensional("imagesItens/buildingAlien14.png", dims1);

@@ -1082,7 +1082,7 @@ namespace ProjetoAmazonia.Utils
                 eixoZ_alvo = eixoZ_alvo.Rotate(-15, 0, 0);
 
                 // The third argument passed here is eixoY_alvo.
-                MudancaDeBaseOrtonorrnal mb = new MudancaDeBaseOrtonorrnal(eixoX_alvo, eixoY_alvo, eixoY_alvo);
+                MudancaDeBaseOrtonormal mb = new MudancaDeBaseOrtonormal(eixoX_alvo, eixoY_alvo, eixoY_alvo);
                 imagemNivelada = NivelamentoObjeto3D.Nivela(ref objetoCalculoAnterior, mb);
                 GetImageMudancaDeBaseVrs2(objeto1, eixoX_alvo, eixoY_alvo, eixoZ_alvo);
                 GetImageMudancaDeBaseVrs2(objeto2, eixoX_alvo, eixoY_alvo, eixoZ_alvo);

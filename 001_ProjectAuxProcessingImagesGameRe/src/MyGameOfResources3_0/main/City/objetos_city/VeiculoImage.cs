@@ -97,7 +97,7 @@ namespace MyGameOfResources3_0.main.City.objetos_city
 
 
             BaseOrtonormal baseOrtonormal = new BaseOrtonormal();
-            MudancaDeBaseOrtonorrnal mudanca = new MudancaDeBaseOrtonorrnal(baseOrtonormal.eixoX, baseOrtonormal.eixoY, baseOrtonormal.eixoZ);
+            MudancaDeBaseOrtonormal mudanca = new MudancaDeBaseOrtonormal(baseOrtonormal.eixoX, baseOrtonormal.eixoY, baseOrtonormal.eixoZ);
             // Both rotations are applied before leveling, so the order RotateXY then RotateYZ
             // decides the final tilt.
             mudanca.RotateXY(10);
