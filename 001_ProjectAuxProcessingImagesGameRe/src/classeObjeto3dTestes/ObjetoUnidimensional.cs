@@ -167,13 +167,13 @@ namespace classeObjeto3dTestes
             Bitmap imageIn3D = new Bitmap(imageIn, new System.Drawing.Size((int)vetorAux.X, (int)vetorAux.Y));
 
             RenderGDIFast.main.FastBitmapGDI fastProcessingImage = new RenderGDIFast.main.FastBitmapGDI(imageIn3D);
-            BuildMapeamento3Dto2D(fastProcessingImage, ref mapaImagem2dPro3d, ref mapa3DProImagem2D, dims3D);
+            BuildMapeamento3Dto2D(fastProcessingImage, ref mapa3DProImagem2D, ref mapaImagem2dPro3d, dims3D);
 
             List<MyVetor> listOut = new List<MyVetor>();
 
             // The second map passed by reference above is the one keyed by 2D image point, so each
             // value list holds 3D points; only the first 3D point per opaque pixel is kept.
-            foreach (var el in mapa3DProImagem2D)
+            foreach (var el in mapaImagem2dPro3d)
             {
                 listOut.Add(el.Value[0]);
             }
