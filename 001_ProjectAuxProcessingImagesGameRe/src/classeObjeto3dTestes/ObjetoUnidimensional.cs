@@ -250,9 +250,9 @@ namespace classeObjeto3dTestes
             double Ymin = 10000;
             double Zmin = 10000;
 
-            double Xmax = (double)-10000;
-            double Ymax = (double)-10000;
-            double Zmax = (double)-10000;
+            double Xmax = -10000;
+            double Ymax = -10000;
+            double Zmax = -10000;
 
             ObjetoUnidimensional.GetMin3d_Max3d(out Xmin, out Ymin, out Zmin, out Xmax, out Ymax, out Zmax, pontos3DDoObjeto);
 
@@ -281,7 +281,7 @@ namespace classeObjeto3dTestes
                     if (fastProcessingImage.GetPixelFast(i, j).A > this.AlphaChannel)
                     {
                         Color aux = fastProcessingImage.GetPixelFast(i, j);
-                        Color cor = Color.FromArgb((int)aux.A, (int)aux.R, (int)aux.G, (int)aux.B);
+                        Color cor = Color.FromArgb(aux.A, aux.R, aux.G, aux.B);
                         // The pixel column and row become the 2D coordinate that GetPonto3D lifts
                         // back into space; the colour is set again below so each point keeps its
                         // source pixel colour.
@@ -517,7 +517,7 @@ namespace classeObjeto3dTestes
             for (int i = 0; i < this.pontos3d.Count; i++)
             {
                 MyVetor aux = transformacao.GetPonto2D(this.pontos3d[i]);
-                aux.cor = Color.FromArgb((int)this.pontos3d[i].cor.A, this.pontos3d[i].cor);
+                aux.cor = Color.FromArgb(this.pontos3d[i].cor.A, this.pontos3d[i].cor);
                 pontos2d.Add(aux);
             }
 
@@ -600,18 +600,18 @@ namespace classeObjeto3dTestes
                 this.BuildImage();
             }
 
-            double aux1 = (double)-10000;
-            double aux2 = (double)-10000;
-            double aux3 = (double)-10000;
+            double Xmax = -10000;
+            double Ymax = -10000;
+            double Zmax = -10000;
 
-            double auxMin1 = 10000;
-            double auxMin2 = 10000;
-            double auxMin3 = 10000;
+            double Xmin = 10000;
+            double Ymin = 10000;
+            double Zmin = 10000;
 
-            GetMin3d_Max3d(out auxMin1, out auxMin2, out auxMin3, out aux1, out aux2, out aux3, this.pontos3d);
+            GetMin3d_Max3d(out Xmin, out Ymin, out Zmin, out Xmax, out Ymax, out Zmax, this.pontos3d);
 
             // Extent per axis is maximum minus minimum; with no points each value is -2000.
-            return new MyVetor(new double[3] { aux1 - auxMin1, aux2 - auxMin2, aux3 - auxMin3 });
+            return new MyVetor(new double[3] { Xmax - Xmin, Ymax - Ymin, Zmax - Zmin });
         }
 
         /// <summary>
@@ -650,11 +650,11 @@ namespace classeObjeto3dTestes
             {
                 // The colour is saved first because the vector is replaced by the results of Sub,
                 // Rotate and Add, and then set back on the new vector.
-                Color cor1 = Color.FromArgb((int)this.pontos3d[i].cor.A, this.pontos3d[i].cor);
+                Color cor1 = Color.FromArgb(this.pontos3d[i].cor.A, this.pontos3d[i].cor);
                 this.pontos3d[i] = MyVetor.Sub(this.pontos3d[i], pontoCentralObjeto);
                 this.pontos3d[i] = this.pontos3d[i].Rotate(angleDegreesPlaneXZ, angleDegreesPlaneXY, angleDegreesPlaneYZ);
                 this.pontos3d[i] = MyVetor.Add(this.pontos3d[i], pontoCentralObjeto);
-                this.pontos3d[i].cor = Color.FromArgb((int)cor1.A, cor1);
+                this.pontos3d[i].cor = Color.FromArgb(cor1.A, cor1);
             }
 
             // After rotating, the points are moved back to the origin and rescaled so the object
@@ -673,8 +673,8 @@ namespace classeObjeto3dTestes
             for (int i = 0; i < this.pontos3d.Count; i++)
             {
                 this.pontos3d[i] = this.pontos3d[i].Rotate(vetor_around, angleDegrees);
-                Color cor1 = Color.FromArgb((int)this.pontos3d[i].cor.A, this.pontos3d[i].cor);
-                this.pontos3d[i].cor = Color.FromArgb((int)cor1.A, cor1);
+                Color cor1 = Color.FromArgb(this.pontos3d[i].cor.A, this.pontos3d[i].cor);
+                this.pontos3d[i].cor = Color.FromArgb(cor1.A, cor1);
             }
 
             ObjetoUnidimensional.SetMinVectors3D(this.pontos3d);
