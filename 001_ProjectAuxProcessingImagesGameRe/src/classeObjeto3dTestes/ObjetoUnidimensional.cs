@@ -732,21 +732,21 @@ namespace classeObjeto3dTestes
 
             // Index bits follow X, Y, Z: index 5 = binary 101 = (Xmax, Ymin, Zmax), matching the
             // vertice constants and the labels drawn below.
-            listaDimensoes[0] = new MyVetor(new double[3] { Xmin, Ymin, Zmin });
+            listaDimensoes[vertice000] = new MyVetor(new double[3] { Xmin, Ymin, Zmin });
             //001
-            listaDimensoes[1] = new MyVetor(new double[3] { Xmin, Ymin, Zmax });
+            listaDimensoes[vertice001] = new MyVetor(new double[3] { Xmin, Ymin, Zmax });
             //010
-            listaDimensoes[2] = new MyVetor(new double[3] { Xmin, Ymax, Zmin });
+            listaDimensoes[vertice010] = new MyVetor(new double[3] { Xmin, Ymax, Zmin });
             //011
-            listaDimensoes[3] = new MyVetor(new double[3] { Xmin, Ymax, Zmax });
+            listaDimensoes[vertice011] = new MyVetor(new double[3] { Xmin, Ymax, Zmax });
             //100
-            listaDimensoes[4] = new MyVetor(new double[3] { Xmax, Ymin, Zmin });
+            listaDimensoes[vertice100] = new MyVetor(new double[3] { Xmax, Ymin, Zmin });
             //101
-            listaDimensoes[5] = new MyVetor(new double[3] { Xmax, Ymin, Zmax });
+            listaDimensoes[vertice101] = new MyVetor(new double[3] { Xmax, Ymin, Zmax });
             //110
-            listaDimensoes[6] = new MyVetor(new double[3] { Xmax, Ymax, Zmin });
+            listaDimensoes[vertice110] = new MyVetor(new double[3] { Xmax, Ymax, Zmin });
             //111 
-            listaDimensoes[7] = new MyVetor(new double[3] { Xmax, Ymax, Zmax });
+            listaDimensoes[vertice111] = new MyVetor(new double[3] { Xmax, Ymax, Zmax });
 
 
             List<Point> listaInOut = new List<Point>();
@@ -754,47 +754,47 @@ namespace classeObjeto3dTestes
             for (int i = 0; i < 8; i++)
                 listaInOut.Add(new Point());
 
-            listaInOut[0] = this.PointDrawBox(listaDimensoes[0], location);
-            listaInOut[1] = this.PointDrawBox(listaDimensoes[1], location);
-            listaInOut[2] = this.PointDrawBox(listaDimensoes[2], location);
-            listaInOut[3] = this.PointDrawBox(listaDimensoes[3], location);
-            listaInOut[4] = this.PointDrawBox(listaDimensoes[4], location);
-            listaInOut[5] = this.PointDrawBox(listaDimensoes[5], location);
-            listaInOut[6] = this.PointDrawBox(listaDimensoes[6], location);
-            listaInOut[7] = this.PointDrawBox(listaDimensoes[7], location);
+            listaInOut[vertice000] = this.PointDrawBox(listaDimensoes[vertice000], location);
+            listaInOut[vertice001] = this.PointDrawBox(listaDimensoes[vertice001], location);
+            listaInOut[vertice010] = this.PointDrawBox(listaDimensoes[vertice010], location);
+            listaInOut[vertice011] = this.PointDrawBox(listaDimensoes[vertice011], location);
+            listaInOut[vertice100] = this.PointDrawBox(listaDimensoes[vertice100], location);
+            listaInOut[vertice101] = this.PointDrawBox(listaDimensoes[vertice101], location);
+            listaInOut[vertice110] = this.PointDrawBox(listaDimensoes[vertice110], location);
+            listaInOut[vertice111] = this.PointDrawBox(listaDimensoes[vertice111], location);
 
             // Four edges of the Y-minimum face, then four of the Y-maximum face, then the four
             // edges joining them.
-            gImg.DrawLine(pen, listaInOut[0], listaInOut[4]);
-            gImg.DrawLine(pen, listaInOut[4], listaInOut[5]);
-            gImg.DrawLine(pen, listaInOut[5], listaInOut[1]);
-            gImg.DrawLine(pen, listaInOut[1], listaInOut[0]);
+            gImg.DrawLine(pen, listaInOut[vertice000], listaInOut[vertice100]);
+            gImg.DrawLine(pen, listaInOut[vertice100], listaInOut[vertice101]);
+            gImg.DrawLine(pen, listaInOut[vertice101], listaInOut[vertice001]);
+            gImg.DrawLine(pen, listaInOut[vertice001], listaInOut[vertice000]);
 
-            gImg.DrawLine(pen, listaInOut[2], listaInOut[6]);
-            gImg.DrawLine(pen, listaInOut[6], listaInOut[7]);
-            gImg.DrawLine(pen, listaInOut[7], listaInOut[3]);
-            gImg.DrawLine(pen, listaInOut[3], listaInOut[2]);
+            gImg.DrawLine(pen, listaInOut[vertice010], listaInOut[vertice110]);
+            gImg.DrawLine(pen, listaInOut[vertice110], listaInOut[vertice111]);
+            gImg.DrawLine(pen, listaInOut[vertice111], listaInOut[vertice011]);
+            gImg.DrawLine(pen, listaInOut[vertice011], listaInOut[vertice010]);
 
-            gImg.DrawLine(pen, listaInOut[0], listaInOut[2]);
-            gImg.DrawLine(pen, listaInOut[4], listaInOut[6]);
-            gImg.DrawLine(pen, listaInOut[5], listaInOut[7]);
-            gImg.DrawLine(pen, listaInOut[1], listaInOut[3]);
+            gImg.DrawLine(pen, listaInOut[vertice000], listaInOut[vertice010]);
+            gImg.DrawLine(pen, listaInOut[vertice100], listaInOut[vertice110]);
+            gImg.DrawLine(pen, listaInOut[vertice101], listaInOut[vertice111]);
+            gImg.DrawLine(pen, listaInOut[vertice001], listaInOut[vertice011]);
 
             Font font1 = new Font("Arial", 11.5f);
 
             SolidBrush brush1 = new SolidBrush(Color.Green);
 
-            gImg.DrawString("000", font1, brush1, listaInOut[0]);
-            gImg.DrawString("001", font1, brush1, listaInOut[1]);
+            gImg.DrawString("000", font1, brush1, listaInOut[vertice000]);
+            gImg.DrawString("001", font1, brush1, listaInOut[vertice001]);
 
-            gImg.DrawString("010", font1, brush1, listaInOut[2]);
-            gImg.DrawString("011", font1, brush1, listaInOut[3]);
+            gImg.DrawString("010", font1, brush1, listaInOut[vertice010]);
+            gImg.DrawString("011", font1, brush1, listaInOut[vertice011]);
 
-            gImg.DrawString("100", font1, brush1, listaInOut[4]);
-            gImg.DrawString("101", font1, brush1, listaInOut[5]);
+            gImg.DrawString("100", font1, brush1, listaInOut[vertice100]);
+            gImg.DrawString("101", font1, brush1, listaInOut[vertice101]);
 
-            gImg.DrawString("110", font1, brush1, listaInOut[6]);
-            gImg.DrawString("111", font1, brush1, listaInOut[7]);
+            gImg.DrawString("110", font1, brush1, listaInOut[vertice110]);
+            gImg.DrawString("111", font1, brush1, listaInOut[vertice111]);
         }
 
         public static void GetMin3d_Max3d(out double Xmin, out double Ymin, out double Zmin, out double Xmax, out double Ymax, out double Zmax, List<MyVetor> pontos3d)
