@@ -106,8 +106,8 @@ namespace ProjectRecursos.main
         public Bitmap bmpGrid; // it is the city grid image;
         MyVetor[,] vectors;
         public MyVetor[,] vectorsGrid { get=> vectors;  set=>vectors=value; }
-        TileDATA[,] testil;
-        public TileDATA[,] tilesGrid { get => testil; set => testil = value; } // containner tile grid
+        TileDATA[,] tiles;
+        public TileDATA[,] tilesGrid { get => tiles; set => tiles = value; } // containner tile grid
         public static GridCityImage singletonGrid = null;
         /// <summary>
         /// Lazy singleton with no locking; two threads calling it at the same moment can each build
