@@ -333,9 +333,8 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
 
                     //remove base pixels da planta 
                     //===============================
-                    double z1 = objetoCurr.dimensoes.Y - double.Parse(txtBxPixelCorteBaseXZ.Text);
-                    double z2 = z1;
-                    FuncionalidadesObjeto3D.RemoveBaseVectors(ref objetoCurr, z1, z2);
+                    double corte = objetoCurr.dimensoes.Y - double.Parse(txtBxPixelCorteBaseXZ.Text);
+                    FuncionalidadesObjeto3D.RemoveBaseVectors(ref objetoCurr, corte, corte);
                     //=================================
                     imageCurr = objetoCurr.imageOut;
                     this.Refresh();
@@ -350,7 +349,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
         {
             // Wheel direction only: Delta / |Delta| gives +1 or -1, so each notch turns the object
             // by one unit, whatever the notch size. A zero Delta would divide by zero.
-            float ang = (float)((e.Delta / Math.Abs(e.Delta)) * 1);
+            float ang = e.Delta / Math.Abs(e.Delta);
 
             if (objetoCurr != null)
             {
