@@ -26,29 +26,29 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
             double dir = INC_ANGLE* ((double)e.Delta / Math.Abs(e.Delta));
             //tratando locais para saber se mouse se posicionou em algum dos botoes
 
-            float lr = grpBxRotacao.Location.X;
+            float grpX = grpBxRotacao.Location.X;
             // The label positions are relative to grpBxRotacao, so the group offset is added to
             // move them into form coordinates, the same space as posMouse.
-            float lts = grpBxRotacao.Location.Y;
+            float grpY = grpBxRotacao.Location.Y;
             // The wheel reaches the form from the control that has the focus, so the cursor is
             // read in form coordinates here rather than taken from e.Location.
             Point posMouse = this.PointToClient(Cursor.Position);
 
             RectangleF areaMouseWheelXY = new RectangleF(
-                lr + lblRotacaoXY_WheelMouse.Location.X,
-                lts + lblRotacaoXY_WheelMouse.Location.Y,
+                grpX + lblRotacaoXY_WheelMouse.Location.X,
+                grpY + lblRotacaoXY_WheelMouse.Location.Y,
                 lblRotacaoXY_WheelMouse.Size.Width,
                 lblRotacaoXY_WheelMouse.Size.Height);
 
             RectangleF areaMouseWheelXZ = new RectangleF(
-                lr + lblRotacaoXZ_wheelMouse.Location.X,
-                lts + lblRotacaoXZ_wheelMouse.Location.Y,
+                grpX + lblRotacaoXZ_wheelMouse.Location.X,
+                grpY + lblRotacaoXZ_wheelMouse.Location.Y,
                 lblRotacaoXY_WheelMouse.Size.Width,
                 lblRotacaoXY_WheelMouse.Size.Height);
 
             RectangleF areaMouseWheelYZ = new RectangleF(
-                lr + lblRotacaoYZ_wheelMouse.Location.X,
-                lts + lblRotacaoYZ_wheelMouse.Location.Y,
+                grpX + lblRotacaoYZ_wheelMouse.Location.X,
+                grpY + lblRotacaoYZ_wheelMouse.Location.Y,
                 lblRotacaoXY_WheelMouse.Size.Width,
                 lblRotacaoXY_WheelMouse.Size.Height);
 
@@ -360,8 +360,8 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                     return;
                 }
 
-                double angleSo3;
-                if(!double.TryParse(txtBxAnguloNivelamento.Text, out angleSo3))
+                double anguloNivelamento;
+                if(!double.TryParse(txtBxAnguloNivelamento.Text, out anguloNivelamento))
                 {
                     MessageBox.Show("valor do angulo de nivelamento, invalido");
                     return;
@@ -369,7 +369,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
 
                 // The value sent to NivelaXZ is the opposite of what was typed. For example,
                 // typing 25 sends -25.
-                double angleVertical = -angleSo3;
+                double angleVertical = -anguloNivelamento;
 
                 //aplica o nivelamento no objeto
                 if (objetoOriginal == null)
@@ -382,7 +382,7 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                 // or resize done before.
                 objetoCurrente = objetoOriginal.Clone();
                 imageCurrente = NivelamentoObjeto3D.NivelaXZ(ref objetoCurrente, angleVertical);
-                MessageBox.Show("nivelamento com plano XZ nivelado\ne rotacionado para:  " + angleSo3.ToString() + "  feito.");
+                MessageBox.Show("nivelamento com plano XZ nivelado\ne rotacionado para:  " + anguloNivelamento.ToString() + "  feito.");
 
                 this.Refresh();
             }
