@@ -50,11 +50,11 @@ namespace ProjectAuxProcessingImagesGameResources.Telas
                 // With no list file yet, one is created holding a single default project. It stays
                 // unselected until the user picks it.
                 FileStream fs = new FileStream(this.fileConfig, FileMode.Create, FileAccess.Write);
-                StreamWriter sr = new StreamWriter(fs);
-                sr.WriteLine("projeto1");
-                sr.Close();
+                StreamWriter sw = new StreamWriter(fs);
+                sw.WriteLine("projeto1");
+                sw.Close();
                 fs.Close();
-                sr.Dispose();
+                sw.Dispose();
                 fs.Dispose();
                 this.cmbBxProjetos.Items.Add("projeto1");
             }
