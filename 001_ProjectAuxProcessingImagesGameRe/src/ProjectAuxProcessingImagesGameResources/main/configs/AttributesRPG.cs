@@ -76,11 +76,11 @@ namespace ProjectAuxProcessingImagesGameResources.main.configs
                 string l = sr.ReadLine();
                 // Lines without a colon are skipped. Because the split is at the first colon, a
                 // value may itself contain colons.
-                int indexTraco = l.IndexOf(":");
-                if (indexTraco > -1)
+                int indexSeparador = l.IndexOf(":");
+                if (indexSeparador > -1)
                 {
-                    string atributo = l.Substring(0, indexTraco);
-                    string valor = l.Substring(indexTraco + 1);
+                    string atributo = l.Substring(0, indexSeparador);
+                    string valor = l.Substring(indexSeparador + 1);
                     a.Add(atributo.Trim(' '), valor.Trim(' '));
                 }
             }
