@@ -130,14 +130,14 @@ namespace ProjectAuxProcessingImagesGameResources.util
 
 
                     //indexof do ":" no arquivo txt
-                    int indexof_maior_que = currentLine.IndexOf(":");
+                    int indexof_separador = currentLine.IndexOf(":");
 
 
                     //extrai da string inicial ate antes do separador (nome do item)
-                    string nomeItem = currentLine.Substring(0, indexof_maior_que);
+                    string nomeItem = currentLine.Substring(0, indexof_separador);
 
                     //extrai apos o separador (valor do item)
-                    string valorItem = currentLine.Substring(indexof_maior_que + 1);
+                    string valorItem = currentLine.Substring(indexof_separador + 1);
 
 
                     //salva a configuracao
@@ -202,17 +202,14 @@ namespace ProjectAuxProcessingImagesGameResources.util
                 string linha = sr.ReadLine();
 
                 //pega o indexof do separador
-                int idxMaiorQue = linha.IndexOf(":");
+                int idxSeparador = linha.IndexOf(":");
 
                 //obtem o nome do do item do arquivo de configuracao
-                string _nameItem = linha.Substring(0, idxMaiorQue);
+                string _nameItem = linha.Substring(0, idxSeparador);
 
                 //obtem o valor do item no arquivo de config
-                string valueItem = linha.Substring(idxMaiorQue + 1);
+                string valueItem = linha.Substring(idxSeparador + 1);
 
-
-                //splitando com o separador
-                string[] stringSeparada = linha.Split(new char[] { ':' });
 
                 //se o nome que foi pedido eh igual ao nome do item atual na iteraçao
                 if (_nameItem.Trim(new char[] { ' ' }) == nameItem.Trim(new char[] { ' ' }))
