@@ -31,7 +31,6 @@ namespace ProjectAuxProcessingImagesGameResources.main
 			MudancaDeBaseOrtonormal m_padrao = new MudancaDeBaseOrtonormal(baseOrtonormal.eixoX, baseOrtonormal.eixoY, baseOrtonormal.eixoZ);
 			// The view is turned -20 degrees in the XY plane before levelling.
 			m_padrao.RotateXY(-20);
-			NivelamentoObjeto3D nivelador = new NivelamentoObjeto3D();
 			// Stores a copy, so later changes to the caller's vector do not reach the exported
 			// dimensions.
 			dims = dimsBuilding.Clone();

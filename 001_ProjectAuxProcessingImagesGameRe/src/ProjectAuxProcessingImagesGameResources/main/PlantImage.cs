@@ -133,7 +133,6 @@ namespace ProjectAuxProcessingImagesGameResources.main
             cambioBase.RotateXY(-10);
             cambioBase.RotateYZ(-5);
           
-            NivelamentoObjeto3D nivelar = new NivelamentoObjeto3D();
             // Cloned so that later changes to dims do not alter the vector the caller passed in.
             dims = dimsPlant.Clone();
 

@@ -102,7 +102,6 @@ namespace MyGameOfResources3_0.main.City.objetos_city
             // decides the final tilt.
             mudanca.RotateXY(10);
             mudanca.RotateYZ(10);
-            NivelamentoObjeto3D nivelamento = new NivelamentoObjeto3D();
 
             ObjetoUnidimensional objeto3D = new ObjetoUnidimensional(bitmapImage2D,dimsVeiculo);
             // Nivela takes the object by ref and may replace it; the result is copied into a new
