@@ -110,7 +110,7 @@ namespace MyGameOfResources3_0.Util
         /// </summary>
         public static Bitmap RotateImage(Bitmap bitmap, float angle)
         {
-            var radians = angle * 3.1415927f / 180;
+            var radians = angle * (float)Math.PI / 180;
             var cossine = (float)Math.Cos(radians);
             var sine = (float)Math.Sin(radians);
             var oldWidth = bitmap.Width;
