@@ -167,13 +167,13 @@ namespace classeObjeto3dTestes
             Bitmap imageIn3D = new Bitmap(imageIn, new System.Drawing.Size((int)vetorAux.X, (int)vetorAux.Y));
 
             RenderGDIFast.main.FastBitmapGDI fastProcessingImage = new RenderGDIFast.main.FastBitmapGDI(imageIn3D);
-            BuildMapeamento3Dto2D(fastProcessingImage, ref mapaImagem2dPro3d, ref mapa3DProImagem2D, dims3D);
+            BuildMapeamento3Dto2D(fastProcessingImage, ref mapa3DProImagem2D, ref mapaImagem2dPro3d, dims3D);
 
             List<MyVetor> listOut = new List<MyVetor>();
 
             // The second map passed by reference above is the one keyed by 2D image point, so each
             // value list holds 3D points; only the first 3D point per opaque pixel is kept.
-            foreach (var el in mapa3DProImagem2D)
+            foreach (var el in mapaImagem2dPro3d)
             {
                 listOut.Add(el.Value[0]);
             }
@@ -250,9 +250,9 @@ namespace classeObjeto3dTestes
             double Ymin = 10000;
             double Zmin = 10000;
 
-            double Xmax = (double)-10000;
-            double Ymax = (double)-10000;
-            double Zmax = (double)-10000;
+            double Xmax = -10000;
+            double Ymax = -10000;
+            double Zmax = -10000;
 
             ObjetoUnidimensional.GetMin3d_Max3d(out Xmin, out Ymin, out Zmin, out Xmax, out Ymax, out Zmax, pontos3DDoObjeto);
 
@@ -281,7 +281,7 @@ namespace classeObjeto3dTestes
                     if (fastProcessingImage.GetPixelFast(i, j).A > this.AlphaChannel)
                     {
                         Color aux = fastProcessingImage.GetPixelFast(i, j);
-                        Color cor = Color.FromArgb((int)aux.A, (int)aux.R, (int)aux.G, (int)aux.B);
+                        Color cor = Color.FromArgb(aux.A, aux.R, aux.G, aux.B);
                         // The pixel column and row become the 2D coordinate that GetPonto3D lifts
                         // back into space; the colour is set again below so each point keeps its
                         // source pixel colour.
@@ -517,7 +517,7 @@ namespace classeObjeto3dTestes
             for (int i = 0; i < this.pontos3d.Count; i++)
             {
                 MyVetor aux = transformacao.GetPonto2D(this.pontos3d[i]);
-                aux.cor = Color.FromArgb((int)this.pontos3d[i].cor.A, this.pontos3d[i].cor);
+                aux.cor = Color.FromArgb(this.pontos3d[i].cor.A, this.pontos3d[i].cor);
                 pontos2d.Add(aux);
             }
 
@@ -600,18 +600,18 @@ namespace classeObjeto3dTestes
                 this.BuildImage();
             }
 
-            double aux1 = (double)-10000;
-            double aux2 = (double)-10000;
-            double aux3 = (double)-10000;
+            double Xmax = -10000;
+            double Ymax = -10000;
+            double Zmax = -10000;
 
-            double auxMin1 = 10000;
-            double auxMin2 = 10000;
-            double auxMin3 = 10000;
+            double Xmin = 10000;
+            double Ymin = 10000;
+            double Zmin = 10000;
 
-            GetMin3d_Max3d(out auxMin1, out auxMin2, out auxMin3, out aux1, out aux2, out aux3, this.pontos3d);
+            GetMin3d_Max3d(out Xmin, out Ymin, out Zmin, out Xmax, out Ymax, out Zmax, this.pontos3d);
 
             // Extent per axis is maximum minus minimum; with no points each value is -2000.
-            return new MyVetor(new double[3] { aux1 - auxMin1, aux2 - auxMin2, aux3 - auxMin3 });
+            return new MyVetor(new double[3] { Xmax - Xmin, Ymax - Ymin, Zmax - Zmin });
         }
 
         /// <summary>
@@ -650,11 +650,11 @@ namespace classeObjeto3dTestes
             {
                 // The colour is saved first because the vector is replaced by the results of Sub,
                 // Rotate and Add, and then set back on the new vector.
-                Color cor1 = Color.FromArgb((int)this.pontos3d[i].cor.A, this.pontos3d[i].cor);
+                Color cor1 = Color.FromArgb(this.pontos3d[i].cor.A, this.pontos3d[i].cor);
                 this.pontos3d[i] = MyVetor.Sub(this.pontos3d[i], pontoCentralObjeto);
                 this.pontos3d[i] = this.pontos3d[i].Rotate(angleDegreesPlaneXZ, angleDegreesPlaneXY, angleDegreesPlaneYZ);
                 this.pontos3d[i] = MyVetor.Add(this.pontos3d[i], pontoCentralObjeto);
-                this.pontos3d[i].cor = Color.FromArgb((int)cor1.A, cor1);
+                this.pontos3d[i].cor = Color.FromArgb(cor1.A, cor1);
             }
 
             // After rotating, the points are moved back to the origin and rescaled so the object
@@ -673,8 +673,8 @@ namespace classeObjeto3dTestes
             for (int i = 0; i < this.pontos3d.Count; i++)
             {
                 this.pontos3d[i] = this.pontos3d[i].Rotate(vetor_around, angleDegrees);
-                Color cor1 = Color.FromArgb((int)this.pontos3d[i].cor.A, this.pontos3d[i].cor);
-                this.pontos3d[i].cor = Color.FromArgb((int)cor1.A, cor1);
+                Color cor1 = Color.FromArgb(this.pontos3d[i].cor.A, this.pontos3d[i].cor);
+                this.pontos3d[i].cor = Color.FromArgb(cor1.A, cor1);
             }
 
             ObjetoUnidimensional.SetMinVectors3D(this.pontos3d);
@@ -732,21 +732,21 @@ namespace classeObjeto3dTestes
 
             // Index bits follow X, Y, Z: index 5 = binary 101 = (Xmax, Ymin, Zmax), matching the
             // vertice constants and the labels drawn below.
-            listaDimensoes[0] = new MyVetor(new double[3] { Xmin, Ymin, Zmin });
+            listaDimensoes[vertice000] = new MyVetor(new double[3] { Xmin, Ymin, Zmin });
             //001
-            listaDimensoes[1] = new MyVetor(new double[3] { Xmin, Ymin, Zmax });
+            listaDimensoes[vertice001] = new MyVetor(new double[3] { Xmin, Ymin, Zmax });
             //010
-            listaDimensoes[2] = new MyVetor(new double[3] { Xmin, Ymax, Zmin });
+            listaDimensoes[vertice010] = new MyVetor(new double[3] { Xmin, Ymax, Zmin });
             //011
-            listaDimensoes[3] = new MyVetor(new double[3] { Xmin, Ymax, Zmax });
+            listaDimensoes[vertice011] = new MyVetor(new double[3] { Xmin, Ymax, Zmax });
             //100
-            listaDimensoes[4] = new MyVetor(new double[3] { Xmax, Ymin, Zmin });
+            listaDimensoes[vertice100] = new MyVetor(new double[3] { Xmax, Ymin, Zmin });
             //101
-            listaDimensoes[5] = new MyVetor(new double[3] { Xmax, Ymin, Zmax });
+            listaDimensoes[vertice101] = new MyVetor(new double[3] { Xmax, Ymin, Zmax });
             //110
-            listaDimensoes[6] = new MyVetor(new double[3] { Xmax, Ymax, Zmin });
+            listaDimensoes[vertice110] = new MyVetor(new double[3] { Xmax, Ymax, Zmin });
             //111 
-            listaDimensoes[7] = new MyVetor(new double[3] { Xmax, Ymax, Zmax });
+            listaDimensoes[vertice111] = new MyVetor(new double[3] { Xmax, Ymax, Zmax });
 
 
             List<Point> listaInOut = new List<Point>();
@@ -754,47 +754,47 @@ namespace classeObjeto3dTestes
             for (int i = 0; i < 8; i++)
                 listaInOut.Add(new Point());
 
-            listaInOut[0] = this.PointDrawBox(listaDimensoes[0], location);
-            listaInOut[1] = this.PointDrawBox(listaDimensoes[1], location);
-            listaInOut[2] = this.PointDrawBox(listaDimensoes[2], location);
-            listaInOut[3] = this.PointDrawBox(listaDimensoes[3], location);
-            listaInOut[4] = this.PointDrawBox(listaDimensoes[4], location);
-            listaInOut[5] = this.PointDrawBox(listaDimensoes[5], location);
-            listaInOut[6] = this.PointDrawBox(listaDimensoes[6], location);
-            listaInOut[7] = this.PointDrawBox(listaDimensoes[7], location);
+            listaInOut[vertice000] = this.PointDrawBox(listaDimensoes[vertice000], location);
+            listaInOut[vertice001] = this.PointDrawBox(listaDimensoes[vertice001], location);
+            listaInOut[vertice010] = this.PointDrawBox(listaDimensoes[vertice010], location);
+            listaInOut[vertice011] = this.PointDrawBox(listaDimensoes[vertice011], location);
+            listaInOut[vertice100] = this.PointDrawBox(listaDimensoes[vertice100], location);
+            listaInOut[vertice101] = this.PointDrawBox(listaDimensoes[vertice101], location);
+            listaInOut[vertice110] = this.PointDrawBox(listaDimensoes[vertice110], location);
+            listaInOut[vertice111] = this.PointDrawBox(listaDimensoes[vertice111], location);
 
             // Four edges of the Y-minimum face, then four of the Y-maximum face, then the four
             // edges joining them.
-            gImg.DrawLine(pen, listaInOut[0], listaInOut[4]);
-            gImg.DrawLine(pen, listaInOut[4], listaInOut[5]);
-            gImg.DrawLine(pen, listaInOut[5], listaInOut[1]);
-            gImg.DrawLine(pen, listaInOut[1], listaInOut[0]);
+            gImg.DrawLine(pen, listaInOut[vertice000], listaInOut[vertice100]);
+            gImg.DrawLine(pen, listaInOut[vertice100], listaInOut[vertice101]);
+            gImg.DrawLine(pen, listaInOut[vertice101], listaInOut[vertice001]);
+            gImg.DrawLine(pen, listaInOut[vertice001], listaInOut[vertice000]);
 
-            gImg.DrawLine(pen, listaInOut[2], listaInOut[6]);
-            gImg.DrawLine(pen, listaInOut[6], listaInOut[7]);
-            gImg.DrawLine(pen, listaInOut[7], listaInOut[3]);
-            gImg.DrawLine(pen, listaInOut[3], listaInOut[2]);
+            gImg.DrawLine(pen, listaInOut[vertice010], listaInOut[vertice110]);
+            gImg.DrawLine(pen, listaInOut[vertice110], listaInOut[vertice111]);
+            gImg.DrawLine(pen, listaInOut[vertice111], listaInOut[vertice011]);
+            gImg.DrawLine(pen, listaInOut[vertice011], listaInOut[vertice010]);
 
-            gImg.DrawLine(pen, listaInOut[0], listaInOut[2]);
-            gImg.DrawLine(pen, listaInOut[4], listaInOut[6]);
-            gImg.DrawLine(pen, listaInOut[5], listaInOut[7]);
-            gImg.DrawLine(pen, listaInOut[1], listaInOut[3]);
+            gImg.DrawLine(pen, listaInOut[vertice000], listaInOut[vertice010]);
+            gImg.DrawLine(pen, listaInOut[vertice100], listaInOut[vertice110]);
+            gImg.DrawLine(pen, listaInOut[vertice101], listaInOut[vertice111]);
+            gImg.DrawLine(pen, listaInOut[vertice001], listaInOut[vertice011]);
 
             Font font1 = new Font("Arial", 11.5f);
 
             SolidBrush brush1 = new SolidBrush(Color.Green);
 
-            gImg.DrawString("000", font1, brush1, listaInOut[0]);
-            gImg.DrawString("001", font1, brush1, listaInOut[1]);
+            gImg.DrawString("000", font1, brush1, listaInOut[vertice000]);
+            gImg.DrawString("001", font1, brush1, listaInOut[vertice001]);
 
-            gImg.DrawString("010", font1, brush1, listaInOut[2]);
-            gImg.DrawString("011", font1, brush1, listaInOut[3]);
+            gImg.DrawString("010", font1, brush1, listaInOut[vertice010]);
+            gImg.DrawString("011", font1, brush1, listaInOut[vertice011]);
 
-            gImg.DrawString("100", font1, brush1, listaInOut[4]);
-            gImg.DrawString("101", font1, brush1, listaInOut[5]);
+            gImg.DrawString("100", font1, brush1, listaInOut[vertice100]);
+            gImg.DrawString("101", font1, brush1, listaInOut[vertice101]);
 
-            gImg.DrawString("110", font1, brush1, listaInOut[6]);
-            gImg.DrawString("111", font1, brush1, listaInOut[7]);
+            gImg.DrawString("110", font1, brush1, listaInOut[vertice110]);
+            gImg.DrawString("111", font1, brush1, listaInOut[vertice111]);
         }
 
         public static void GetMin3d_Max3d(out double Xmin, out double Ymin, out double Zmin, out double Xmax, out double Ymax, out double Zmax, List<MyVetor> pontos3d)

@@ -129,11 +129,10 @@ namespace ProjectAuxProcessingImagesGameResources.main
             this.fileNameImage = fileNameImage;
 
             BaseOrtonormal bT = new BaseOrtonormal();
-            MudancaDeBaseOrtonorrnal cambioBase = new MudancaDeBaseOrtonorrnal(bT.eixoX, bT.eixoY, bT.eixoZ);
+            MudancaDeBaseOrtonormal cambioBase = new MudancaDeBaseOrtonormal(bT.eixoX, bT.eixoY, bT.eixoZ);
             cambioBase.RotateXY(-10);
             cambioBase.RotateYZ(-5);
           
-            NivelamentoObjeto3D nivelar = new NivelamentoObjeto3D();
             // Cloned so that later changes to dims do not alter the vector the caller passed in.
             dims = dimsPlant.Clone();
 

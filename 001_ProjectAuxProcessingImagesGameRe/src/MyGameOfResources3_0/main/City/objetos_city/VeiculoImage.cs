@@ -97,12 +97,11 @@ namespace MyGameOfResources3_0.main.City.objetos_city
 
 
             BaseOrtonormal baseOrtonormal = new BaseOrtonormal();
-            MudancaDeBaseOrtonorrnal mudanca = new MudancaDeBaseOrtonorrnal(baseOrtonormal.eixoX, baseOrtonormal.eixoY, baseOrtonormal.eixoZ);
+            MudancaDeBaseOrtonormal mudanca = new MudancaDeBaseOrtonormal(baseOrtonormal.eixoX, baseOrtonormal.eixoY, baseOrtonormal.eixoZ);
             // Both rotations are applied before leveling, so the order RotateXY then RotateYZ
             // decides the final tilt.
             mudanca.RotateXY(10);
             mudanca.RotateYZ(10);
-            NivelamentoObjeto3D nivelamento = new NivelamentoObjeto3D();
 
             ObjetoUnidimensional objeto3D = new ObjetoUnidimensional(bitmapImage2D,dimsVeiculo);
             // Nivela takes the object by ref and may replace it; the result is copied into a new
