@@ -30,9 +30,9 @@ namespace ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas
             switch (configTransformacao)
             {
                 case Configuracao.paraDeitadaLaizq:
-                    return ISOMETRICO_Opniuio_laIzq_deitada(Input);
+                    return ISOMETRICO_laIzq_deitada(Input);
                 case Configuracao.paraDeitadaLaDirt:
-                        return ISOMETRICO_OpniuioD_laIzq_deitada(Input);
+                        return ISOMETRICO_laDir_deitada(Input);
                 case Configuracao.paraLaizqDpraCima:
                     return ISOMETRICO_LaizqParaDIretaDeCimaPraBaixo(Input);
                 case Configuracao.paraLaizqDpraBaixo:
@@ -100,7 +100,7 @@ namespace ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas
         /// <summary>
         /// Deitada: a profundidade vai para a direita e para baixo.
         /// </summary>
-        private static MyVetor ISOMETRICO_Opniuio_laIzq_deitada(MyVetor v)
+        private static MyVetor ISOMETRICO_laIzq_deitada(MyVetor v)
         {
             double f = FactorIsometrico;
             return new MyVetor(v.X + v.Z / f, v.Y + v.Z / f);
@@ -109,7 +109,7 @@ namespace ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas
         /// <summary>
         /// Deitada para a direita: a profundidade vai so para a direita.
         /// </summary>
-        private static MyVetor ISOMETRICO_OpniuioD_laIzq_deitada(MyVetor v)
+        private static MyVetor ISOMETRICO_laDir_deitada(MyVetor v)
         {
             double f = FactorIsometrico;
             return new MyVetor(v.X + v.Z / f, v.Y);
