@@ -19,10 +19,7 @@ namespace ProjetoJogoIsometrico1.Game
         public bool isStart = false;
         public long dataInicio { get; set; }
         public long dataTermino { get; set; }
-        /// <summary>
-        /// Despite the name, this is elapsed milliseconds, not minutes.
-        /// </summary>
-        public long minutosDecorridos => GetTimeTotal() - dataInicio;
+        public long milissegundosDecorridos => GetTimeTotal() - dataInicio;
         public string Id { get; set; } = "";
         public string Name { get; set; } = "";
         public string Description { get; set; } = "";
@@ -72,11 +69,11 @@ namespace ProjetoJogoIsometrico1.Game
         public static UmaMissao LOAD(string path, string fileName)
         {
             System.IO.FileStream fs = new System.IO.FileStream(path + "/" + fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-            using System.IO.StreamReader Ws = new System.IO.StreamReader(fs);
+            using System.IO.StreamReader sr = new System.IO.StreamReader(fs);
             UmaMissao result = new UmaMissao();
-            while (!Ws.EndOfStream)
+            while (!sr.EndOfStream)
             {
-                var line = Ws.ReadLine();
+                var line = sr.ReadLine();
                 // Values split on ':'; only the text before a second colon is kept.
                 string[] parts = line.Split(':');
                 switch (parts[0])
