@@ -78,7 +78,7 @@ namespace ProjetoJogoIsometrico1.Game
                 // Only accepting with "sim" puts the mission in the shared active list; "nao" and
                 // "tarde" only close the modal.
                 missoesAcontecendo.Add(this);
-                ((View3D)view).Controls.Remove(modal);
+                view.Controls.Remove(modal);
 
                 // The diary entry is skipped when there is no current player or diary.
                 if (Game.game.CurrentPlayer != null && Game.game.CurrentPlayer.diarioLog != null)

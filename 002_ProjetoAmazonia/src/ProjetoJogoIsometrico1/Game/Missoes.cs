@@ -44,7 +44,7 @@ namespace ProjetoJogoIsometrico1.Game
                 this.dataInicio = UmaMissao.GetTimeTotal();
                 // 15 * 60 * 1000 = 900000 ms after the current time of day, in the same units as
                 // GetTimeTotal.
-                this.dataTermino = UmaMissao.GetTimeTotal() + (long)(15 * 60 * 1000);
+                this.dataTermino = UmaMissao.GetTimeTotal() + 15 * 60 * 1000;
                 this.breefing = new List<string>() {
                     "com os recursos se cessando, convido a voce ",
                     "produzir um recurso raro para nós, cumpra e será recompensado",
