@@ -31,8 +31,7 @@ namespace ProjetoJogoIsometrico1.Game
             public string reward = "";
 
             /// <summary>
-            /// Used only in the displayed text; the deadline in the constructor is hard-coded to 15
-            /// minutes on its own.
+            /// Sets the deadline in the constructor and is shown in the mission's texts.
             /// </summary>
             private int tempoMissaoEmMinutos = 15;
             
@@ -44,7 +43,7 @@ namespace ProjetoJogoIsometrico1.Game
                 this.dataInicio = UmaMissao.GetTimeTotal();
                 // 15 * 60 * 1000 = 900000 ms after the current time of day, in the same units as
                 // GetTimeTotal.
-                this.dataTermino = UmaMissao.GetTimeTotal() + 15 * 60 * 1000;
+                this.dataTermino = UmaMissao.GetTimeTotal() + this.tempoMissaoEmMinutos * 60 * 1000;
                 this.breefing = new List<string>() {
                     "com os recursos se cessando, convido a voce ",
                     "produzir um recurso raro para nós, cumpra e será recompensado",
