@@ -50,7 +50,7 @@ namespace RenderGDIFast.main
         ///
         /// propriedade para imagens
         /// 
-        private System.Drawing.Imaging.BitmapData nameBitmapData;
+        private System.Drawing.Imaging.BitmapData bitmapData;
 
         ///
         /// largura da imagem
@@ -168,14 +168,14 @@ namespace RenderGDIFast.main
         {
         }
 
-        public FastBitmapGDI(Bitmap imageIN, double xxPOS2D, double yyPOS2D)
+        public FastBitmapGDI(Bitmap imageIN, double x2d, double y2d)
         {
             // Here width and height come from the source bitmap, so no scaling is done.
             image = new Bitmap(imageIN);
             this.width = imageIN.Width;
             this.height = imageIN.Height;
-            this.xPos = xxPOS2D;
-            this.yPos = yyPOS2D;
+            this.xPos = x2d;
+            this.yPos = y2d;
         }
 
         public FastBitmapGDI(string fileNameImage, double x3d, double y3d, double z3d, int width, int height) //new func
@@ -254,11 +254,11 @@ namespace RenderGDIFast.main
         {
             // Always locked as 32bpp premultiplied ARGB, so every pixel is 4 bytes in B, G, R, A
             // order whatever the file format.
-            this.nameBitmapData = image.LockBits(new Rectangle(0, 0, image.Width, image.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppPArgb);
-            this.ptr = nameBitmapData.Scan0;
+            this.bitmapData = image.LockBits(new Rectangle(0, 0, image.Width, image.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppPArgb);
+            this.ptr = bitmapData.Scan0;
             // Stride can be negative for bottom-up bitmaps, so its absolute value is used; with a
             // stride of 200 and 50 rows that gives 10000 bytes.
-            this.sizeBytes = Math.Abs(nameBitmapData.Stride) * image.Height;
+            this.sizeBytes = Math.Abs(bitmapData.Stride) * image.Height;
             // The array is allocated only once and reused by later Begin calls, so the image size
             // must not change between calls or the copy no longer fits.
             if (arrayBytesRGB == null || arrayBytesRGB.Length == 0)
@@ -278,7 +278,7 @@ namespace RenderGDIFast.main
             if (arrayBytesRGB != null)
             {
                 Marshal.Copy(arrayBytesRGB, 0, ptr, sizeBytes);
-                this.image.UnlockBits(nameBitmapData);
+                this.image.UnlockBits(bitmapData);
             }
         }
 
@@ -659,10 +659,10 @@ namespace RenderGDIFast.main
             string nome = "";
             string tipo = "";
             string pertence = "";
-            double xxx = 0, yyy = 0, _x3 = 0, _y3 = 0, _z3 = 0;
+            double x2d = 0, y2d = 0, _x3 = 0, _y3 = 0, _z3 = 0;
             int wid = 0, ht = 0;
-            string str = "";
-            MyVetor dimensoes = new MyVetor(0, 0, 0); ;
+            string fileNameImagem = "";
+            MyVetor dimensoes = new MyVetor(0, 0, 0);
 
 
             FileStream file = new FileStream(fileName, FileMode.Open, FileAccess.Read);
@@ -705,12 +705,12 @@ namespace RenderGDIFast.main
                             }
                         case "xPos":
                             {
-                                xxx = double.Parse(split[1]);
+                                x2d = double.Parse(split[1]);
                                 break;
                             }
                         case "yPos":
                             {
-                                yyy = double.Parse(split[1]);
+                                y2d = double.Parse(split[1]);
                                 break;
                             }
                         case "x3":
@@ -730,7 +730,7 @@ namespace RenderGDIFast.main
                             }
                         case "fileNameImagem":
                             {
-                                str = split[1];
+                                fileNameImagem = split[1];
                                 break;
                             }
                         case "dimsX":
@@ -766,10 +766,10 @@ namespace RenderGDIFast.main
 
             // The image file path must still be valid on load, because the constructor reads the
             // image file again.
-            return new FastBitmapGDI(str, _x3, _y3, _z3, wid, ht)
+            return new FastBitmapGDI(fileNameImagem, _x3, _y3, _z3, wid, ht)
             {
-                xPos = xxx,
-                yPos = yyy,
+                xPos = x2d,
+                yPos = y2d,
                 name = nome,
                 tipo = tipo,
                 pertence = pertence,
