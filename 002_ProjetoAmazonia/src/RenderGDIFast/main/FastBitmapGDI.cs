@@ -160,8 +160,7 @@ namespace RenderGDIFast.main
 
             // The file bitmap is rescaled to width x height, and that copy is copied again into
             // image, so the pixel array always matches the width and height fields.
-            Bitmap dummy = new Bitmap(fileNameImage);
-            image = new Bitmap(new Bitmap(dummy, width, height));
+            image = new Bitmap(new Bitmap(new Bitmap(fileNameImage), width, height));
         }
 
         public FastBitmapGDI(Bitmap imageIN) : this(imageIN, 0, 0)
@@ -188,8 +187,7 @@ namespace RenderGDIFast.main
             this.width = width;
             this.height = height;
 
-            Bitmap dummy = new Bitmap(fileNameImage);
-            image = new Bitmap(new Bitmap(dummy, width, height));
+            image = new Bitmap(new Bitmap(new Bitmap(fileNameImage), width, height));
             this.fileNameImagem = fileNameImage;
         }
         public FastBitmapGDI(Bitmap imageIN, double x3d, double y3d, double z3d, int width, int height) //new func
@@ -798,8 +796,7 @@ namespace RenderGDIFast.main
 
             private void CenarioFlipX_FlipY()
             {
-                Bitmap dummy = new Bitmap(@"resources/madeira.png");
-                img = new FastBitmapGDI(new Bitmap(dummy, 50, 50), 0, 0);
+                img = new FastBitmapGDI(new Bitmap(new Bitmap(@"resources/madeira.png"), 50, 50), 0, 0);
 
                 imagFlipX = FastBitmapGDI.FlipX(img);
                 // FlipX and FlipY lock and unlock img themselves, so img must not be locked by the
