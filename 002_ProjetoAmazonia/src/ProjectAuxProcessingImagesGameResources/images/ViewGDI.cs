@@ -148,12 +148,12 @@ namespace ProjectAuxProcessingImagesGameResources.images
             posYMouse = e.Y;
         }
 
-        public void ADD(FastBitmapGDI cb)
+        public void ADD(FastBitmapGDI image)
         {
             // Images are locked once when added and never unlocked, so Draw can read their byte
             // arrays every frame.
-            cb.Begin();
-            images.Add(cb);
+            image.Begin();
+            images.Add(image);
         }
         public void ADD(ObjetoGame obj)
         {
