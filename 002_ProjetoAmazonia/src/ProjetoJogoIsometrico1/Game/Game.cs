@@ -75,23 +75,23 @@ namespace ProjetoJogoIsometrico1.Game
             view1.Initiatize();
 
 
-            LocalGameMapaPlanetario la = new LocalGameMapaPlanetario("Nova Manaus",
+            LocalGameMapaPlanetario cidadePrincipal = new LocalGameMapaPlanetario("Nova Manaus",
                 CurrentMapaPlanetario,
                 @"edificios/editado fbx/umaFortaleza47736292.png",
                 200,
                 100);
-            la.viewLocal = view1.view;
-            la.Name = "cidadePrincipal";
-            la.Pertence = CurrentPlayer.Name;
-            la.viewLocal.Name = "cidadePrincipal";
+            cidadePrincipal.viewLocal = view1.view;
+            cidadePrincipal.Name = "cidadePrincipal";
+            cidadePrincipal.Pertence = CurrentPlayer.Name;
+            cidadePrincipal.viewLocal.Name = "cidadePrincipal";
             // Carries the player's existing buildings into the starting city.
             if (CurrentPlayer.Buildings.Count > 0)
             {
-                la.edificios.AddRange(CurrentPlayer.Buildings);
+                cidadePrincipal.edificios.AddRange(CurrentPlayer.Buildings);
             }
             // Insert at 0 keeps the main city first among Earth's locations.
-            terra.locais.Insert(0, la);
-            CurrentView3D = la.viewLocal;
+            terra.locais.Insert(0, cidadePrincipal);
+            CurrentView3D = cidadePrincipal.viewLocal;
 
             Planeta.planetas.Add(terra);
             Planeta.planetas.Add(Marte);
@@ -112,9 +112,9 @@ namespace ProjetoJogoIsometrico1.Game
             if (isToRunningGame)
             {
 
-                la.viewLocal.Show();
+                cidadePrincipal.viewLocal.Show();
 
-                la.viewLocal.Loop();
+                cidadePrincipal.viewLocal.Loop();
             }
             
 
