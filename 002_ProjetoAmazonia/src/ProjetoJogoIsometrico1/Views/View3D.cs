@@ -239,7 +239,7 @@ namespace ProjetoJogoIsometrico1.Views {
                 Console.WriteLine("tempo decorrido: " + ts.ToString());
 
                 Console.WriteLine("pressione enter para terminar");
-                string v = Console.ReadLine();
+                Console.ReadLine();
 
             }
             void CenarioDesenhoGrid() {
