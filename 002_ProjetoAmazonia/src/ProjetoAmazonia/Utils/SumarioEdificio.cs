@@ -15,7 +15,7 @@ namespace ProjetoAmazonia.Utils
     {
         public EquacaoDeProducao equacao;
         PictureBox pctBxContainer;
-        Panel pnlContaiener;
+        Panel pnlContainer;
         Font fonte;
         SolidBrush brush;
         Size szRecursos = new Size(20, 20);
@@ -28,7 +28,7 @@ namespace ProjetoAmazonia.Utils
             equacao = __equacao;
             this.Size = szControl;
 
-            pnlContaiener = new Panel() { AutoScroll = true, Size = this.Size, BorderStyle = BorderStyle.Fixed3D };
+            pnlContainer = new Panel() { AutoScroll = true, Size = this.Size, BorderStyle = BorderStyle.Fixed3D };
             fonte = new Font("arial", szFonte, FontStyle.Bold, GraphicsUnit.Pixel);
             brush = new SolidBrush(Color.DarkGreen);
 
@@ -51,12 +51,12 @@ namespace ProjetoAmazonia.Utils
                     // Quantity uses N0, so a value like 1234.6 shows as "1,235" under an en-US
                     // culture.
                     String equacaoLine = "   " + nomeRecurso + ": x" + equacao.Consuming[j].Quantity.ToString("N0");
-                    SizeF tamAhoTexto = grf.MeasureString(equacaoLine, fonte);
+                    SizeF tamanhoTexto = grf.MeasureString(equacaoLine, fonte);
                     grf.DrawString(equacaoLine, fonte, brush, posX, posY);
-                    grf.DrawImage(imagemRecurso, posX + tamAhoTexto.Width + 2, posY);
+                    grf.DrawImage(imagemRecurso, posX + tamanhoTexto.Width + 2, posY);
                     // Each consumed resource continues the same row: text width, a 2 px gap, then
                     // the icon width.
-                    posX += ((int)tamAhoTexto.Width + imagemRecurso.Width + 2);
+                    posX += ((int)tamanhoTexto.Width + imagemRecurso.Width + 2);
 
                 }
             }
@@ -69,9 +69,9 @@ namespace ProjetoAmazonia.Utils
                 Bitmap imagemRecurso = ObtemImagem(equacao.Producing.Name);
                 ConfigGame.GetPriceResource(nomeRecurso);
                 double preco = ConfigGame.GetPriceResource(nomeRecurso);
-                SizeF tamAhoTexto = grf.MeasureString(nomeRecurso, fonte);
+                SizeF tamanhoTexto = grf.MeasureString(nomeRecurso, fonte);
                 grf.DrawString(nomeRecurso, fonte, brush, posX, posY);
-                posX += ((int)tamAhoTexto.Width + 5);
+                posX += ((int)tamanhoTexto.Width + 5);
                 grf.DrawImage(imagemRecurso, posX, posY);
                 posX += imagemRecurso.Width + 3;
 
@@ -82,8 +82,8 @@ namespace ProjetoAmazonia.Utils
 
             }
 
-            pnlContaiener.Controls.Add(pctBxContainer);
-            this.Controls.Add(pnlContaiener);
+            pnlContainer.Controls.Add(pctBxContainer);
+            this.Controls.Add(pnlContainer);
             this.Refresh();
         }
 

@@ -291,7 +291,7 @@ namespace ProjetoAmazonia.Utils
         /// player's and the world's tree lists. Returns true when at least one tree image was
         /// replaced.
         /// </summary>
-        public static bool CrescerArvores(View3D view, MyVetor posicaoCursor, double fatorAlcanceEfeito, double crescimentoX, double crescimentoY, double crescimetoZ)
+        public static bool CrescerArvores(View3D view, MyVetor posicaoCursor, double fatorAlcanceEfeito, double crescimentoX, double crescimentoY, double crescimentoZ)
         {
             // A new Random on each call is seeded from the clock on .NET Framework, so calls made
             // in quick succession can draw the same numbers.
@@ -332,14 +332,14 @@ namespace ProjetoAmazonia.Utils
                                 // Old and new dims are both needed. The difference in height is
                                 // used below to lift the position.
                                 MyVetor dims = view.images[i].GetDims().Clone();
-                                MyVetor newDims = new MyVetor(dims.X * crescimentoX, dims.Y * crescimentoY, dims.Z * crescimetoZ);
+                                MyVetor newDims = new MyVetor(dims.X * crescimentoX, dims.Y * crescimentoY, dims.Z * crescimentoZ);
                                 qtdArvores++;
                                 MyVetor posImgCopy = view.images[i].GetPos3D().Clone();
                                 // Name, type and owner are read before the image is replaced by a
                                 // new object, because the new one is built without them.
                                 string fileNameAux = view.images[i].fileNameImagem.ToString();
                                 string tipoAux = view.images[i].tipo.ToString();
-                                string peretenceAux = view.images[i].pertence;
+                                string pertenceAux = view.images[i].pertence;
                                 view.images[i] = UtilAmazonia.GetImage(fileNameAux, newDims);
 
                                 // Position is the top of the sprite. Adding the old height and
@@ -350,7 +350,7 @@ namespace ProjetoAmazonia.Utils
                                 view.images[i].SetDims(newDims);
                                 view.images[i].fileNameImagem = fileNameAux;
                                 view.images[i].tipo = tipoAux;
-                                view.images[i].pertence = peretenceAux;
+                                view.images[i].pertence = pertenceAux;
                                 if (view.images[i].pertence == Game.game.CurrentPlayer.Name)
                                 {
                                     // Trees are matched by exact X and Z. Only Y changed in

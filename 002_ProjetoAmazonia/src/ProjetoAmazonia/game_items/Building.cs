@@ -49,7 +49,7 @@ namespace ProjetoAmazonia.game_items
         public double workBotAperfeicoamento = 100;
         public double workOperarioTreinamento = 100;
 
-        public bool TemTeconologiaParaConstruir = true;
+        public bool TemTecnologiaParaConstruir = true;
 
         public Building(MyVetor location, string fileNameImage, string name, string description, string type, string typeDescription, List<Resource> costs, List<EquacaoDeProducao> equacoesDeProducao)
         {
@@ -467,7 +467,7 @@ namespace ProjetoAmazonia.game_items
 
 
 
-            robotFactory.TemTeconologiaParaConstruir = false;
+            robotFactory.TemTecnologiaParaConstruir = false;
 
             List<Building> edfs = new List<Building>() { silo, humanFactory, paiol, condominium, centralEnergia, shoppingCenter, bazar, princessangaEmRuinas, lojas, robotFactory };
 

@@ -374,8 +374,8 @@ public class ModelPlayer
                 break;
             }
             key = "";
-            Arvore arvoroa = Arvore.LOAD_inLines(lines, ref readOnLine);
-            result.arvores.Add(arvoroa);
+            Arvore arvore = Arvore.LOAD_inLines(lines, ref readOnLine);
+            result.arvores.Add(arvore);
         }
 
         result.Inventario = new List<Resource>();

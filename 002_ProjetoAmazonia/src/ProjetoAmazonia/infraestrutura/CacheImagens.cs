@@ -17,23 +17,23 @@ namespace ProjetoAmazonia.infraestrutura
         static Dictionary<string, FastBitmapGDI> imagesInCache = new Dictionary<string, FastBitmapGDI>();
         static Dictionary<string, ObjetoUnidimensional> objetosInCache = new Dictionary<string, ObjetoUnidimensional>();
 
-        public static FastBitmapGDI GetImage(string filenNameImage, MyVetor dims)
+        public static FastBitmapGDI GetImage(string fileNameImage, MyVetor dims)
         {
             
 
             // A hit returns the shared instance, so the dims passed on later calls are ignored and
             // changes made by one caller are seen by all.
-            if (imagesInCache.ContainsKey(filenNameImage))
+            if (imagesInCache.ContainsKey(fileNameImage))
             {
-                FastBitmapGDI imageCopia = imagesInCache[filenNameImage];
+                FastBitmapGDI imageCopia = imagesInCache[fileNameImage];
                 return imageCopia;
             }
 
-            FastBitmapGDI cachedImage = UtilAmazonia.GetImage(filenNameImage, dims);
-            imagesInCache.Add(filenNameImage, cachedImage); 
+            FastBitmapGDI cachedImage = UtilAmazonia.GetImage(fileNameImage, dims);
+            imagesInCache.Add(fileNameImage, cachedImage); 
             // Keeps a resizable source for ResizeImage; a name must go through GetImage first or
             // ResizeImage finds nothing.
-            objetosInCache.Add(filenNameImage, new ObjetoUnidimensional(filenNameImage, dims));
+            objetosInCache.Add(fileNameImage, new ObjetoUnidimensional(fileNameImage, dims));
             return cachedImage;
         }
 

@@ -105,17 +105,17 @@ namespace ProjetoAmazonia.main
 
             // Buttons are stacked 15 px apart starting at y = 100. For example, the third button
             // sits at 100 + 2 * (50 + 15) = 230.
-            MyButton btoonEntierGame = new MyButton("Play", fncBeginGame, buttonsSizeX, buttonsSizeY, buttonsLocX, 100 + 0 * (buttonsSizeY + 15));
+            MyButton buttonBeginGame = new MyButton("Play", fncBeginGame, buttonsSizeX, buttonsSizeY, buttonsLocX, 100 + 0 * (buttonsSizeY + 15));
             MyButton buttonLoadGame = new MyButton("LOAD", fncLOAD_Game, buttonsSizeX, buttonsSizeY, buttonsLocX, 100 + 1 * (buttonsSizeY+15));
-            MyButton btoonHistory = new MyButton("History", fncHistory, buttonsSizeX, buttonsSizeY, buttonsLocX, 100 + 2 * (buttonsSizeY + 15));
-            MyButton btoonAbout = new MyButton("About", fncAbout, buttonsSizeX, buttonsSizeY, buttonsLocX, 100 + 3 * (buttonsSizeY + 15));
-            MyButton btoonQuit = new MyButton("Quit", fncQuit, buttonsSizeX, buttonsSizeY, buttonsLocX, 100 + 4 * (buttonsSizeY + 15));
+            MyButton buttonHistory = new MyButton("History", fncHistory, buttonsSizeX, buttonsSizeY, buttonsLocX, 100 + 2 * (buttonsSizeY + 15));
+            MyButton buttonAbout = new MyButton("About", fncAbout, buttonsSizeX, buttonsSizeY, buttonsLocX, 100 + 3 * (buttonsSizeY + 15));
+            MyButton buttonQuit = new MyButton("Quit", fncQuit, buttonsSizeX, buttonsSizeY, buttonsLocX, 100 + 4 * (buttonsSizeY + 15));
 
-            buttons.Add(btoonEntierGame);
+            buttons.Add(buttonBeginGame);
             buttons.Add(buttonLoadGame);
-            buttons.Add(btoonHistory);
-            buttons.Add(btoonAbout);
-            buttons.Add(btoonQuit);
+            buttons.Add(buttonHistory);
+            buttons.Add(buttonAbout);
+            buttons.Add(buttonQuit);
 
             this.Paint += MenuPrincipal_Paint;
             this.MouseClick += MenuPrincipal_MouseClick;

@@ -121,7 +121,7 @@ namespace ProjetoAmazonia.objetos_game
             // unless it lies even further away.
             MyVetor posApontadaMouse = new MyVetor(10000, 1000, 10000);
             image.Clear(Color.FromArgb(0, 0, 0, 0));
-            bool isAlGo = false;
+            bool isFound = false;
             // The loop starts at 1, so planet 0 is never a target; the constructor check still
             // counts it.
             for (int i = 1; i < planetas.Count; i++)
@@ -134,11 +134,11 @@ namespace ProjetoAmazonia.objetos_game
                     {
                         posApontadaMouse = posCadaPlaneta.Clone();
                         indexPlanetaMaisProximo = i;
-                        isAlGo = true;
+                        isFound = true;
                     }
                 }
             }
-            if (!isAlGo)
+            if (!isFound)
             {
                 view.mensagens.SendMessage("nao há nenhum planeta a colonizar! operacao cancelada.");
                 view.objetos.Remove(this);

@@ -29,7 +29,7 @@ namespace ProjetoAmazonia.objetos_game
     {
         // configuracoes
         private double fps = 10;
-        private double totalMilliSegundosSegundosConstrucao = 9000;
+        private double totalMilliSegundosConstrucao = 9000;
         private float incAngulo { get; set; }
         private Building edificioConstruir;
         private float signalRotacao = -1;
@@ -91,9 +91,9 @@ namespace ProjetoAmazonia.objetos_game
             _Update = new ViewGDI.CallBackFunctionView3D(UpdateConstrucao);
             // 90 degrees and 255 alpha each spread over 9 s at 10 fps, so each tick adds one
             // ninetieth of the total.
-            incAngulo = (float)UtilAmazonia.EstimativaPixelsTempo(90, totalMilliSegundosSegundosConstrucao/1000, fps);
+            incAngulo = (float)UtilAmazonia.EstimativaPixelsTempo(90, totalMilliSegundosConstrucao/1000, fps);
 
-            incAlphaChannel = UtilAmazonia.EstimativaPixelsTempo(255, totalMilliSegundosSegundosConstrucao/1000, fps);
+            incAlphaChannel = UtilAmazonia.EstimativaPixelsTempo(255, totalMilliSegundosConstrucao/1000, fps);
 
             view.objetos.Add(this);
             // The earlier shift down by distanciaChao is undone before the building height is
@@ -122,7 +122,7 @@ namespace ProjetoAmazonia.objetos_game
             {
                 countMilliSegundos += 1000d / fps;
                 // Finishing happens only once the count goes past 9000, that is, on the 91st tick.
-                if (countMilliSegundos > totalMilliSegundosSegundosConstrucao)
+                if (countMilliSegundos > totalMilliSegundosConstrucao)
                 {
                     // adiciona-se mais um edf
                     Game.game.CurrentPlayer.Buildings.Add(edificioConstruir);

@@ -247,7 +247,7 @@ namespace ProjetoAmazonia.Views.Controls
             g.DrawImage(icone.image, locX, locY);
 
             // Unaffordable buildings get a red overlay and are flagged so clicks are refused.
-            if (!Resource.ValidaConstrucao(Game.game.CurrentPlayer, edificio) || !edificio.TemTeconologiaParaConstruir)
+            if (!Resource.ValidaConstrucao(Game.game.CurrentPlayer, edificio) || !edificio.TemTecnologiaParaConstruir)
             {
                 canBuild[index] = false;
                 CursorProibido cursorEstampa = new CursorProibido(icone.image.Width, icone.image.Height, Color.Red, 4.3f);

@@ -29,10 +29,10 @@ namespace ProjetoAmazonia.main.missoes
                 case tiposRecompensas.unlockEdificio:
                     // Unlocks only the first building that cannot yet be built; the amount is
                     // ignored.
-                    int index = Building.edificiosConstrucao.FindIndex(k => k.TemTeconologiaParaConstruir == false);
+                    int index = Building.edificiosConstrucao.FindIndex(k => k.TemTecnologiaParaConstruir == false);
                     if (index != -1)
                     {
-                        Building.edificiosConstrucao[index].TemTeconologiaParaConstruir = true;
+                        Building.edificiosConstrucao[index].TemTecnologiaParaConstruir = true;
                         Game.game.CurrentView3D.mensagens.ClearMessages();
                         Game.game.CurrentView3D.mensagens.SendMessage("você conseguiu! edifício: " +
                             Building.edificiosConstrucao[index].Name + " agora é possível construir!");                        

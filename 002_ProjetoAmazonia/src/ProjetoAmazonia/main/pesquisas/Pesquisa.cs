@@ -73,27 +73,27 @@ namespace ProjetoAmazonia.main.pesquisas
             {
                 // Only the text after the first colon is read, so any value that contains another
                 // colon is cut short.
-                string[] lineDetevrminada = sr.ReadLine().Split(new char[] { ':' });
-                switch (lineDetevrminada[0])
+                string[] lineDeterminada = sr.ReadLine().Split(new char[] { ':' });
+                switch (lineDeterminada[0])
                 {
                     case "nome":
-                        p.name = lineDetevrminada[1];
+                        p.name = lineDeterminada[1];
                         break;
                     case "descricao":
-                        p.description = lineDetevrminada[1];
+                        p.description = lineDeterminada[1];
                         break;
                     case "tempo":
                         // Minutes to milliseconds, without dividing by research points as the
                         // constructor does.
-                        p.tempoTotalDaPesquisa = int.Parse(lineDetevrminada[1]) * 60 * 1000;
+                        p.tempoTotalDaPesquisa = int.Parse(lineDeterminada[1]) * 60 * 1000;
                         break;
                     case "pontosDeVitoria":
-                        p.pontosDeVitoria = int.Parse(lineDetevrminada[1]);
+                        p.pontosDeVitoria = int.Parse(lineDeterminada[1]);
                         break;
                     case "recompensas":
                         // The count tells how many following lines are rewards in
                         // "resource:amount" form.
-                        int qtdRecompensas = int.Parse(lineDetevrminada[1]);
+                        int qtdRecompensas = int.Parse(lineDeterminada[1]);
                         for (int i = 0; i < qtdRecompensas; i++)
                         {
                             string[] stringsRewardsItens = sr.ReadLine().Split(new char[] { ':' });
@@ -103,7 +103,7 @@ namespace ProjetoAmazonia.main.pesquisas
                         }
                         break;
                     case "bonus":
-                        int qtdBonusUpgrade = int.Parse(lineDetevrminada[1]);
+                        int qtdBonusUpgrade = int.Parse(lineDeterminada[1]);
                         for (int i = 0; i < qtdBonusUpgrade; i++)
                         {
                             string[] stringsBonusUpgradesItens = sr.ReadLine().Split(new char[] { ':' });
