@@ -168,17 +168,17 @@ namespace ProjetoAmazonia.Utils
       /// </summary>
       private static MyVetor FindMenorVetor3D_coodY(ObjetoUnidimensional objeto)
       {
-         MyVetor ptoPto3d = new MyVetor(new double[] { 100000, 100000 });
+         MyVetor menorPto2d = new MyVetor(new double[] { 100000, 100000 });
          for (int i = 0; i < objeto.pontos3d.Count; i++)
          {
-            MyVetor pto3d = isometrica.GetPonto2D(objeto.pontos3d[i]);
-            if (pto3d.Module() < ptoPto3d.Module())
+            MyVetor pto2d = isometrica.GetPonto2D(objeto.pontos3d[i]);
+            if (pto2d.Module() < menorPto2d.Module())
             {
-               ptoPto3d = pto3d.Clone();
+               menorPto2d = pto2d.Clone();
             }
          }
 
-         return isometrica.GetPonto3D(ptoPto3d);
+         return isometrica.GetPonto3D(menorPto2d);
       }
 
       /// <summary>

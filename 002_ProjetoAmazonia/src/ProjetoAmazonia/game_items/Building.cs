@@ -345,7 +345,7 @@ namespace ProjetoAmazonia.game_items
             {
                 return edificiosConstrucao;
             }
-            MyVetor posSilo = new MyVetor(new double[3]);
+            MyVetor posFazenda = new MyVetor(new double[3]);
             EquacaoDeProducao equacao = new EquacaoDeProducao();
 
             equacao.AddRecursos("h2o", "terra", "co2");
@@ -358,7 +358,7 @@ namespace ProjetoAmazonia.game_items
             List<Resource> custos = GetResources("madeira", "pedra");
             SetQuantitiesResources(custos, 50, 100);
 
-            Building silo = new Building(posSilo, @"edificios/fazenda hidroponica2.png", "fazenda", "edificio milenar produtor de alimentos", "produção de alimentos", "",
+            Building fazenda = new Building(posFazenda, @"edificios/fazenda hidroponica2.png", "fazenda", "edificio milenar produtor de alimentos", "produção de alimentos", "",
                 custos, new List<EquacaoDeProducao>() { equacao });
 
 
@@ -449,7 +449,7 @@ namespace ProjetoAmazonia.game_items
             List<Resource> custosPesq = GetResources("madeira", "pedra");
             SetQuantitiesResources(custosPesq, 3000, 3500);
 
-            Building princessangaEmRuinas = new Building(posPesquisa, @"edificios/centro de pesquisa povos aquaticos.png", "centro de pesquisa industrial", "lugar para pesquisas de novos recursos", "produção de novos recursos", "",
+            Building centroPesquisa = new Building(posPesquisa, @"edificios/centro de pesquisa povos aquaticos.png", "centro de pesquisa industrial", "lugar para pesquisas de novos recursos", "produção de novos recursos", "",
                 custosPesq, new List<EquacaoDeProducao>() { equacPesq });
 
             MyVetor posVenda = new MyVetor(new double[3]);
@@ -469,7 +469,7 @@ namespace ProjetoAmazonia.game_items
 
             robotFactory.TemTecnologiaParaConstruir = false;
 
-            List<Building> edfs = new List<Building>() { silo, humanFactory, paiol, condominium, centralEnergia, shoppingCenter, bazar, princessangaEmRuinas, lojas, robotFactory };
+            List<Building> edfs = new List<Building>() { fazenda, humanFactory, paiol, condominium, centralEnergia, shoppingCenter, bazar, centroPesquisa, lojas, robotFactory };
 
             edificiosConstrucao = edfs;
 

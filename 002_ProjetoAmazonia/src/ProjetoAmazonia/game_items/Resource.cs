@@ -408,7 +408,7 @@ namespace ProjetoAmazonia.game_items
         /// </summary>
         private static List<string> RecursoUtilizaEm(string nomeRecurso)
         {
-            List<string> ProduzidoEm = new List<string>();
+            List<string> UtilizadoEm = new List<string>();
             // Loads the building catalogue on first use. An empty catalogue is loaded again on
             // every call.
             if (edificios.Count==0)
@@ -432,9 +432,9 @@ namespace ProjetoAmazonia.game_items
                                 {
                                     // The IndexOf check keeps one entry per building even when
                                     // several of its equations use this resource.
-                                    if (recursosUtilizados[a].Name.Equals(nomeRecurso) && ProduzidoEm.IndexOf(edificios[i].Name) == -1)
+                                    if (recursosUtilizados[a].Name.Equals(nomeRecurso) && UtilizadoEm.IndexOf(edificios[i].Name) == -1)
                                     {
-                                        ProduzidoEm.Add(edificios[i].Name);
+                                        UtilizadoEm.Add(edificios[i].Name);
                                     }
                                 }
                             }
@@ -446,11 +446,11 @@ namespace ProjetoAmazonia.game_items
                 }
             }
 
-            if (ProduzidoEm.Count==0)
+            if (UtilizadoEm.Count==0)
             {
-                ProduzidoEm.Add("n/a");
+                UtilizadoEm.Add("n/a");
             }
-            return ProduzidoEm;
+            return UtilizadoEm;
         }
 
         /// <summary>

@@ -88,7 +88,7 @@ public class StarShip
     private double range;
 
     private string _fileNameDownLeft;
-    private string _fileNameDownRight;
+    private string _fileNameUpRight;
 
     /// <summary>
     /// Shared by every ship. Every sprite is sized to 80x80 when its FastBitmapGDI is created, so
@@ -106,9 +106,9 @@ public class StarShip
     }
 
     /// <summary>
-    /// The second file is the up-right sprite, but it is stored in _fileNameDownRight and saved
-    /// under "fileNameDownRight"; the loader reads it back in the same way, so the names must stay
-    /// paired. Only downLeft is added to the view.
+    /// The second file is the up-right sprite, kept in _fileNameUpRight but saved under the key
+    /// "fileNameDownRight"; the loader reads it back under that key, so the key must stay as it
+    /// is. Only downLeft is added to the view.
     /// </summary>
     public StarShip(string fileNameDownLeft, string fileNameUpRight, ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas.MyVetor position, double velocidade, double alcance, View3D view)
     {
@@ -116,7 +116,7 @@ public class StarShip
         velocity = velocidade;
         range = alcance;
         this._fileNameDownLeft = fileNameDownLeft;
-        this._fileNameDownRight = fileNameUpRight; 
+        this._fileNameUpRight = fileNameUpRight; 
 
         Bitmap bmpDownLeft = FastCutter.Cut(new Bitmap(fileNameDownLeft));
         Bitmap bmpUpRight = FastCutter.Cut(new Bitmap(fileNameUpRight));
@@ -145,7 +145,7 @@ public class StarShip
             "velocity:" + this.velocity.ToString(),
             "range:" + range.ToString(),
             "fileNameDownLeft:" + this._fileNameDownLeft,
-            "fileNameDownRight:" + this._fileNameDownRight,
+            "fileNameDownRight:" + this._fileNameUpRight,
             "position:" + this.position.X + ":" + position.Y + ":" + position.Z
         };
     }
@@ -173,7 +173,7 @@ public class StarShip
                     starship._fileNameDownLeft = lines[i].Substring(parts[0].Length + 1);
                     break;
                 case "fileNameDownRight":
-                    starship._fileNameDownRight = lines[i].Substring(parts[0].Length + 1);
+                    starship._fileNameUpRight = lines[i].Substring(parts[0].Length + 1);
                     break;
                 case "position":
                     starship.position.X = double.Parse(parts[1]);
@@ -185,7 +185,7 @@ public class StarShip
         }
 
         Bitmap bmpDownLeft = FastCutter.Cut(new Bitmap(starship._fileNameDownLeft));
-        Bitmap bmpUpRight = FastCutter.Cut(new Bitmap(starship._fileNameDownRight));
+        Bitmap bmpUpRight = FastCutter.Cut(new Bitmap(starship._fileNameUpRight));
 
         starship.downLeft = new RenderGDIFast.main.FastBitmapGDI(bmpDownLeft, 0, 0, 0, szShips.Width, szShips.Height);
         starship.upRight = new RenderGDIFast.main.FastBitmapGDI(bmpUpRight, 0, 0, 0, szShips.Width, szShips.Height);

@@ -328,9 +328,9 @@ namespace ProjetoAmazonia.objetos_game
             }
 
             //os dados básicos (interior dele: grid, arvores, edificios, e id..)
-            FileStream fileInfo = new FileStream(fullPath, FileMode.Open, FileAccess.Read);
+            FileStream fileStream = new FileStream(fullPath, FileMode.Open, FileAccess.Read);
 
-            using (StreamReader reader = new StreamReader(fileInfo))
+            using (StreamReader reader = new StreamReader(fileStream))
             {
                 while (!reader.EndOfStream)
                 {
@@ -378,8 +378,8 @@ namespace ProjetoAmazonia.objetos_game
 
             // The data file is released before the folder is listed, so it is not still open while
             // the folder's files are read.
-            fileInfo.Close();
-            fileInfo.Dispose();
+            fileStream.Close();
+            fileStream.Dispose();
             //os dos items serializados: grid, arvores, edificios:
 
             retorno.viewLocal = new View3D();
@@ -439,10 +439,10 @@ namespace ProjetoAmazonia.objetos_game
 
             // FileMode.Create empties an existing data file, so each save replaces the earlier
             // base data.
-            FileStream fileInfo = new FileStream(fullPath + "/" + nameLocal, FileMode.Create, FileAccess.Write);
+            FileStream fileStream = new FileStream(fullPath + "/" + nameLocal, FileMode.Create, FileAccess.Write);
             fullPath = fullPath + "/" + nameLocal;
             //os dados básicos primeiro (grid, arvores, (edificios) e id:
-            StreamWriter writer = new StreamWriter(fileInfo);
+            StreamWriter writer = new StreamWriter(fileStream);
             writer.WriteLine("planeta:" + nomePlaneta);
             writer.WriteLine("nome:" + Name);
             writer.WriteLine("FileNameImage:" + FileNameImage);
@@ -461,10 +461,10 @@ namespace ProjetoAmazonia.objetos_game
             }
 
             writer.Close();
-            fileInfo.Close();
+            fileStream.Close();
 
             writer.Dispose();
-            fileInfo.Dispose();
+            fileStream.Dispose();
 
             //os dos items serializados: grid, arvores, edificios:
             if (viewLocal != null)

@@ -112,10 +112,10 @@ namespace ProjetoAmazonia.game_items.edificios
             {
                 equacaoDeProducaoList = new List<EquacaoDeProducao>();
                 ctrlImagemEquacaoDeProducao = new List<CtrlImagemEquacaoDeProducao>();
-                string screenShotsDir_equacoes = "equacoes";
-                if (Directory.Exists(screenShotsDir_equacoes))
+                string dirEquacoes = "equacoes";
+                if (Directory.Exists(dirEquacoes))
                 {
-                    DirectoryInfo di = new DirectoryInfo(screenShotsDir_equacoes);
+                    DirectoryInfo di = new DirectoryInfo(dirEquacoes);
                     FileInfo[] equsFiles = di.GetFiles("*.DAT");
                     if (equsFiles.Length > 0)
                     {

@@ -24,16 +24,16 @@ namespace ProjetoAmazonia.infraestrutura.currsores
 
             // Each bar is 8 pixels thick and 30 long; the offsets (30/2) - (8/2) = 11 centre one
             // bar over the other.
-            float escala = 8;
-            float desenharPoligono = 30;
-            float posx = (desenharPoligono/2) - (escala / 2);
-            float posy = (desenharPoligono / 2) - (escala / 2);
+            float espessuraBarra = 8;
+            float comprimentoBarra = 30;
+            float posx = (comprimentoBarra/2) - (espessuraBarra / 2);
+            float posy = (comprimentoBarra / 2) - (espessuraBarra / 2);
             // Only the top-left 30x30 of the 150x150 canvas is painted; the cut below trims the
             // rest away.
-            RectangleF recevertical = new RectangleF(0, posy, desenharPoligono, escala);
-            RectangleF rechorizontal = new RectangleF(posx, 0, escala, desenharPoligono);
-            graph.FillRectangle(brush, rechorizontal);
-            graph.FillRectangle(brush, recevertical);
+            RectangleF recHorizontal = new RectangleF(0, posy, comprimentoBarra, espessuraBarra);
+            RectangleF recVertical = new RectangleF(posx, 0, espessuraBarra, comprimentoBarra);
+            graph.FillRectangle(brush, recVertical);
+            graph.FillRectangle(brush, recHorizontal);
 
             // Cutting before scaling makes the plus fill the requested size instead of a corner of
             // the canvas.
