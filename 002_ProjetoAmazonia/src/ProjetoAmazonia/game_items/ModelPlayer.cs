@@ -93,12 +93,12 @@ public class ModelPlayer
             player1.bonusUpgrades.Add(new BonusGeneric("pedra", 150));
             player1.bonusUpgrades.Add(new BonusGeneric("pedra", 300));
 
-            List<string> bytes = player1.SAVE_inLines();
+            List<string> lines = player1.SAVE_inLines();
             System.IO.FileStream f = new System.IO.FileStream("jogador1", System.IO.FileMode.Create, System.IO.FileAccess.Write);
             System.IO.StreamWriter writer = new System.IO.StreamWriter(f);
-            for (int i = 0; i < bytes.Count; i++)
+            for (int i = 0; i < lines.Count; i++)
             {
-                writer.WriteLine(bytes[i]);
+                writer.WriteLine(lines[i]);
             }
             writer.Close();
             f.Close();
@@ -323,10 +323,10 @@ public class ModelPlayer
                 break;
             }
             key = "";
-            StarShip shipi = StarShip.LOAD_inLines(lines);
-            if (shipi != null)
+            StarShip ship = StarShip.LOAD_inLines(lines);
+            if (ship != null)
             {
-                result.ships.Add(shipi);
+                result.ships.Add(ship);
             }
 
         }
@@ -350,10 +350,10 @@ public class ModelPlayer
             key = "";
             // readOnLine is reset for each building, because Building.LOAD_inLines works from a
             // line index into this block.
-            Building buildingj = Building.LOAD_inLines(lines, ref readOnLine);
-            if (buildingj != null)
+            Building building = Building.LOAD_inLines(lines, ref readOnLine);
+            if (building != null)
             {
-                result.Buildings.Add(buildingj);
+                result.Buildings.Add(building);
             }
 
         }

@@ -99,7 +99,7 @@ namespace ProjetoAmazonia.objetos_game
 
 
                     // One tile in X and Z; its 3D diagonal times 2.5 sets the purchase radius.
-                    MyVetor izi =new MyVetor(view.grid.dimsTile.X,0, view.grid.dimsTile.Y);
+                    MyVetor dimsTile =new MyVetor(view.grid.dimsTile.X,0, view.grid.dimsTile.Y);
                     // busca todos as arvores nao do jogador atual, e nas mais de 2.5 qtdCelulas, para comprar
                     for (int i = 0; i < view.images.Count; i++)
                     {
@@ -108,7 +108,7 @@ namespace ProjetoAmazonia.objetos_game
                         {
                             MyVetor posAtualImagem = view.images[i].GetPos3D().Clone();
                             double distance = UtilAmazonia.Distance3D(posCursor, posAtualImagem);
-                            double max = qtdCelulasInspecao * UtilAmazonia.Hipotenusa3D(izi);
+                            double max = qtdCelulasInspecao * UtilAmazonia.Hipotenusa3D(dimsTile);
                             // The tree is matched to its image by exact equality of the 3D
                             // coordinates; if nothing matches, the image still fades but the tree
                             // is not bought.

@@ -280,7 +280,7 @@ namespace ProjetoAmazonia.Views.Controls
                 typeof(ctrlPickupItem)
                 );
 
-            Tool tool1 = new Tool("regador", "regar arvores",
+            Tool toolRegar = new Tool("regador", "regar arvores",
                 "tools images/toolRegador.png",
                 FncRegar3dBegin,
                 FncRegar3DEND,
@@ -296,14 +296,14 @@ namespace ProjetoAmazonia.Views.Controls
                 typeof(ctrlPickupItem)
                 );
 
-            Tool tool2 = new Tool("plantar", "plantar muda de arvores",
+            Tool toolPlantar = new Tool("plantar", "plantar muda de arvores",
                 "tools images/toolPlantarMudaDeArvore.png",
                 FncPlantar3DBEGIN,
                 FncPlantar3DEND,
                 typeof(ctrlPickupItem)
                 );
 
-            Tool tool3 = new Tool("chover", "chamar uma chuva",
+            Tool toolChover = new Tool("chover", "chamar uma chuva",
                 "tools images/toolChuva.png",
                 FncChoverBEGIN,
                 FncChoverEND,
@@ -337,13 +337,13 @@ namespace ProjetoAmazonia.Views.Controls
 
             // Adding order fixes the left to right order of the icons and so which rectangle each
             // double click hits.
-            this.ADDTool(tool2);
+            this.ADDTool(toolPlantar);
             this.ADDTool(comprar);
             this.ADDTool(construir);
             this.ADDTool(estrada);
-            this.ADDTool(tool1);
+            this.ADDTool(toolRegar);
             this.ADDTool(toolExplodir);
-            this.ADDTool(tool3);
+            this.ADDTool(toolChover);
             this.ADDTool(geracaoDePessoas);
             this.ADDTool(mercado);
         }
