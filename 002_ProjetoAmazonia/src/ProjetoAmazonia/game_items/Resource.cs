@@ -499,7 +499,6 @@ namespace ProjetoAmazonia.game_items
         {
             var listCustos = edificio.Costs;
 
-            var inventory = player.Inventario;
             for (int i = 0; i < listCustos.Count; i++)
             {
                 if (!Utils.UtilAmazonia.ResourceTemSuficiente(listCustos[i].Name, listCustos[i].Quantity))

@@ -40,7 +40,7 @@ public class StarShip
                 fileNameUpRight,
                 new ProjetoMatrizesNaoQuadraticas.bibliotecasMatematicas.MyVetor(
                     1, 1, 1),
-                ((double)3),
+                3,
                 2.6,
                 view
                 );

@@ -68,7 +68,6 @@ namespace ProjetoAmazonia.main
             
             UtilAmazonia.BuildGrid(local.viewLocal, new MyVetor(new double[3]), sizeXEmTiles, sizeYEmTiles);
 
-            Random rndExt = new Random();
             FileStream file = new FileStream(fileNameConfig, FileMode.Open, FileAccess.Read);
             StreamReader reader = new StreamReader(file);
 
@@ -309,7 +308,6 @@ namespace ProjetoAmazonia.main
             {
                 string nomeBonus = partes[1].Replace("recurso", "").Trim(new char[] { ' '});
                 double valorBonus = double.Parse(partes[2]);
-                    BonusProdutction bonu = new BonusProdutction();
 
                     // Dictionary.Add throws ArgumentException if the same bonus name appears
                     // twice. Spaces and the word "recurso" are removed before the name is used as

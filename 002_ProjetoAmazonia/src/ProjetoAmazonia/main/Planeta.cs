@@ -154,7 +154,6 @@ namespace ProjetoAmazonia.main
             // even when no image was saved.
             p.fileNameImagemPlaneta = reader[index++];
 
-            MyTransformacaoIsometrica transf = new MyTransformacaoIsometrica();
             int qtdLocal = int.Parse(reader[index++]);
             for (int i = 0; i < qtdLocal; i++)
             {

@@ -170,7 +170,7 @@ namespace ProjetoAmazonia.objetos_game
          _Update = Update;
          // If no drop was created, this throws on an empty list.
          image = gotas[0].imageGota;
-         view.objetos.Add((ObjetoGame)this);
+         view.objetos.Add(this);
 
          MySound.PlaySom("chuva");
       }
@@ -183,7 +183,7 @@ namespace ProjetoAmazonia.objetos_game
          {
             gotas.Clear();
             CtrlPalhetaDeTools.RemoveTool(view, typeof (ctrlPickupItem));
-            view.objetos.Remove((ObjetoGame)this);
+            view.objetos.Remove(this);
             MySound.StopSom("chuva");
             return;
          }
@@ -199,7 +199,7 @@ namespace ProjetoAmazonia.objetos_game
                if (gotas.Count == 0)
                {
                   CtrlPalhetaDeTools.RemoveTool(view, typeof(ctrlPickupItem));
-                  view.objetos.Remove((ObjetoGame)this);
+                  view.objetos.Remove(this);
                   MySound.StopSom("chuva");
                   return;
                }

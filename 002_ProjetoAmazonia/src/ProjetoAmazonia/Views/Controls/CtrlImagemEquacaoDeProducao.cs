@@ -184,7 +184,7 @@ namespace ProjetoAmazonia.Views.Controls
                 g.DrawString(textos[i], fonte, brush, pontosTextos[i]);
             }
             // insere no imageBox
-            pctBxImagemEquacao = new PictureBox() { Size = new Size((int)sizeControlX, (int)((double)sizeImagesConsome.Height * 1.5) + 3) };
+            pctBxImagemEquacao = new PictureBox() { Size = new Size((int)sizeControlX, (int)(sizeImagesConsome.Height * 1.5) + 3) };
             this.pctBxImagemEquacao.Image = new Bitmap(imageControl, this.pctBxImagemEquacao.Size);
             if (pnlContainer.Controls != null)
             {

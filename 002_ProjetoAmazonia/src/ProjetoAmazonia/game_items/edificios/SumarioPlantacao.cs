@@ -47,7 +47,7 @@ namespace ProjetoAmazonia.game_items.edificios
             string strQtdLucro = "lucro: x" + qtdLucro.ToString("N0");
             string strQtdAlimentos = "alimentos: x" + qtdAlimentos.ToString("N0");
 
-            Graphics grfTemp = Graphics.FromImage(fundoSumario.image as Image);
+            Graphics grfTemp = Graphics.FromImage(fundoSumario.image);
 
             SizeF sizeStrQtdLucro = grfTemp.MeasureString(strQtdLucro, fonte);
             SizeF sizeStrQtdAlimentos = grfTemp.MeasureString(strQtdAlimentos, fonte);
@@ -107,7 +107,7 @@ namespace ProjetoAmazonia.game_items.edificios
             componenteDinheiro.End();
             componenteAlimento.End();
 
-            Graphics grf = Graphics.FromImage(fundoSumario.image as Image);
+            Graphics grf = Graphics.FromImage(fundoSumario.image);
 
             grf.DrawString(strQtdLucro, fonte, solidBrushFundo, 5, 10);
             grf.DrawString(strQtdAlimentos, fonte, solidBrushFundo, 5, 5 + szImagens.Height);

@@ -24,7 +24,7 @@ namespace ProjetoAmazonia.main.missoes
             {
                 case tiposRecompensas.creditosCarbono:
                     UtilAmazonia.ResourceCredita("crédito de carbono", QtdRecompensa);
-                    SendMensage("créditos de carbono", (double)QtdRecompensa);
+                    SendMensage("créditos de carbono", QtdRecompensa);
                     break;
                 case tiposRecompensas.unlockEdificio:
                     // Unlocks only the first building that cannot yet be built; the amount is
