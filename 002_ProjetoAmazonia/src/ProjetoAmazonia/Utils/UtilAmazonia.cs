@@ -671,7 +671,7 @@ namespace ProjetoAmazonia.Utils
             // Each bot counts four times a human, and each side is scaled by its training or
             // upgrade percentage. 10 humans at 50% plus 2 bots at 100% give 5 + 8 = 13.
             double resultado = building.workHumanForce * 1.0 * (building.workOperarioTreinamento / 100.0) +
-                building.workerBots * 4.0 * (building.workBotAperfeicoamento / 100.0);
+                building.workerBots * Building.fatorProdutividadeBots * (building.workBotAperfeicoamento / 100.0);
             return resultado;
         }
 

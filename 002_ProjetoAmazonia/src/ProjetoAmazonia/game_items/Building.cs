@@ -484,9 +484,7 @@ namespace ProjetoAmazonia.game_items
             // 100 this part is 1; workerBots 2 at 100 percent adds 8, so bonusTecnologico becomes
             // 9 and both consumption and production are multiplied by 9.
             double bonus_engenheiros_homens = building.workHumanForce * 1 * (building.workOperarioTreinamento / 100);
-            // The factor 4 is written here as a literal, so changing the static
-            // fatorProdutividadeBots has no effect on this calculation.
-            double bonus_bots = building.workerBots * 4 * (building.workBotAperfeicoamento / 100);
+            double bonus_bots = building.workerBots * fatorProdutividadeBots * (building.workBotAperfeicoamento / 100);
             double bonusTecnologico = bonus_engenheiros_homens + bonus_bots;
 
             // The first pass only checks stock across every equation, and the second pass debits.

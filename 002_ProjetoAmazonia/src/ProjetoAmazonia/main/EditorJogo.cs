@@ -161,7 +161,7 @@ namespace ProjetoAmazonia.main
 
                 // FileNameImage and pos2D are set only by imagemLocal and posicao lines, so both
                 // must have been read before this point.
-                local.imageLocal = new FastBitmapGDI(local.FileNameImage, 0, 0, 80, 80);
+                local.imageLocal = new FastBitmapGDI(local.FileNameImage, 0, 0, local.szImage.Width, local.szImage.Height);
                 local.imageLocal.AsANormalImage();
                 local.imageLocal.SetPos2D(local.pos2D);
 

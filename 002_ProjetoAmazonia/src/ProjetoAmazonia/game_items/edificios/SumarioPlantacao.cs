@@ -19,7 +19,7 @@ namespace ProjetoAmazonia.game_items.edificios
         {
             // Each worker bot counts as four human workers, so 2 humans and 3 bots give a work
             // power of 14.
-            double powerTrabalho = (edificio.workHumanForce + 4 * edificio.workerBots);
+            double powerTrabalho = (edificio.workHumanForce + Building.fatorProdutividadeBots * edificio.workerBots);
 
             double qtdAlimentos = (powerTrabalho) * edificio.EquacoesDeProducao[0].Producing.Quantity;
             // Profit is work power times the carbon-credit price times the first production
