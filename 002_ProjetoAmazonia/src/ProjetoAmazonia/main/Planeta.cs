@@ -53,8 +53,8 @@ namespace ProjetoAmazonia.main
                                 // whatever GetFiles returns.
                                 for (int i = 0; i < files.Length; i++)
                                 {
-                                    LocalGameMapaPlanetario b2 = EditorJogo.LOAD(files[i].FullName);
-                                    locais.Add(b2);
+                                    LocalGameMapaPlanetario local = EditorJogo.LOAD(files[i].FullName);
+                                    locais.Add(local);
                                 }
                             }
                         }                        
@@ -102,42 +102,42 @@ namespace ProjetoAmazonia.main
         /// </summary>
         public List<string> SAVE_InLine()
         {
-            List<String> reader = new List<String>();
+            List<String> linhas = new List<String>();
 
-            reader.Add(name);
+            linhas.Add(name);
             
             if(planetaImagem != null)
             {
-                reader.Add(planetaImagem.fileNameImagem);
+                linhas.Add(planetaImagem.fileNameImagem);
             }
             else
             {
-                reader.Add(fileNameImagemPlaneta);
+                linhas.Add(fileNameImagemPlaneta);
             }
 
             // LOAD_InLine reads this count to know how many map blocks follow.
-            reader.Add(locais.Count.ToString());
+            linhas.Add(locais.Count.ToString());
 
             for (int i = 0; i < locais.Count; i++)
             {
                 // A map that returns null or no lines adds nothing, yet it is still counted above,
                 // so the count can exceed the blocks written.
-                List<string> lst1 = locais[i].SAVE_in_LINES();
-                if (lst1 != null && lst1.Count > 0)
+                List<string> linhasLocal = locais[i].SAVE_in_LINES();
+                if (linhasLocal != null && linhasLocal.Count > 0)
                 {
-                    reader.AddRange(lst1);
+                    linhas.AddRange(linhasLocal);
                 }
             }
 
-            reader.Add(position.X.ToString());
-            reader.Add(position.Y.ToString());
-            reader.Add(position.Z.ToString());
+            linhas.Add(position.X.ToString());
+            linhas.Add(position.Y.ToString());
+            linhas.Add(position.Z.ToString());
             if (planetaImagem != null && planetaImagem.fileNameImagem != null)
             {
-                reader.Add(planetaImagem.fileNameImagem);
+                linhas.Add(planetaImagem.fileNameImagem);
             }
 
-            return reader;
+            return linhas;
         }
 
         /// <summary>
@@ -157,16 +157,16 @@ namespace ProjetoAmazonia.main
             int qtdLocal = int.Parse(reader[index++]);
             for (int i = 0; i < qtdLocal; i++)
             {
-                LocalGameMapaPlanetario loca = LocalGameMapaPlanetario.LOAD_toLines(reader, ref index);
+                LocalGameMapaPlanetario local = LocalGameMapaPlanetario.LOAD_toLines(reader, ref index);
                 // The map's first image is rebuilt as a fresh grid from the configured grid
                 // position and city size, replacing whatever image was loaded at slot 0.
                 ProjectRecursos.main.GridCityImage.instance().posicao3DGrid = ConfigGame.positionGrid.Clone();
-                var grid2 = UtilAmazonia.BuildGrid(loca.viewLocal, ProjectRecursos.main.GridCityImage.instance().posicao3DGrid,
+                var imagemGrid = UtilAmazonia.BuildGrid(local.viewLocal, ProjectRecursos.main.GridCityImage.instance().posicao3DGrid,
                    ProjectRecursos.main.GridCityImage.instance().sizeCityX, ProjectRecursos.main.GridCityImage.instance().sizeCityY);
-                loca.viewLocal.images.RemoveAt(0);
-                loca.viewLocal.images.Insert(0, grid2);
+                local.viewLocal.images.RemoveAt(0);
+                local.viewLocal.images.Insert(0, imagemGrid);
 
-                p.locais.Add(loca);
+                p.locais.Add(local);
 
                 // Stops early with the maps read so far if the index has run past the end of the
                 // list.
