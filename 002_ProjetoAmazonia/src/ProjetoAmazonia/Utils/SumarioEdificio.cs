@@ -89,7 +89,7 @@ namespace ProjetoAmazonia.Utils
 
         private Bitmap ObtemImagem(string nomeRecurso)
         {
-            // Icons are scaled to szRecursos (20x20), which is why the row step in line 344 uses
+            // Icons are scaled to szRecursos (20x20), which is why the product row steps down by
             // that size.
             return new Bitmap(new Bitmap(ConfigGame.GetFileNameImage(nomeRecurso)), szRecursos);
         }
