@@ -422,10 +422,10 @@ namespace ProjetoAmazonia.Utils
 
          private void DrawCursorX(Graphics g, MyVetor v)
          {
-            var sizeJog = new PointF((int)v.X, (int)v.Y);
+            var centro = new PointF((int)v.X, (int)v.Y);
             Pen cr = new Pen(Color.Yellow, 4.5f);
-            g.DrawLine(cr, sizeJog.X - 10, sizeJog.Y, sizeJog.X + 10, sizeJog.Y);
-            g.DrawLine(cr, sizeJog.X, sizeJog.Y - 10, sizeJog.X, sizeJog.Y + 10);
+            g.DrawLine(cr, centro.X - 10, centro.Y, centro.X + 10, centro.Y);
+            g.DrawLine(cr, centro.X, centro.Y - 10, centro.X, centro.Y + 10);
          }
 
          private void WndTestes_Paint(object sender, PaintEventArgs e)

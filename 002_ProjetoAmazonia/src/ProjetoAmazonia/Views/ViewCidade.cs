@@ -261,18 +261,18 @@ namespace ProjetoAmazonia.Views
 
             this.Loop();
         }
-        public string FormataRecursosTurn(Building edficio)
+        public string FormataRecursosTurn(Building edificio)
         {
-            string text = edficio.Name + "  ";
-            for (int i = 0; i < edficio.EquacoesDeProducao.Count; i++)
+            string text = edificio.Name + "  ";
+            for (int i = 0; i < edificio.EquacoesDeProducao.Count; i++)
             {
-                text += "produziu: " + edficio.EquacoesDeProducao[i].Producing.Name + "  x" + edficio.EquacoesDeProducao[i].Producing.Quantity.ToString("N0");
+                text += "produziu: " + edificio.EquacoesDeProducao[i].Producing.Name + "  x" + edificio.EquacoesDeProducao[i].Producing.Quantity.ToString("N0");
                 text += " consumiu:  ";
 
-                for (int j = 0; j < edficio.EquacoesDeProducao[i].Consuming.Count; j++)
+                for (int j = 0; j < edificio.EquacoesDeProducao[i].Consuming.Count; j++)
                 {
-                    text += edficio.EquacoesDeProducao[i].Consuming[j].Name + ":  x" + edficio.EquacoesDeProducao[i].Consuming[j].Quantity.ToString("N0");
-                    if (j < edficio.EquacoesDeProducao[i].Consuming.Count - 1) { text += ","; }
+                    text += edificio.EquacoesDeProducao[i].Consuming[j].Name + ":  x" + edificio.EquacoesDeProducao[i].Consuming[j].Quantity.ToString("N0");
+                    if (j < edificio.EquacoesDeProducao[i].Consuming.Count - 1) { text += ","; }
                 }
             }
             return text;

@@ -375,30 +375,30 @@ namespace ProjetoAmazonia.game_items
         /// </summary>
         public static List<Views.Controls.CtrlViewTextoEImagens> InfoPediaRecursos()
         {
-            var controlls = new List<Views.Controls.CtrlViewTextoEImagens>();
-            var resursos = ResourcesDefault();
+            var controls = new List<Views.Controls.CtrlViewTextoEImagens>();
+            var recursos = ResourcesDefault();
 
             List<string> informacoes = new List<string>();
 
-            for (int i = 0; i < resursos.Count; i++)
+            for (int i = 0; i < recursos.Count; i++)
             {
-                informacoes = new List<string>(){$"nome: {resursos[i].Name}",
-                        $"tipo: {resursos[i].Type}",
-                        $"descricao: {resursos[i].Description}",$"price: ${ConfigGame.GetPriceResource(resursos[i].Name)}" ,$"produzido em: "+String.Join(", ",RecursoProduzidoEm(resursos[i].Name)),$"utilizado em: "+String.Join(", ",RecursoUtilizaEm(resursos[i].Name))};
+                informacoes = new List<string>(){$"nome: {recursos[i].Name}",
+                        $"tipo: {recursos[i].Type}",
+                        $"descricao: {recursos[i].Description}",$"price: ${ConfigGame.GetPriceResource(recursos[i].Name)}" ,$"produzido em: "+String.Join(", ",RecursoProduzidoEm(recursos[i].Name)),$"utilizado em: "+String.Join(", ",RecursoUtilizaEm(recursos[i].Name))};
 
                     // Only resources with the construction flag get this line; of the defaults,
                     // that is "madeira" and "pedra".
-                    if (resursos[i].isToConstructBuildings)
+                    if (recursos[i].isToConstructBuildings)
                     informacoes.Add("é utilizado para construir coisas");
 
                 ProjetoAmazonia.Views.Controls.CtrlViewTextoEImagens control =
                 new Views.Controls.CtrlViewTextoEImagens(
-                    ConfigGame.GetFileNameImage(resursos[i].Name), informacoes);
+                    ConfigGame.GetFileNameImage(recursos[i].Name), informacoes);
 
-                controlls.Add(control);
+                controls.Add(control);
             }
 
-            return controlls;
+            return controls;
         }
 
         /// <summary>

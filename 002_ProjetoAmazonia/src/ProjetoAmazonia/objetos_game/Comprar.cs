@@ -184,8 +184,8 @@ namespace ProjetoAmazonia.objetos_game
                    
                     for (int i = 0; i < indicesArvoresCompradas.Count; i++)
                     {
-                        int indexEqivalente = Game.game.CurrentPlayer.Inventario.FindIndex(k => k.Name == view.arvores[indicesArvoresCompradas[i]].NomeRecursoPreco);
-                        if (indexEqivalente < 0)
+                        int indexEquivalente = Game.game.CurrentPlayer.Inventario.FindIndex(k => k.Name == view.arvores[indicesArvoresCompradas[i]].NomeRecursoPreco);
+                        if (indexEquivalente < 0)
                         {
                             view.mensagens.SendMessage("recursos insuficientes para a compra. Voce precisa de 1 pedra para concluir a compra. ação paralisada.");
                             CtrlPalhetaDeTools.RemoveTool(view, typeof(ctrlPickupItem));
@@ -197,7 +197,7 @@ namespace ProjetoAmazonia.objetos_game
                         {
                             // Running short partway through keeps the trees already bought in
                             // earlier iterations, with their images, credit and inventory refresh.
-                            if (Game.game.CurrentPlayer.Inventario[indexEqivalente].Quantity < view.arvores[indicesArvoresCompradas[i]].qtdRecursoPreco)
+                            if (Game.game.CurrentPlayer.Inventario[indexEquivalente].Quantity < view.arvores[indicesArvoresCompradas[i]].qtdRecursoPreco)
                             {
                                 for (int j = 0; j < i; j++)
                                     view.arvores[indicesArvoresCompradas[j]].imagemArvore.pertence = Game.game.CurrentPlayer.Name;
@@ -216,7 +216,7 @@ namespace ProjetoAmazonia.objetos_game
                         view.arvores[indicesArvoresCompradas[i]].pertence = Game.game.CurrentPlayer.Name;
                         view.arvores[indicesArvoresCompradas[i]].imagemArvore.SetAlpha(255);// a arvore ficara mais vizivel a cada interacao
                         // remove o recurso usado para compra
-                        Game.game.CurrentPlayer.Inventario[indexEqivalente].Quantity -= view.arvores[indicesArvoresCompradas[i]].qtdRecursoPreco;
+                        Game.game.CurrentPlayer.Inventario[indexEquivalente].Quantity -= view.arvores[indicesArvoresCompradas[i]].qtdRecursoPreco;
 
                         // aumenta a quantidade de arvores do Player;
                         Game.game.CurrentPlayer.arvores.Add(view.arvores[indicesArvoresCompradas[i]]);

@@ -356,9 +356,9 @@ namespace ProjetoAmazonia.Views.Controls
             {
                 // Each wheel notch moves 3 pixels in the direction of the sign of Delta, whatever
                 // its size: 120 gives 3, -120 gives -3.
-                int signalScrool = 3 * System.Math.Abs(e.Delta) / e.Delta;
+                int signalScroll = 3 * System.Math.Abs(e.Delta) / e.Delta;
 
-                int xPosition = signalScrool + this.pnlPictureBoxContainer.AutoScrollPosition.X;
+                int xPosition = signalScroll + this.pnlPictureBoxContainer.AutoScrollPosition.X;
 
 
                 // A step that would leave 0 to panel width is dropped entirely, not clamped.

@@ -463,10 +463,10 @@ namespace ProjetoAmazonia.game_items.edificios.Gerenciadores
                     Game.game.CurrentPlayer.Buildings.Add(edificio);
                 }
                 /// - Deixa 5 cientistas disponiveis hipoteticamente..
-                int indexPopulao = Game.game.CurrentPlayer.Inventario.FindIndex(k => k.Name == "pessoa");
-                if (indexPopulao >= 0)
+                int indexPopulacao = Game.game.CurrentPlayer.Inventario.FindIndex(k => k.Name == "pessoa");
+                if (indexPopulacao >= 0)
                 {
-                    Game.game.CurrentPlayer.Inventario[indexPopulao].Quantity = 5;
+                    Game.game.CurrentPlayer.Inventario[indexPopulacao].Quantity = 5;
                 }
 
                 CtrlManagerIndustrialResearchCenter ctrlManager = new CtrlManagerIndustrialResearchCenter(view);
