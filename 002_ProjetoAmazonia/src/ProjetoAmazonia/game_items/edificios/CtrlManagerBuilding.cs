@@ -459,9 +459,9 @@ namespace ProjetoAmazonia.game_items.edificios
                 Game.game.CurrentPlayer.bonusUpgrades.Add(new BonusGeneric("energia", 0));
                 Game.game.CurrentPlayer.bonusUpgrades.Add(new BonusGeneric("eletronicos", 0.2d));
                 edificio.workHumanForce = 2;
-                var canvasEditorMarcador = new CtrlManagerBuilding(edificio, Game.game.CurrentPlayer, view);
-                view.Controls.Add(canvasEditorMarcador);
-                view.Controls.SetChildIndex(canvasEditorMarcador, 0);
+                var ctrlManager = new CtrlManagerBuilding(edificio, Game.game.CurrentPlayer, view);
+                view.Controls.Add(ctrlManager);
+                view.Controls.SetChildIndex(ctrlManager, 0);
                 view.Show();
                 view.Loop();
             }
