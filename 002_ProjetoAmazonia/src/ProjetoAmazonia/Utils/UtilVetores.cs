@@ -168,17 +168,17 @@ namespace ProjetoAmazonia.Utils
       /// </summary>
       private static MyVetor FindMenorVetor3D_coodY(ObjetoUnidimensional objeto)
       {
-         MyVetor ptoPto3d = new MyVetor(new double[] { 100000, 100000 });
+         MyVetor menorPto2d = new MyVetor(new double[] { 100000, 100000 });
          for (int i = 0; i < objeto.pontos3d.Count; i++)
          {
-            MyVetor pto3d = isometrica.GetPonto2D(objeto.pontos3d[i]);
-            if (pto3d.Module() < ptoPto3d.Module())
+            MyVetor pto2d = isometrica.GetPonto2D(objeto.pontos3d[i]);
+            if (pto2d.Module() < menorPto2d.Module())
             {
-               ptoPto3d = pto3d.Clone();
+               menorPto2d = pto2d.Clone();
             }
          }
 
-         return isometrica.GetPonto3D(ptoPto3d);
+         return isometrica.GetPonto3D(menorPto2d);
       }
 
       /// <summary>
@@ -422,10 +422,10 @@ namespace ProjetoAmazonia.Utils
 
          private void DrawCursorX(Graphics g, MyVetor v)
          {
-            var sizeJog = new PointF((int)v.X, (int)v.Y);
+            var centro = new PointF((int)v.X, (int)v.Y);
             Pen cr = new Pen(Color.Yellow, 4.5f);
-            g.DrawLine(cr, sizeJog.X - 10, sizeJog.Y, sizeJog.X + 10, sizeJog.Y);
-            g.DrawLine(cr, sizeJog.X, sizeJog.Y - 10, sizeJog.X, sizeJog.Y + 10);
+            g.DrawLine(cr, centro.X - 10, centro.Y, centro.X + 10, centro.Y);
+            g.DrawLine(cr, centro.X, centro.Y - 10, centro.X, centro.Y + 10);
          }
 
          private void WndTestes_Paint(object sender, PaintEventArgs e)

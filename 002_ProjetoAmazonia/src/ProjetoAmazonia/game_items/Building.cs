@@ -49,7 +49,7 @@ namespace ProjetoAmazonia.game_items
         public double workBotAperfeicoamento = 100;
         public double workOperarioTreinamento = 100;
 
-        public bool TemTeconologiaParaConstruir = true;
+        public bool TemTecnologiaParaConstruir = true;
 
         public Building(MyVetor location, string fileNameImage, string name, string description, string type, string typeDescription, List<Resource> costs, List<EquacaoDeProducao> equacoesDeProducao)
         {
@@ -345,7 +345,7 @@ namespace ProjetoAmazonia.game_items
             {
                 return edificiosConstrucao;
             }
-            MyVetor posSilo = new MyVetor(new double[3]);
+            MyVetor posFazenda = new MyVetor(new double[3]);
             EquacaoDeProducao equacao = new EquacaoDeProducao();
 
             equacao.AddRecursos("h2o", "terra", "co2");
@@ -358,7 +358,7 @@ namespace ProjetoAmazonia.game_items
             List<Resource> custos = GetResources("madeira", "pedra");
             SetQuantitiesResources(custos, 50, 100);
 
-            Building silo = new Building(posSilo, @"edificios/fazenda hidroponica2.png", "fazenda", "edificio milenar produtor de alimentos", "produção de alimentos", "",
+            Building fazenda = new Building(posFazenda, @"edificios/fazenda hidroponica2.png", "fazenda", "edificio milenar produtor de alimentos", "produção de alimentos", "",
                 custos, new List<EquacaoDeProducao>() { equacao });
 
 
@@ -449,7 +449,7 @@ namespace ProjetoAmazonia.game_items
             List<Resource> custosPesq = GetResources("madeira", "pedra");
             SetQuantitiesResources(custosPesq, 3000, 3500);
 
-            Building princessangaEmRuinas = new Building(posPesquisa, @"edificios/centro de pesquisa povos aquaticos.png", "centro de pesquisa industrial", "lugar para pesquisas de novos recursos", "produção de novos recursos", "",
+            Building centroPesquisa = new Building(posPesquisa, @"edificios/centro de pesquisa povos aquaticos.png", "centro de pesquisa industrial", "lugar para pesquisas de novos recursos", "produção de novos recursos", "",
                 custosPesq, new List<EquacaoDeProducao>() { equacPesq });
 
             MyVetor posVenda = new MyVetor(new double[3]);
@@ -467,9 +467,9 @@ namespace ProjetoAmazonia.game_items
 
 
 
-            robotFactory.TemTeconologiaParaConstruir = false;
+            robotFactory.TemTecnologiaParaConstruir = false;
 
-            List<Building> edfs = new List<Building>() { silo, humanFactory, paiol, condominium, centralEnergia, shoppingCenter, bazar, princessangaEmRuinas, lojas, robotFactory };
+            List<Building> edfs = new List<Building>() { fazenda, humanFactory, paiol, condominium, centralEnergia, shoppingCenter, bazar, centroPesquisa, lojas, robotFactory };
 
             edificiosConstrucao = edfs;
 
@@ -484,9 +484,7 @@ namespace ProjetoAmazonia.game_items
             // 100 this part is 1; workerBots 2 at 100 percent adds 8, so bonusTecnologico becomes
             // 9 and both consumption and production are multiplied by 9.
             double bonus_engenheiros_homens = building.workHumanForce * 1 * (building.workOperarioTreinamento / 100);
-            // The factor 4 is written here as a literal, so changing the static
-            // fatorProdutividadeBots has no effect on this calculation.
-            double bonus_bots = building.workerBots * 4 * (building.workBotAperfeicoamento / 100);
+            double bonus_bots = building.workerBots * fatorProdutividadeBots * (building.workBotAperfeicoamento / 100);
             double bonusTecnologico = bonus_engenheiros_homens + bonus_bots;
 
             // The first pass only checks stock across every equation, and the second pass debits.

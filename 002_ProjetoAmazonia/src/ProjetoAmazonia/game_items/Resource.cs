@@ -375,30 +375,30 @@ namespace ProjetoAmazonia.game_items
         /// </summary>
         public static List<Views.Controls.CtrlViewTextoEImagens> InfoPediaRecursos()
         {
-            var controlls = new List<Views.Controls.CtrlViewTextoEImagens>();
-            var resursos = ResourcesDefault();
+            var controls = new List<Views.Controls.CtrlViewTextoEImagens>();
+            var recursos = ResourcesDefault();
 
             List<string> informacoes = new List<string>();
 
-            for (int i = 0; i < resursos.Count; i++)
+            for (int i = 0; i < recursos.Count; i++)
             {
-                informacoes = new List<string>(){$"nome: {resursos[i].Name}",
-                        $"tipo: {resursos[i].Type}",
-                        $"descricao: {resursos[i].Description}",$"price: ${ConfigGame.GetPriceResource(resursos[i].Name)}" ,$"produzido em: "+String.Join(", ",RecursoProduzidoEm(resursos[i].Name)),$"utilizado em: "+String.Join(", ",RecursoUtilizaEm(resursos[i].Name))};
+                informacoes = new List<string>(){$"nome: {recursos[i].Name}",
+                        $"tipo: {recursos[i].Type}",
+                        $"descricao: {recursos[i].Description}",$"price: ${ConfigGame.GetPriceResource(recursos[i].Name)}" ,$"produzido em: "+String.Join(", ",RecursoProduzidoEm(recursos[i].Name)),$"utilizado em: "+String.Join(", ",RecursoUtilizaEm(recursos[i].Name))};
 
                     // Only resources with the construction flag get this line; of the defaults,
                     // that is "madeira" and "pedra".
-                    if (resursos[i].isToConstructBuildings)
+                    if (recursos[i].isToConstructBuildings)
                     informacoes.Add("é utilizado para construir coisas");
 
                 ProjetoAmazonia.Views.Controls.CtrlViewTextoEImagens control =
                 new Views.Controls.CtrlViewTextoEImagens(
-                    ConfigGame.GetFileNameImage(resursos[i].Name), informacoes);
+                    ConfigGame.GetFileNameImage(recursos[i].Name), informacoes);
 
-                controlls.Add(control);
+                controls.Add(control);
             }
 
-            return controlls;
+            return controls;
         }
 
         /// <summary>
@@ -408,7 +408,7 @@ namespace ProjetoAmazonia.game_items
         /// </summary>
         private static List<string> RecursoUtilizaEm(string nomeRecurso)
         {
-            List<string> ProduzidoEm = new List<string>();
+            List<string> UtilizadoEm = new List<string>();
             // Loads the building catalogue on first use. An empty catalogue is loaded again on
             // every call.
             if (edificios.Count==0)
@@ -432,9 +432,9 @@ namespace ProjetoAmazonia.game_items
                                 {
                                     // The IndexOf check keeps one entry per building even when
                                     // several of its equations use this resource.
-                                    if (recursosUtilizados[a].Name.Equals(nomeRecurso) && ProduzidoEm.IndexOf(edificios[i].Name) == -1)
+                                    if (recursosUtilizados[a].Name.Equals(nomeRecurso) && UtilizadoEm.IndexOf(edificios[i].Name) == -1)
                                     {
-                                        ProduzidoEm.Add(edificios[i].Name);
+                                        UtilizadoEm.Add(edificios[i].Name);
                                     }
                                 }
                             }
@@ -446,11 +446,11 @@ namespace ProjetoAmazonia.game_items
                 }
             }
 
-            if (ProduzidoEm.Count==0)
+            if (UtilizadoEm.Count==0)
             {
-                ProduzidoEm.Add("n/a");
+                UtilizadoEm.Add("n/a");
             }
-            return ProduzidoEm;
+            return UtilizadoEm;
         }
 
         /// <summary>
@@ -499,7 +499,6 @@ namespace ProjetoAmazonia.game_items
         {
             var listCustos = edificio.Costs;
 
-            var inventory = player.Inventario;
             for (int i = 0; i < listCustos.Count; i++)
             {
                 if (!Utils.UtilAmazonia.ResourceTemSuficiente(listCustos[i].Name, listCustos[i].Quantity))

@@ -68,7 +68,6 @@ namespace ProjetoAmazonia.main
             
             UtilAmazonia.BuildGrid(local.viewLocal, new MyVetor(new double[3]), sizeXEmTiles, sizeYEmTiles);
 
-            Random rndExt = new Random();
             FileStream file = new FileStream(fileNameConfig, FileMode.Open, FileAccess.Read);
             StreamReader reader = new StreamReader(file);
 
@@ -162,7 +161,7 @@ namespace ProjetoAmazonia.main
 
                 // FileNameImage and pos2D are set only by imagemLocal and posicao lines, so both
                 // must have been read before this point.
-                local.imageLocal = new FastBitmapGDI(local.FileNameImage, 0, 0, 80, 80);
+                local.imageLocal = new FastBitmapGDI(local.FileNameImage, 0, 0, local.szImage.Width, local.szImage.Height);
                 local.imageLocal.AsANormalImage();
                 local.imageLocal.SetPos2D(local.pos2D);
 
@@ -309,7 +308,6 @@ namespace ProjetoAmazonia.main
             {
                 string nomeBonus = partes[1].Replace("recurso", "").Trim(new char[] { ' '});
                 double valorBonus = double.Parse(partes[2]);
-                    BonusProdutction bonu = new BonusProdutction();
 
                     // Dictionary.Add throws ArgumentException if the same bonus name appears
                     // twice. Spaces and the word "recurso" are removed before the name is used as

@@ -19,7 +19,7 @@ namespace ProjetoAmazonia.game_items.edificios
         {
             // Each worker bot counts as four human workers, so 2 humans and 3 bots give a work
             // power of 14.
-            double powerTrabalho = (edificio.workHumanForce + 4 * edificio.workerBots);
+            double powerTrabalho = (edificio.workHumanForce + Building.fatorProdutividadeBots * edificio.workerBots);
 
             double qtdAlimentos = (powerTrabalho) * edificio.EquacoesDeProducao[0].Producing.Quantity;
             // Profit is work power times the carbon-credit price times the first production
@@ -47,7 +47,7 @@ namespace ProjetoAmazonia.game_items.edificios
             string strQtdLucro = "lucro: x" + qtdLucro.ToString("N0");
             string strQtdAlimentos = "alimentos: x" + qtdAlimentos.ToString("N0");
 
-            Graphics grfTemp = Graphics.FromImage(fundoSumario.image as Image);
+            Graphics grfTemp = Graphics.FromImage(fundoSumario.image);
 
             SizeF sizeStrQtdLucro = grfTemp.MeasureString(strQtdLucro, fonte);
             SizeF sizeStrQtdAlimentos = grfTemp.MeasureString(strQtdAlimentos, fonte);
@@ -107,7 +107,7 @@ namespace ProjetoAmazonia.game_items.edificios
             componenteDinheiro.End();
             componenteAlimento.End();
 
-            Graphics grf = Graphics.FromImage(fundoSumario.image as Image);
+            Graphics grf = Graphics.FromImage(fundoSumario.image);
 
             grf.DrawString(strQtdLucro, fonte, solidBrushFundo, 5, 10);
             grf.DrawString(strQtdAlimentos, fonte, solidBrushFundo, 5, 5 + szImagens.Height);

@@ -24,15 +24,15 @@ namespace ProjetoAmazonia.main.missoes
             {
                 case tiposRecompensas.creditosCarbono:
                     UtilAmazonia.ResourceCredita("crédito de carbono", QtdRecompensa);
-                    SendMensage("créditos de carbono", (double)QtdRecompensa);
+                    SendMensage("créditos de carbono", QtdRecompensa);
                     break;
                 case tiposRecompensas.unlockEdificio:
                     // Unlocks only the first building that cannot yet be built; the amount is
                     // ignored.
-                    int index = Building.edificiosConstrucao.FindIndex(k => k.TemTeconologiaParaConstruir == false);
+                    int index = Building.edificiosConstrucao.FindIndex(k => k.TemTecnologiaParaConstruir == false);
                     if (index != -1)
                     {
-                        Building.edificiosConstrucao[index].TemTeconologiaParaConstruir = true;
+                        Building.edificiosConstrucao[index].TemTecnologiaParaConstruir = true;
                         Game.game.CurrentView3D.mensagens.ClearMessages();
                         Game.game.CurrentView3D.mensagens.SendMessage("você conseguiu! edifício: " +
                             Building.edificiosConstrucao[index].Name + " agora é possível construir!");                        
