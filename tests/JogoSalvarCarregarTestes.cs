@@ -98,6 +98,38 @@ namespace Testes
         }
 
         [Fact]
+        public void ArvoresLidasCrescemComARegaEAsDoJogadorRendemMais()
+        {
+            NovoJogo();
+            ModelPlayer jogador = Game.game.CurrentPlayer;
+            // uma arvore plantada como o Plantar a deixa, ao lado do bosque da cidade
+            Arvore plantada = new Arvore("images tree/plantas tropicais/flatos.png", new MyVetor(20, 20, 20), jogador, new MyVetor(1, 2, 3));
+            plantada.imagemArvore.tipo = "arvore";
+            plantada.imagemArvore.pertence = jogador.Name;
+            jogador.localCidadePrincipal.viewLocal.arvores.Add(plantada);
+            jogador.localCidadePrincipal.viewLocal.images.Add(plantada.imagemArvore);
+            jogador.arvores.Add(plantada);
+            Game.game.SAVE(save + "_player", save + "_planetas");
+
+            NovoJogo();
+            Game.game.LOAD(save + "_player", save + "_planetas");
+            // a cidade que o LOAD do menu abre
+            LocalGameMapaPlanetario local = Planeta.planetas[0].locais[0];
+            ViewCidade cidade = new ViewCidade();
+            cidade.view.images = local.viewLocal.images;
+            cidade.view.arvores = local.viewLocal.arvores;
+            cidade.Initiatize();
+            ModelPlayer lido = Game.game.CurrentPlayer;
+            // o bosque continua a venda
+            Assert.Contains(cidade.view.images, k => k.tipo == "arvore" && k.pertence != lido.Name);
+            double creditos = lido.arvores.Single().creditosCarbono;
+
+            Assert.True(UtilAmazonia.CrescerArvores(cidade.view, new MyVetor(1, 2, 3), 2, 1.05, 1.15, 1.05));
+            Assert.EndsWith("E 1 suas também!", cidade.view.mensagens.Mensagens.Last());
+            Assert.True(lido.arvores.Single().creditosCarbono > creditos);
+        }
+
+        [Fact]
         public void SaveDepoisLoadGuardaODonoOCustoEOBonusDosLocais()
         {
             NovoJogo();

@@ -145,6 +145,11 @@ namespace ProjetoAmazonia.objetos_game
         {
             if (umaArvore != null)
             {
+                // The image gets the marks the city's tools look for: a tree, and the player's
+                // when the player's list holds a tree at its X and Z.
+                umaArvore.imagemArvore.tipo = "arvore";
+                if (Game.game.CurrentPlayer.arvores.Exists(k => k.pos3D.X == umaArvore.pos3D.X && k.pos3D.Z == umaArvore.pos3D.Z))
+                    umaArvore.imagemArvore.pertence = Game.game.CurrentPlayer.Name;
                 arvores.Add(umaArvore);
                 viewLocal.arvores.Add(umaArvore);
                 viewLocal.images.Add(umaArvore.imagemArvore);
